@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class MedalCamera : MonoBehaviour 
+{	
+	public void TurnOffMedal()
+	{
+		AwardMedal.AwardMedalInstance.TurnOffMedal();
+	}
+}

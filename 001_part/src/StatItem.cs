@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class StatItem : MonoBehaviour {
+
+	public void ClearTime()
+	{
+		UserDetails.UserDetailsInstance.SetQuizTimeToNone();
+	}
+
+}
