@@ -95,7 +95,7 @@ public class Basics : MonoBehaviour
                 ChannelManager.ChannelManagerInstance.StopPlayingSound(ChannelManager.SoundChannels.MAIN_SOUNDS);
                 yield return new WaitForSeconds(1.0f);
 
-                ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.MAIN_SOUNDS, (int)Sounds.MainSounds.S_8_30_What_is_Multiplication);
+                ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.MAIN_SOUNDS, (int)ChannelManager.GameSounds.basicswhatismult);
 
                 print( "ADD EXIT/SKIP BUTTON " + Time.time );
                 if( GameControl.GameControlInstance.BasicsFromExtras )
@@ -209,7 +209,7 @@ public class Basics : MonoBehaviour
                 ChannelManager.ChannelManagerInstance.StopPlayingSound(ChannelManager.SoundChannels.MAIN_SOUNDS);
                 yield return new WaitForSeconds(1.0f);
 
-                ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.MAIN_SOUNDS, (int)Sounds.MainSounds.S_8_Oh);
+                ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.MAIN_SOUNDS, (int)ChannelManager.GameSounds.basicswhymem);
 
                 if (GameControl.GameControlInstance.BasicsFromExtras)
                 {
@@ -423,7 +423,7 @@ public class Basics : MonoBehaviour
                 rightmesh.text = (i+1) + "";
 
                 float myPitch = (0.1f * i) + 1.0f;
-                ChannelManager.ChannelManagerInstance.PlayPitchedChannelSound(ChannelManager.SoundChannels.AUX_SOUNDS, (int)Sounds.AuxSounds.S_BubblePop, myPitch);
+                ChannelManager.ChannelManagerInstance.PlayPitchedChannelSound(ChannelManager.SoundChannels.AUX_SOUNDS, (int)ChannelManager.GameSounds.starpop, myPitch);
 
                 GameObject Answer = GameObject.Find(Questions[i].name + "/ControlNode/AnswerHolder/Answer");
                 Answers[i] = Answer;
@@ -462,7 +462,7 @@ public class Basics : MonoBehaviour
             {
                 if (CurrentSession == myIterator)
                 {
-                    ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.MAIN_SOUNDS, (int)Sounds.MainSounds.S_8_56_15_Zero);
+                    ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.MAIN_SOUNDS, (int)ChannelManager.GameSounds.basicszeros);
                     yield return new WaitForSeconds(5.0f);
                 
                     for (int j = 0; (j < QuestionCount); j++)
@@ -500,7 +500,7 @@ public class Basics : MonoBehaviour
 
                 if (CurrentSession == myIterator)
                 {
-                    ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.MAIN_SOUNDS, (int)Sounds.MainSounds.S_8_57_21_1s);
+                    ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.MAIN_SOUNDS, (int)ChannelManager.GameSounds.basicsones);
                     yield return new WaitForSeconds(3.0f);
                 
                     for (int j = 0; (j < QuestionCount); j++)
@@ -536,7 +536,7 @@ public class Basics : MonoBehaviour
             {
                 if (CurrentSession == myIterator)
                 {
-                    ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.MAIN_SOUNDS, (int)Sounds.MainSounds.S_8_59_11_Twos);
+                    ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.MAIN_SOUNDS, (int)ChannelManager.GameSounds.basicstwos);
                     yield return new WaitForSeconds(1.0f);
                 
                     for (int j = 0; (j < QuestionCount); j++)

@@ -24,22 +24,22 @@ public class Chalkboard : MonoBehaviour
 
     public void PlayWinkSound()
     {
-        ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.AUX_SOUNDS, (int)Sounds.AuxSounds.S_Wink);
+        ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.AUX_SOUNDS, (int)ChannelManager.GameSounds.chalkboardwink);
     }
 
     public void PlayDoubleCrossSound()
     {
-        ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.AUX_SOUNDS, (int)Sounds.AuxSounds.S_DoubleCross);
+        ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.AUX_SOUNDS, (int)ChannelManager.GameSounds.chalkboarddoublecross);
     }
 
     public void PlayWipeSound()
     {
-        ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.AUX_SOUNDS, (int)Sounds.AuxSounds.S_Wipe);
+        ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.AUX_SOUNDS, (int)ChannelManager.GameSounds.chalkboardwipe);
     }
 
     public void SixTapSound()
     {
-        ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.AUX_SOUNDS, (int)Sounds.AuxSounds.S_Tap);
+        ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.AUX_SOUNDS, (int)ChannelManager.GameSounds.chalkboard6tap);
     }
 
     /// <summary>
@@ -48,16 +48,16 @@ public class Chalkboard : MonoBehaviour
     public void BubblePopSound(int myID)
     {
         float MyPitch = (0.1f * myID) + 1.0f;
-        ChannelManager.ChannelManagerInstance.PlayPitchedChannelSound(ChannelManager.SoundChannels.AUX_SOUNDS, (int)Sounds.AuxSounds.S_BubblePop, MyPitch);
+        ChannelManager.ChannelManagerInstance.PlayPitchedChannelSound(ChannelManager.SoundChannels.AUX_SOUNDS, (int)ChannelManager.GameSounds.starpop, MyPitch);
     }
     public void TadaSound()
     {
-        ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.AUX_SOUNDS, (int)Sounds.AuxSounds.S_Tada);
+        ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.AUX_SOUNDS, (int)ChannelManager.GameSounds.sticky_tree_intro_tada);
     }
 
     public void SingleWriteSound()
     {
-        ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.AUX_SOUNDS, (int)Sounds.AuxSounds.S_Writing);
+        ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.AUX_SOUNDS, (int)ChannelManager.GameSounds.chalkboardsinglewrite);
     }
 
     public void TurnOnX()

@@ -28,7 +28,7 @@ public class DebugScreen : MonoBehaviour {
 			
 			
 			if(GameControl.GameControlInstance.GameScreen == GameControl.GameScreens.Start_Users || 
-			   GameControl.GameControlInstance.GameScreen == GameControl.GameScreens.TitleScreen){
+			   GameControl.GameControlInstance.GameScreen == GameControl.GameScreens.Start_NoUsers){
 				
 				float yPos=20f;
 				float xB1 = 210f;

@@ -212,7 +212,7 @@ public class FullKeyboard : MonoBehaviour {
 		if(GameControl.GameControlInstance.GameScreen == GameControl.GameScreens.Review)
 		{//is in review screen
 		
-			if(GameControl.GameControlInstance.SwitcherooStatus != GameControl.SwitcherooStatusType.Unavailable)
+			if(GameControl.GameControlInstance.SwitcherooStatus != GameControl.SwitcherooStatusType.Inactive)
 			{//can use switcheroo
 		
 				if(GameControl.GameControlInstance.SwitcherooStatus == GameControl.SwitcherooStatusType.Active || GameControl.GameControlInstance.SwitcherooStatus == GameControl.SwitcherooStatusType.Clickable)

@@ -961,7 +961,7 @@ public class GameControl : MonoBehaviour {
 		float InBetweenWaitTime = 0.15f;
 		if(Globals.SAVEDPROGRESS.MedalsGold > 0)
 		{
-			AwardMedal.AwardMedalInstance.BringInMedalIcon(Globals.MedalTypes.Gold);
+			AwardMedal.AwardMedalInstance.BringInMedalIcon(Globals.MedalTypes.GOLD);
 			yield return new WaitForSeconds(InBetweenWaitTime);		
 		}
 		else
@@ -980,7 +980,7 @@ public class GameControl : MonoBehaviour {
 		}
 		if(Globals.SAVEDPROGRESS.MedalsSilver > 0)
 		{
-			AwardMedal.AwardMedalInstance.BringInMedalIcon(Globals.MedalTypes.Silver);
+			AwardMedal.AwardMedalInstance.BringInMedalIcon(Globals.MedalTypes.SILVER);
 			yield return new WaitForSeconds(InBetweenWaitTime);		
 		}
 		else
@@ -993,7 +993,7 @@ public class GameControl : MonoBehaviour {
 		}
 		if(Globals.SAVEDPROGRESS.MedalsBronze > 0)
 		{
-			AwardMedal.AwardMedalInstance.BringInMedalIcon(Globals.MedalTypes.Bronze);
+			AwardMedal.AwardMedalInstance.BringInMedalIcon(Globals.MedalTypes.BRONZE);
 		}
 		yield return new WaitForSeconds(InBetweenWaitTime*1.5f);		
 		
@@ -2600,7 +2600,7 @@ public class GameControl : MonoBehaviour {
 						{
 							InPopup=false;
 							temphit.collider.gameObject.animation.Play("PurchaseButtonClickHighlight");
-							ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.AUX_SOUNDS,((int)ChannelManager.AUXEffects.Click));
+							ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.AUX_SOUNDS,((int)ChannelManager.GameSounds.button_click));
 							StartCoroutine(WaitThenToGiftLink ());
 						}
 					}
@@ -2610,7 +2610,7 @@ public class GameControl : MonoBehaviour {
 						{
 							InPopup=false;
 							temphit.collider.gameObject.animation.Play("PurchaseButtonClickHighlight");
-							ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.AUX_SOUNDS,((int)ChannelManager.AUXEffects.Click));
+							ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.AUX_SOUNDS,((int)ChannelManager.GameSounds.button_click));
 							StartCoroutine(CancelGiveGift());
 						}
 					}
@@ -2633,7 +2633,7 @@ public class GameControl : MonoBehaviour {
 					}
 					else if(temphit.collider.name == "FullVersionPopup")
 					{
-						ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.SECONDARY_SOUNDS, ((int)ChannelManager.SecondaryEffects.PlayVariationsQuizBegins));
+						ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.SECONDARY_SOUNDS, ((int)ChannelManager.GameSounds.itsquiztime));
 
 						
 						AllowButtons = false;
@@ -2894,14 +2894,14 @@ public class GameControl : MonoBehaviour {
 					if (InPopup) {
 						InPopup = false;
 						temparrowhit.collider.gameObject.animation.Play ("PurchaseButtonClickHighlight");
-						ChannelManager.ChannelManagerInstance.PlayChannelSound (ChannelManager.SoundChannels.AUX_SOUNDS, ((int)ChannelManager.AUXEffects.Click));
+						ChannelManager.ChannelManagerInstance.PlayChannelSound (ChannelManager.SoundChannels.AUX_SOUNDS, ((int)ChannelManager.GameSounds.button_click));
 						StartCoroutine (ConfirmSync ());
 					}
 				} else if (temparrowhit.collider.name == "SyncCancelButton") {
 					if (InPopup) {
 						InPopup = false;
 						temparrowhit.collider.gameObject.animation.Play ("PurchaseButtonClickHighlight");
-						ChannelManager.ChannelManagerInstance.PlayChannelSound (ChannelManager.SoundChannels.AUX_SOUNDS, ((int)ChannelManager.AUXEffects.Click));
+						ChannelManager.ChannelManagerInstance.PlayChannelSound (ChannelManager.SoundChannels.AUX_SOUNDS, ((int)ChannelManager.GameSounds.button_click));
 						StartCoroutine (CancelSync ());
 					}
 				}
@@ -2948,7 +2948,7 @@ public class GameControl : MonoBehaviour {
 					print("Click: "+temphit.collider.name+" "+Time.time);
 					// I Know It! Run the button animation and the sound.
 					JingleData.JingleDataInstance.IKnowItArrow.animation.Play("IKnowItClick");
-					ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.AUX_SOUNDS,((int)ChannelManager.AUXEffects.Click));
+					ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.AUX_SOUNDS,((int)ChannelManager.GameSounds.button_click));
 					
 					// Tell the other scripts that the I Know It! button has been pressed.
 					IKnowItArrowClicked = true;
@@ -3014,7 +3014,7 @@ public class GameControl : MonoBehaviour {
 					{
 						InPopup=false;
 						temphit.collider.gameObject.animation.Play("PurchaseButtonClickHighlight");
-						ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.AUX_SOUNDS,((int)ChannelManager.AUXEffects.Click));
+						ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.AUX_SOUNDS,((int)ChannelManager.GameSounds.button_click));
 						StartCoroutine(FinalizeDeletion());
 					}
 				}
@@ -3024,7 +3024,7 @@ public class GameControl : MonoBehaviour {
 					{
 						InPopup=false;
 						temphit.collider.gameObject.animation.Play("PurchaseButtonClickHighlight");
-						ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.AUX_SOUNDS,((int)ChannelManager.AUXEffects.Click));
+						ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.AUX_SOUNDS,((int)ChannelManager.GameSounds.button_click));
 						StartCoroutine(CancelDeletion());
 					}
 				}
@@ -3035,7 +3035,7 @@ public class GameControl : MonoBehaviour {
 					{
 						InPopup=false;
 						temphit.collider.gameObject.animation.Play("PurchaseButtonClickHighlight");
-						ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.AUX_SOUNDS,((int)ChannelManager.AUXEffects.Click));
+						ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.AUX_SOUNDS,((int)ChannelManager.GameSounds.button_click));
 						StartCoroutine(FinalizeClearQuizTime());
 					}
 				}
@@ -3045,7 +3045,7 @@ public class GameControl : MonoBehaviour {
 					{
 						InPopup=false;
 						temphit.collider.gameObject.animation.Play("PurchaseButtonClickHighlight");
-						ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.AUX_SOUNDS,((int)ChannelManager.AUXEffects.Click));
+						ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.AUX_SOUNDS,((int)ChannelManager.GameSounds.button_click));
 						StartCoroutine(CancelClearQuiz());
 					}
 				}
@@ -3084,7 +3084,7 @@ public class GameControl : MonoBehaviour {
 					{
 						InPopup=false;
 						temphit.collider.gameObject.animation.Play("PurchaseButtonClickHighlight");
-						ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.AUX_SOUNDS,((int)ChannelManager.AUXEffects.Click));
+						ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.AUX_SOUNDS,((int)ChannelManager.GameSounds.button_click));
 						StartCoroutine(ConfirmRateApp(RateAppReasons.JUST_RATE));
 					}
 				}
@@ -3095,7 +3095,7 @@ public class GameControl : MonoBehaviour {
 					{
 						InPopup=false;
 						temphit.collider.gameObject.animation.Play("PurchaseButtonClickHighlight");
-						ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.AUX_SOUNDS,((int)ChannelManager.AUXEffects.Click));
+						ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.AUX_SOUNDS,((int)ChannelManager.GameSounds.button_click));
 						StartCoroutine(ConfirmRateApp(RateAppReasons.FOR_FREELESSON2));
 					}
 				}
@@ -3106,7 +3106,7 @@ public class GameControl : MonoBehaviour {
 					{
 						InPopup=false;
 						temphit.collider.gameObject.animation.Play("PurchaseButtonClickHighlight");
-						ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.AUX_SOUNDS,((int)ChannelManager.AUXEffects.Click));
+						ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.AUX_SOUNDS,((int)ChannelManager.GameSounds.button_click));
 						StartCoroutine(ConfirmRateApp(RateAppReasons.FOR_2THROUGH10DEAL));
 					}
 				}
@@ -3117,7 +3117,7 @@ public class GameControl : MonoBehaviour {
 					{
 						InPopup=false;
 						temphit.collider.gameObject.animation.Play("PurchaseButtonClickHighlight");
-						ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.AUX_SOUNDS,((int)ChannelManager.AUXEffects.Click));
+						ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.AUX_SOUNDS,((int)ChannelManager.GameSounds.button_click));
 						StartCoroutine(CancelRateApp());
 					}
 				}
@@ -3607,7 +3607,7 @@ public class GameControl : MonoBehaviour {
 				if(Globals.SAVEDSTATE.OwnLesson == 0)
 				{
 					ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.EXTRA_SOUNDS,
-					        (int)ChannelManager.ExtraEffect.LessonUnlocked);
+					        (int)ChannelManager.GameSounds.lockicon_unlock);
 					Globals.SAVEDSTATE.OwnLesson++;
 				}
 				Globals.SAVEDSTATE.RatedApp = true;
@@ -3904,7 +3904,7 @@ public class GameControl : MonoBehaviour {
 				// Highlight animation and sound.
 				AllowButtons = false;
 				Item.animation.Play("ListClickHighlight");
-				ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.AUX_SOUNDS,((int)ChannelManager.AUXEffects.Click));
+				ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.AUX_SOUNDS,((int)ChannelManager.GameSounds.button_click));
 				
 				// Wait it out.
 				yield return new WaitForSeconds(0.75f);
@@ -4305,14 +4305,14 @@ public class GameControl : MonoBehaviour {
 	{
 		yield return new WaitForSeconds(2.0f);
 		ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.SECONDARY_SOUNDS,
-		        (int)ChannelManager.SecondaryEffects.PlayVariationsQuiz10);
+		        (int)ChannelManager.GameSounds.itsquiztime);
 	}
 
 	private IEnumerator Play10CorrectAudio()
 	{
 		yield return new WaitForSeconds(6.0f);
 		ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.SECONDARY_SOUNDS,
-		        (int)ChannelManager.SecondaryEffects.PlayVoiceOverVariationsComplete10);
+		        (int)ChannelManager.GameSounds.TenCorrectInstructions);
 
 	}
 	

@@ -3343,7 +3343,7 @@ public class JingleData : MonoBehaviour
     public void StartJingleQuiz()
     {
         QuizState = QuizStates.PresentQuestion;
-        ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.MAIN_SOUNDS, (int)ChannelManager.GameSounds.Quiz_Jingle1);
+        ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.MAIN_SOUNDS, (int)ChannelManager.GameSounds.review_bongo_base);
     }
     #endregion
 

@@ -397,7 +397,7 @@ public class LessonSelect : MonoBehaviour {
 								// no wrong answers, clue icon when a clue was used, red mark
 								// otherwise.
 								JingleData.AnswerStates astate = JingleData.JingleDataInstance.GetNumberPairAnswerState(np);
-								if (astate == JingleData.AnswerStates.NoQuestions) {
+								if (astate == JingleData.AnswerStates.Correct) {
 									lqi_scr.SetDisplayMode(ListQuestionIcon.DisplayModes.Thumb);
 								}
 								else if (astate == JingleData.AnswerStates.UsedClue) {

@@ -213,7 +213,7 @@ public class UserDetails : MonoBehaviour
 	{
 		// Saving 5000 writes the "no time" value that UserDetailsInit checks for.
 		Globals.SaveBestQuizTime(5000, 0);	
-		ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.SECONDARY_SOUNDS, (int) ChannelManager.SecondarySounds.STATS_RESET);
+		ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.SECONDARY_SOUNDS, (int) ChannelManager.GameSounds.trashcrumple);
 		ReviewSession.ReviewSessionInstance.DifficultyFadeOut(DifficultyLevel);
 		
 		// Assumes the stats were built first, since StatItems[2] is the quiz-time item.
