@@ -34,7 +34,7 @@ namespace Player
 			{
 				GameObject go = Blank(entry[0], null);
 				for (int i = 1; i < entry.Length; i++)
-					AddPart(go, entry[i]);
+					AddPart(go, entry[i], false);
 				s_named[entry[0]] = go;
 				roots.Add(go);
 			}
@@ -210,7 +210,7 @@ namespace Player
 			string[] parts;
 			if (Prefabs.TryGetValue(name, out parts))
 				foreach (string part in parts)
-					AddPart(template, part);
+					AddPart(template, part, true);
 			Fill(template, template);
 			return template;
 		}
@@ -220,7 +220,7 @@ namespace Player
 		/// "a/b/c" adds the child path, "a/b/c:Script" adds the script to that child, and a
 		/// leading '@' gives the child a collider.
 		/// </summary>
-		static void AddPart(GameObject root, string part)
+		static void AddPart(GameObject root, string part, bool inPrefab)
 		{
 			bool touchable = part.StartsWith("@");
 			if (touchable)
@@ -237,7 +237,7 @@ namespace Player
 			else
 				at.AddComponent(GameType(split[0]));
 			if (touchable)
-				Touchable(at);
+				Touchable(at, !inPrefab);
 		}
 
 		static Type GameTypeOrNull(string name)
@@ -256,10 +256,11 @@ namespace Player
 		/// <summary>
 		/// Gives the object a collider and a ButtonClick, at a place of its own on the screen.
 		/// </summary>
-		static void Touchable(GameObject go)
+		static void Touchable(GameObject go, bool place)
 		{
 			go.AddComponent<Collider>();
-			go.transform.localPosition = new Vector3(-30 + (s_touchables % 6) * 12, 40 - (s_touchables / 6) * 12, 0);
+			if (place)
+				go.transform.localPosition = new Vector3(-30 + (s_touchables % 6) * 12, 40 - (s_touchables / 6) * 12, 0);
 			if (go.GetComponent<ButtonClick>() == null)
 				go.AddComponent<ButtonClick>();
 			s_touchables++;

@@ -11,26 +11,172 @@ namespace Player
 		// script execution order sets; the rest keep the default order.
 		static readonly string[] ExecutionOrder = { "TitleLogo" };
 
+		// The scene's objects: name, then its scripts and parts (see AddPart).
 		static readonly string[][] SceneObjects =
 		{
+			new[] { "MenuCamera" },
 			new[] { "TitleLogo", "TitleLogo" },
-			new[] { "GameControl", "GameControl", "TouchManager" },
+			new[] { "TouchManager", "TouchManager" },
+			new[] { "ModeButton", "ModeButtonControl" },
+			new[] { "GameControl", "GameControl" },
+			new[] { "JingleData", "JingleData" },
+			new[] { "LessonSelect", "LessonSelect", "@SyncButton" },
+			new[] { "SummaryPictures", "SummaryPictures" },
+			new[] { "LargeNumbers", "LargeNumbers" },
+			new[] { "ReviewSession", "ReviewSession" },
+			new[] { "LessonQuestion", "LessonQuestion" },
+			new[] { "PictureMatContainer", "PictureMatContainer" },
+			new[] { "ChannelManager", "ChannelManager" },
+			new[] { "Channel1Instance", "Channel" },
+			new[] { "Channel2Instance", "Channel" },
+			new[] { "Channel3Instance", "Channel" },
+			new[] { "Channel4", "Channel" },
+			new[] { "MusicController", "MusicController" },
+			new[] { "FullKeyboard", "FullKeyboard", "iTweenCallBackPixelInset" },
+			new[] { "WelcomeModule", "Welcome" },
+			new[] { "TopTitle", "TopTitle" },
+			new[] { "AwardMedal", "AwardMedal" },
+			new[] { "UserDetails", "UserDetails" },
+			new[] { "UserDetailsModule", "@EditUserName", "@ClearQuizTime", "@DeleteUser" },
+			new[] { "Extras", "Extras" },
+			new[] { "Credits", "Credits" },
+			new[] { "Basics", "Basics" },
+			new[] { "AdPopups", "AdPopups" },
+			new[] { "QuitButton", "QuizQuitIcon" },
+			new[] { "ExtrasIcon", "AboutIcon" },
+			new[] { "GiftIcon", "AboutIcon" },
+			new[] { "Dimmer", "Dimmer" },
+			new[] { "PurchaseHandler", "PurchaseHandler" },
+			new[] { "LocalNotifications", "LocalNotifications" },
+			new[] { "DebugScreen", "DebugScreen" },
+			new[] { "FPSObject", "FPS_Counter" },
 		};
 
+		// Fields whose object has another name than the field: "Class.field" (with the index
+		// for an array element) to the object's name.
 		static readonly Dictionary<string, string> Aliases = new Dictionary<string, string>
 		{
+			{ "GameControl.myMenuCamera", "MenuCamera" },
+			{ "GameControl.GameCamera", "MenuCamera" },
+			{ "GameControl.AboutIcon", "ExtrasIcon" },
+			{ "ChannelManager.Channel4Instance", "Channel4" },
+			{ "Welcome.AddUserSign", "AddSign" },
+			{ "Welcome.SwitchUserSign", "SwitchSign" },
+			{ "ReviewSession.myQuizQuitIcon", "QuitButton" },
+			{ "ReviewSession.StopWatchBase", "StopWatch" },
+			{ "LessonSelect.LeftArrow", "LessonLeftArrow" },
+			{ "LessonSelect.RightArrow", "LessonRightArrow" },
+			{ "JingleData.CancelPurchaseButton", "CancelPurchase" },
+			{ "Extras.ExtrasItems0", "PrinciplesItem" },
+			{ "Extras.ExtrasItems1", "BasicsItem" },
+			{ "Extras.ExtrasItems2", "CreditsItem" },
+			{ "Extras.ExtrasItems3", "RateAppExtrasButton" },
+			{ "Extras.RateAppButton", "RateAppExtrasButton" },
+			{ "ProgressButton.myHighlight", "ArrowBackingHighlight" },
 		};
 
+		// The objects a user taps: each gets a collider and a ButtonClick.
+		static readonly string[] Touchables =
+		{
+			"ModeButton", "QuitButton", "ExtrasIcon", "GiftIcon", "StatsSign", "AddSign", "SwitchSign",
+			"StopWatch", "LessonLeftArrow", "LessonRightArrow", "IKnowItArrow", "CancelPurchase",
+			"PrinciplesItem", "BasicsItem", "CreditsItem", "RateAppExtrasButton",
+		};
+
+		// The lengths of the inspector arrays that the code indexes.
 		static readonly Dictionary<string, int> ArrayLengths = new Dictionary<string, int>
 		{
+			{ "LessonSelect.QuestionSpacing", 7 },
+			{ "LessonSelect.QuestionScale", 7 },
+			{ "LessonSelect.BackingHeightMult", 7 },
+			{ "LessonSelect.LessonColors", 10 },
+			{ "SummaryPictures.SummaryPositions", 8 },
+			{ "SummaryPictures.NumQuestionPicSizes", 6 },
+			{ "JingleData.PurchaseInterfaces", 2 },
+			{ "QuizQuitIcon.ButtonMaterials", 4 },
+			{ "ReviewSession.DifficultyStars", 10 },
+			{ "Basics.Questions", 10 },
+			{ "Basics.Answers", 10 },
+			{ "Basics.QuestionPositions", 10 },
+			{ "Chalkboard.Items", 21 },
+			{ "Credits.CreditsListElements", 5 },
+			{ "Credits.DevNames", 3 },
+			{ "Credits.DevTitles", 3 },
+			{ "Credits.DevPortraits", 3 },
+			{ "Extras.ExtrasItems", 4 },
+			{ "UserDetails.StatItems", 3 },
+			{ "UserDetails.StatHeights", 3 },
+			{ "UserDetails.StatTitles", 3 },
+			{ "TopTitle.TitleEntries", 12 },
+			{ "MusicController.MusicTrackClips", 2 },
 		};
 
+		static readonly string[] ProgressButtonParts = { "ProgressButton", "ButtonAnimTransform/ArrowBackingHighlight", "@ColliderObject" };
+
+		// The prefabs, by the name of the field that holds them: their scripts and parts.
 		static readonly Dictionary<string, string[]> Prefabs = new Dictionary<string, string[]>
 		{
+			{ "ProgressButtonPrefab", ProgressButtonParts },
+			{ "QuizProgressButtonPrefab", ProgressButtonParts },
+			{ "PurchaseProgressButtonPrefab", ProgressButtonParts },
+			{ "ErrorPopupPrefab", new[] { "ErrorPopup", "@ScaleFactor/Button/OKButton" } },
+			{ "ConfirmationPopupPrefab", new[] { "ConfirmationPopup", "@ConfirmButton", "@CancelButton" } },
+			{ "RateAppPopupPrefab", new[] { "ConfirmationPopup", "@ConfirmButton", "@CancelButton" } },
+			{ "RateAppDealsPopupPrefab", new[] { "ConfirmationPopup", "@ConfirmButton", "@Confirm2Button", "@CancelButton" } },
 		};
 
 		static void Configure(Settings settings)
 		{
+			foreach (string name in Touchables)
+				Touchable(s_named[name], true);
+
+			// Inspector numbers that the code leaves at 0: the distance in front of the camera
+			// where the buttons stand.
+			foreach (string name in new[] { "ProgressButtonPrefab", "QuizProgressButtonPrefab", "PurchaseProgressButtonPrefab" })
+			{
+				GameObject button = s_named["Prefab:" + name];
+				button.GetComponent<ProgressButton>().myRayDistance = 100;
+				// The intro clip places the button and starts its pulse; the fly-off hides its
+				// text and destroys it.
+				Clip(button, "ProgressButtonIn", "0.5 TweenButtonPosition", "1 PlayPulseHighlight");
+				button.animation.playAutomatically = false;
+				Clip(button, "ProgressButtonFlyOff", "0.5 DisableTextRenderer", "1 DestroyMe");
+			}
+			s_named["WelcomeModule"].GetComponent<Welcome>().myRayDistance = 100;
+			// Where the rate-app settings bundle is fetched from; with none the defaults stay.
+			s_named["GameControl"].GetComponent<GameControl>().BundleURL_Android = settings.BundleURL;
+
+			// The screen titles, by the ids that SetTitle is called with (2 is the user's name,
+			// and 3 gets the lesson number after it).
+			s_named["TopTitle"].GetComponent<TopTitle>().TitleEntries = new[]
+			{
+				"Please enter your name", "", "", "Lesson", "Purchase Lessons", "The Zeros", "The Ones",
+				"The Twos", "What is Multiplication?", "Why Memorize?", "Extras", "Review Help"
+			};
+
+			// The channels' volume fades.
+			foreach (string name in new[] { "Channel1Instance", "Channel2Instance", "Channel3Instance", "Channel4" })
+			{
+				s_named[name].animation.AddClipCurve("FadeDownVolume", typeof(AudioSource), "volume", 1, 0);
+				s_named[name].animation.AddClipCurve("FadeUpVolume", typeof(AudioSource), "volume", 0, 1);
+			}
+		}
+
+		/// <summary>
+		/// Adds a clip of the placeholder length with its events ("time method"). The first clip
+		/// added to an object is its default clip.
+		/// </summary>
+		static void Clip(GameObject go, string name, params string[] events)
+		{
+			AnimationClip clip = new AnimationClip(name, Engine.DefaultClipLength);
+			foreach (string e in events)
+			{
+				string[] parts = e.Split(' ');
+				clip.AddEvent(new AnimationEvent { time = float.Parse(parts[0], System.Globalization.CultureInfo.InvariantCulture), functionName = parts[1] });
+			}
+			go.animation.AddClip(clip, name);
+			if (go.animation.clip == null)
+				go.animation.clip = clip;
 		}
 	}
 }

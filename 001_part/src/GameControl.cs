@@ -1013,6 +1013,7 @@ public class GameControl : MonoBehaviour {
 			ProgressButtonData[index].Description,
 			(int)ProgressButtonData[index].Id,
 			ProgressButtonData[index].IsLarge, GameCamera);
+		button.name = "ProgressButton-"+ProgressButtonData[index].Description;
 	}
 	
 	/// <summary>
