@@ -22,6 +22,7 @@ namespace Player
 			new[] { "JingleData", "JingleData" },
 			new[] { "LessonSelect", "LessonSelect", "@SyncButton" },
 			new[] { "SummaryPictures", "SummaryPictures" },
+			new[] { "SummaryRootHeightNode", "DestroyLessonSelectItems" },
 			new[] { "LargeNumbers", "LargeNumbers" },
 			new[] { "ReviewSession", "ReviewSession" },
 			new[] { "LessonQuestion", "LessonQuestion" },
@@ -113,6 +114,10 @@ namespace Player
 
 		static readonly string[] ProgressButtonParts = { "ProgressButton", "ButtonAnimTransform/ArrowBackingHighlight", "@ColliderObject" };
 
+		// Lesson select's list rows: the row (touched by its name) with its icon and number meshes.
+		static readonly string[] QuestionRowParts = { "LessonSummaryQuestion", "QuestionIcon:ListQuestionIcon", "GroupOffset/LeftHolder/LeftNumber", "GroupOffset/RightHolder/RightNumber" };
+		static readonly string[] ReviewRowParts = { "LessonSummaryQuestion", "QuestionIcon:ListQuestionIcon" };
+
 		// The prefabs, by the name of the field that holds them: their scripts and parts.
 		static readonly Dictionary<string, string[]> Prefabs = new Dictionary<string, string[]>
 		{
@@ -123,6 +128,14 @@ namespace Player
 			{ "ConfirmationPopupPrefab", new[] { "ConfirmationPopup", "@ConfirmButton", "@CancelButton" } },
 			{ "RateAppPopupPrefab", new[] { "ConfirmationPopup", "@ConfirmButton", "@CancelButton" } },
 			{ "RateAppDealsPopupPrefab", new[] { "ConfirmationPopup", "@ConfirmButton", "@Confirm2Button", "@CancelButton" } },
+			{ "QuestionPrefab", QuestionRowParts },
+			{ "QuestionPrefabDim", QuestionRowParts },
+			{ "ReviewPrefab", ReviewRowParts },
+			{ "ReviewPrefabDim", ReviewRowParts },
+			{ "QuestionBackingPrefab", new[] { "Backing" } },
+			{ "SummaryPicPrefab", new[] { "PicTracker", "Picture" } },
+			{ "SummaryDimPicPrefab", new[] { "PicTracker", "Picture" } },
+			{ "YouAreHerePrefab", new[] { "YouAreHere" } },
 		};
 
 		static void Configure(Settings settings)
@@ -143,6 +156,18 @@ namespace Player
 				Clip(button, "ProgressButtonFlyOff", "0.5 DisableTextRenderer", "1 DestroyMe");
 			}
 			s_named["WelcomeModule"].GetComponent<Welcome>().myRayDistance = 100;
+			// Lesson select's rows are touched by their own names; review rows play their own
+			// fly-in clip.
+			foreach (string name in new[] { "QuestionPrefab", "QuestionPrefabDim", "ReviewPrefab", "ReviewPrefabDim" })
+				Touchable(s_named["Prefab:" + name], false);
+			s_named["Prefab:ReviewPrefab"].GetComponent<LessonSummaryQuestion>().StandardQuestion = false;
+			s_named["Prefab:ReviewPrefabDim"].GetComponent<LessonSummaryQuestion>().StandardQuestion = false;
+			// The summary node's clips clear the page that leaves: on a page move before the next
+			// page's pictures come (0.5 s), when lesson select closes at the end.
+			GameObject summaryNode = s_named["SummaryRootHeightNode"];
+			Clip(summaryNode, "SummaryNodeMoveLeft", "0.4 DestroyItems");
+			Clip(summaryNode, "SummaryNodeMoveRight", "0.4 DestroyItems");
+			Clip(summaryNode, "SummaryNodeScaleDown", "1 DestroyItems");
 			// Where the rate-app settings bundle is fetched from; with none the defaults stay.
 			s_named["GameControl"].GetComponent<GameControl>().BundleURL_Android = settings.BundleURL;
 
@@ -154,12 +179,37 @@ namespace Player
 				"The Twos", "What is Multiplication?", "Why Memorize?", "Extras", "Review Help"
 			};
 
+			// A jingle lasts as long as the timing tables played with it run (to their Stop).
+			ChannelManager sounds = s_named["ChannelManager"].GetComponent<ChannelManager>();
+			foreach (JingleData.QuestionInfo q in JingleData.QuestionData)
+			{
+				JingleLength(sounds, q.jingle_base, q.FTimers_base);
+				JingleLength(sounds, q.jingle_answer, q.FTimers_answer);
+				JingleLength(sounds, q.jingle_answercorrect, q.FTimers_answercorrect);
+				JingleLength(sounds, q.jingle_noanswer, q.FTimers_noanswer);
+				JingleLength(sounds, q.jingle_noanswerloop, q.FTimers_noanswerloop);
+				JingleLength(sounds, q.jingle_ending, q.FTimers_ending);
+				JingleLength(sounds, q.jingle_skipnoanswerloop, q.FTimers_skipnoanswerloop);
+				JingleLength(sounds, q.jingle_skipanswercorrect, q.FTimers_skipanswercorrect);
+			}
+			foreach (JingleData.ReviewInfo r in JingleData.ReviewData)
+			{
+				JingleLength(sounds, r.jingle_base, r.FTimers_base);
+				JingleLength(sounds, r.jingle_noanswerloop, r.FTimers_noanswerloop);
+			}
+
 			// The channels' volume fades.
 			foreach (string name in new[] { "Channel1Instance", "Channel2Instance", "Channel3Instance", "Channel4" })
 			{
 				s_named[name].animation.AddClipCurve("FadeDownVolume", typeof(AudioSource), "volume", 1, 0);
 				s_named[name].animation.AddClipCurve("FadeUpVolume", typeof(AudioSource), "volume", 0, 1);
 			}
+		}
+
+		static void JingleLength(ChannelManager sounds, ChannelManager.GameSounds sound, JingleData.FunctionTiming[] timing)
+		{
+			AudioClip clip = (AudioClip)typeof(ChannelManager).GetField(sound.ToString()).GetValue(sounds);
+			clip.length = System.Math.Max(clip.length, timing[timing.Length - 1].elapsedtime);
 		}
 
 		/// <summary>
