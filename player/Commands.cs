@@ -25,7 +25,8 @@ namespace Player
 						Tap(rest);
 					break;
 				case "type":
-					Type(rest);
+					// Untrimmed, so that a leading space is typed too.
+					Type(words.Length > 1 ? words[1] : "");
 					break;
 				case "wait":
 					Engine.Run(float.Parse(rest, CultureInfo.InvariantCulture));
