@@ -119,8 +119,8 @@ namespace Player
 			{ "ProgressButtonPrefab", ProgressButtonParts },
 			{ "QuizProgressButtonPrefab", ProgressButtonParts },
 			{ "PurchaseProgressButtonPrefab", ProgressButtonParts },
-			{ "ErrorPopupPrefab", new[] { "ErrorPopup", "@ScaleFactor/Button/OKButton" } },
-			{ "ConfirmationPopupPrefab", new[] { "ConfirmationPopup", "@ConfirmButton", "@CancelButton" } },
+			{ "ErrorPopupPrefab", new[] { "ErrorPopup", "DestroyMe", "@ScaleFactor/Button/OKButton" } },
+			{ "ConfirmationPopupPrefab", new[] { "ConfirmationPopup", "DestroyMe", "@ConfirmButton", "@CancelButton" } },
 			{ "RateAppPopupPrefab", new[] { "ConfirmationPopup", "@ConfirmButton", "@CancelButton" } },
 			{ "RateAppDealsPopupPrefab", new[] { "ConfirmationPopup", "@ConfirmButton", "@Confirm2Button", "@CancelButton" } },
 		};
@@ -153,6 +153,13 @@ namespace Player
 				"Please enter your name", "", "", "Lesson", "Purchase Lessons", "The Zeros", "The Ones",
 				"The Twos", "What is Multiplication?", "Why Memorize?", "Extras", "Review Help"
 			};
+
+			// The popups: their buttons side by side, and the shrink clip destroys the popup.
+			foreach (string name in new[] { "ErrorPopupPrefab", "ConfirmationPopupPrefab" })
+				s_named["Prefab:" + name].animation.AddClipEvent("PurchaseInterfaceShrink", 0.5f, "DestroyThis");
+			Transform confirmation = s_named["Prefab:ConfirmationPopupPrefab"].transform;
+			confirmation.Find("ConfirmButton").localPosition = new Vector3(-6, 0, 0);
+			confirmation.Find("CancelButton").localPosition = new Vector3(6, 0, 0);
 
 			// The channels' volume fades.
 			foreach (string name in new[] { "Channel1Instance", "Channel2Instance", "Channel3Instance", "Channel4" })
