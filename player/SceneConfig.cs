@@ -123,6 +123,7 @@ namespace Player
 			{ "ConfirmationPopupPrefab", new[] { "ConfirmationPopup", "DestroyMe", "@ConfirmButton", "@CancelButton" } },
 			{ "RateAppPopupPrefab", new[] { "ConfirmationPopup", "@ConfirmButton", "@CancelButton" } },
 			{ "RateAppDealsPopupPrefab", new[] { "ConfirmationPopup", "@ConfirmButton", "@Confirm2Button", "@CancelButton" } },
+			{ "StatItemPrefab", new[] { "StatItem", "AnimNode/Title", "AnimNode/Stat", "AnimNode/Supplemental" } },
 		};
 
 		static void Configure(Settings settings)
@@ -143,6 +144,8 @@ namespace Player
 				Clip(button, "ProgressButtonFlyOff", "0.5 DisableTextRenderer", "1 DestroyMe");
 			}
 			s_named["WelcomeModule"].GetComponent<Welcome>().myRayDistance = 100;
+			// The new name comes in halfway through the switch-user clip.
+			s_named["WelcomeModule"].animation.AddClipEvent("WelcomeNameChangeEntry", 0.5f, "SwitchNameEntry");
 			// Where the rate-app settings bundle is fetched from; with none the defaults stay.
 			s_named["GameControl"].GetComponent<GameControl>().BundleURL_Android = settings.BundleURL;
 
@@ -154,6 +157,22 @@ namespace Player
 				"The Twos", "What is Multiplication?", "Why Memorize?", "Extras", "Review Help"
 			};
 
+			// The title shows with its default clip; its fade-out hides it.
+			foreach (string name in new[] { "TitleText", "TitleBar" })
+			{
+				Clip(s_named[name], name + "FadeIn");
+				s_named[name].animation.AddClipCurve(name + "FadeIn", typeof(Renderer), "enabled", 1, 1);
+				s_named[name].animation.AddClipCurve(name + "FadeOut", typeof(Renderer), "enabled", 1, 0);
+			}
+			// The medal icons: each shows its count backing as it moves in and hides its count as
+			// it moves out.
+			AwardMedal award = s_named["AwardMedal"].GetComponent<AwardMedal>();
+			Medal(award.MedalGoldIcon, award.GoldCountText, award.GoldCountBacking, award.GoldCountBackingScaler);
+			Medal(award.MedalSilverIcon, award.SilverCountText, award.SilverCountBacking, award.SilverCountBackingScaler);
+			Medal(award.MedalBronzeIcon, award.BronzeCountText, award.BronzeCountBacking, award.BronzeCountBackingScaler);
+			// The user's stats: their titles, and the erase clip that blanks the best time.
+			s_named["UserDetails"].GetComponent<UserDetails>().StatTitles = new[] { "Progress", "Medal Points", "Best Quiz Time" };
+			s_named["Prefab:StatItemPrefab"].animation.AddClipEvent("StatItemEraseQuizTime", 0.5f, "ClearTime");
 			// The popups: their buttons side by side, and the shrink clip destroys the popup.
 			foreach (string name in new[] { "ErrorPopupPrefab", "ConfirmationPopupPrefab" })
 				s_named["Prefab:" + name].animation.AddClipEvent("PurchaseInterfaceShrink", 0.5f, "DestroyThis");
@@ -167,6 +186,16 @@ namespace Player
 				s_named[name].animation.AddClipCurve("FadeDownVolume", typeof(AudioSource), "volume", 1, 0);
 				s_named[name].animation.AddClipCurve("FadeUpVolume", typeof(AudioSource), "volume", 0, 1);
 			}
+		}
+
+		static void Medal(GameObject icon, GameObject text, GameObject backing, GameObject scaler)
+		{
+			MedalIcon script = icon.AddComponent<MedalIcon>();
+			script.CountText = text;
+			script.CountBacking = backing;
+			script.CountBackingScaler = scaler;
+			icon.animation.AddClipEvent("MedalIconMoveIn", 0.5f, "BringInBacking");
+			icon.animation.AddClipEvent("MedalIconMoveOut", 0.5f, "ElementsOff");
 		}
 
 		/// <summary>
