@@ -90,7 +90,8 @@ namespace Player
 				{
 					foreach (FieldInfo field in type.GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
 					{
-						if (field.IsNotSerialized || field.IsInitOnly)
+						// A hidden field cannot be set in the inspector: the scene leaves it empty.
+						if (field.IsNotSerialized || field.IsInitOnly || field.IsDefined(typeof(HideInInspector), false))
 							continue;
 						string key = type.Name + "." + field.Name;
 						object value = field.GetValue(script);
