@@ -35,8 +35,8 @@ namespace Player
 	}
 
 	/// <summary>
-	/// The player's settings: the data folder, the build flavour, the network and the rate-app
-	/// settings bundle's address.
+	/// The player's settings: the data folder, the build flavour, the network, the rate-app
+	/// settings bundle's address and how long the billing stand-in takes to answer.
 	/// </summary>
 	public class Settings
 	{
@@ -45,6 +45,7 @@ namespace Player
 		public bool Debug;
 		public bool Offline;
 		public string BundleURL = "";
+		public float StoreWait = -1;
 
 		public static Settings Parse(string[] args)
 		{
@@ -57,6 +58,7 @@ namespace Player
 					case "--debug": settings.Debug = true; break;
 					case "--offline": settings.Offline = true; break;
 					case "--bundle": settings.BundleURL = args[++i]; break;
+					case "--store-wait": settings.StoreWait = float.Parse(args[++i], System.Globalization.CultureInfo.InvariantCulture); break;
 					default: settings.CommandsFile = args[i]; break;
 				}
 			}

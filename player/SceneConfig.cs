@@ -48,6 +48,7 @@ namespace Player
 			new[] { "GiftIcon", "AboutIcon" },
 			new[] { "Dimmer", "Dimmer" },
 			new[] { "PurchaseHandler", "PurchaseHandler" },
+			new[] { "WaitClock", "WaitClock" },
 			new[] { "LocalNotifications", "LocalNotifications" },
 			new[] { "DebugScreen", "DebugScreen" },
 			new[] { "FPSObject", "FPS_Counter" },
@@ -74,6 +75,7 @@ namespace Player
 			{ "Extras.ExtrasItems3", "RateAppExtrasButton" },
 			{ "Extras.RateAppButton", "RateAppExtrasButton" },
 			{ "ProgressButton.myHighlight", "ArrowBackingHighlight" },
+			{ "AdItem.OKButton", "AdPopupButton" },
 		};
 
 		// The objects a user taps: each gets a collider and a ButtonClick.
@@ -137,6 +139,8 @@ namespace Player
 			{ "SummaryDimPicPrefab", new[] { "PicTracker", "Picture" } },
 			{ "YouAreHerePrefab", new[] { "YouAreHere" } },
 			{ "StatItemPrefab", new[] { "StatItem", "AnimNode/Title", "AnimNode/Stat", "AnimNode/Supplemental" } },
+			{ "PurchaseInterfacePrefab", new[] { "@ScaleFactor/Backing", "ScaleFactor/Text", "ScaleFactor/Button/ButtonText" } },
+			{ "TellTeacherPopupPrefab", new[] { "AdItem", "@ButtonHolder/AdPopupButton" } },
 		};
 
 		static void Configure(Settings settings)
@@ -222,6 +226,39 @@ namespace Player
 			Transform confirmation = s_named["Prefab:ConfirmationPopupPrefab"].transform;
 			confirmation.Find("ConfirmButton").localPosition = new Vector3(-6, 0, 0);
 			confirmation.Find("CancelButton").localPosition = new Vector3(6, 0, 0);
+
+			// The wait clock and its cancel button are hidden until a wait brings them up. The
+			// billing stand-in answers after the store wait setting, when one is given.
+			s_named["WaitClock"].renderer.enabled = false;
+			s_named["CancelPurchase"].renderer.enabled = false;
+			s_named["CancelPurchase"].collider.enabled = false;
+			if (settings.StoreWait >= 0)
+				s_named["PurchaseHandler"].GetComponent<PurchaseHandler>().AnswerTime = settings.StoreWait;
+
+			// The gift icon stands in its holder, which ButtonsToPosition puts in the bottom-right
+			// corner.
+			AboutIcon gift = s_named["GiftIcon"].GetComponent<AboutIcon>();
+			gift.IsGiftIcon = true;
+			gift.AboutIconHolder.transform.parent = null;
+			gift.transform.parent = gift.AboutIconHolder.transform;
+
+			// The rate-app popups and the purchase panels, like the other popups: their buttons
+			// apart, and the shrink clip destroys them.
+			foreach (string name in new[] { "RateAppPopupPrefab", "RateAppDealsPopupPrefab", "PurchaseInterfacePrefab" })
+			{
+				GameObject popup = s_named["Prefab:" + name];
+				popup.AddComponent<DestroyMe>();
+				popup.animation.AddClipEvent("PurchaseInterfaceShrink", 0.5f, "DestroyThis");
+				ConfirmationPopup confirm = popup.GetComponent<ConfirmationPopup>();
+				if (confirm == null)
+					continue;
+				confirm.ConfirmButton.transform.localPosition = new Vector3(-6, 0, 0);
+				confirm.Confirm2Button.transform.localPosition = new Vector3(0, -6, 0);
+				confirm.CancelButton.transform.localPosition = new Vector3(6, 0, 0);
+			}
+
+			// The tell-teacher ad's OK button, below its text and in front of the menu.
+			s_named["Prefab:TellTeacherPopupPrefab"].GetComponent<AdItem>().OKButton.transform.parent.localPosition = new Vector3(0, -20, -50);
 
 			// The channels' volume fades.
 			foreach (string name in new[] { "Channel1Instance", "Channel2Instance", "Channel3Instance", "Channel4" })
