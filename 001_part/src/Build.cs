@@ -1,6 +1,6 @@
 /// <summary>
-/// The build flavour switches. BUILDTYPE DEBUG draws the DebugScreen overlay; OneSigIpad enables
-/// the corner touch that toggles it. ANDROIDTYPE picks the store for the rate-app URL and deals.
+/// The build flavour switches. BUILDTYPE DEBUG draws the DebugScreen overlay and enables the corner
+/// touch that toggles it. ANDROIDTYPE picks the store for the rate-app URL and deals.
 /// </summary>
 public class Build
 {

@@ -2445,7 +2445,7 @@ public class GameControl : MonoBehaviour {
 		if(!AllowButtons) return;
 		
 		// Extended Debug touch
-		if(Build.BUILDTYPE == Build.BuildType.OneSigIpad  && 
+		if(Build.BUILDTYPE == Build.BuildType.DEBUG  && 
 			pos.x > Screen.width-100 && pos.y > Screen.height-100)
 		{
 			if(GameScreen == GameScreens.Start_Users || GameScreen == GameScreens.Start_NoUsers )
