@@ -133,6 +133,17 @@ namespace Player
 					continue;
 				text.AppendLine("  " + Path(go.transform) + ": " + mesh.text.Replace("\n", " | "));
 			}
+			// The shown GUITexts, and the immediate-mode GUI (the debug overlay) of the last frame
+			// with the place to tap each control.
+			foreach (GameObject go in Engine.AllObjects)
+			{
+				GUIText label = go.GetComponent<GUIText>();
+				if (label != null && label.enabled && go.activeInHierarchy && !string.IsNullOrEmpty(label.text))
+					text.AppendLine("  " + Path(go.transform) + " (GUIText): " + label.text);
+			}
+			foreach (GuiItem item in Engine.GuiItems)
+				text.AppendLine("  GUI " + item.Kind + " \"" + item.Text + "\"" + (item.Kind == "Toggle" ? " " + item.Value : "")
+					+ (item.Kind == "Label" ? "" : " tap " + (int)(item.Rect.x + item.Rect.width / 2) + " " + (int)(Screen.height - item.Rect.y - item.Rect.height / 2)));
 			return text.ToString();
 		}
 

@@ -257,6 +257,9 @@ namespace Player
 				confirm.CancelButton.transform.localPosition = new Vector3(6, 0, 0);
 			}
 
+			// The frame-rate counter is off until the debug overlay's FPS toggle turns it on.
+			s_named["FPSObject"].SetActive(false);
+
 			// The tell-teacher ad's OK button, below its text and in front of the menu.
 			s_named["Prefab:TellTeacherPopupPrefab"].GetComponent<AdItem>().OKButton.transform.parent.localPosition = new Vector3(0, -20, -50);
 

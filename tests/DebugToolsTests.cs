@@ -1,0 +1,59 @@
+using System.IO;
+using Xunit;
+
+// Job 14: the debug overlay of the DEBUG build flavour, the FPS counter, the texture atlas and the
+// lesson audio test.
+public class DebugToolsTests
+{
+	// The overlay's controls, as show gives their places; the corner toggles the overlay.
+	const string Corner = "tap 740 1000", LessonUp = "tap 290 994", LessonDown = "tap 175 994", QuestionUp = "tap 290 939";
+	const string FpsToggle = "tap 115 709", AutoPayToggle = "tap 115 654";
+
+	static PlayerRun User(string name)
+	{
+		PlayerRun run = new PlayerRun();
+		Directory.CreateDirectory(run.Data);
+		File.WriteAllText(Path.Combine(run.Data, "prefs.txt"), "CurrentUser\tint\t0\nNumUsers\tint\t1\nUserNames\tstring\t" + name + "\nCurrentLesson\tint\t1\n");
+		return run;
+	}
+
+	[Fact]
+	public void TheDebugUserOpensTheOverlayWhoseSteppersAndTogglesWorkButAutoPayPaysNothing()
+	{
+		using (PlayerRun run = User("SP C M M K"))
+		{
+			string[] debug = { "--debug" };
+			string output = run.Play(debug, "wait 3", Corner, "wait 1", "show", FpsToggle, AutoPayToggle, QuestionUp, "wait 2", "show",
+				Corner, "wait 1", "show", "tap ProgressButton-Lessons", "wait 4", "tap ProgressButton-Purchase", "wait 9", "tap Backing_Single", "wait 5", "show");
+			string[] shows = output.Split("screen: ");
+			Assert.Contains("GUI Label \"Lesson: 2\"\n  GUI Button \"-\" tap 175 994\n  GUI Button \"+\" tap 290 994\n  GUI Label \"Question: 1\"", shows[1]);
+			Assert.Contains("GUI Toggle \"FPS display\" False", shows[1]);
+			Assert.DoesNotContain("GUIText", shows[1]);
+			Assert.Contains("FPSObject (GUIText): LinuxPlayer FPS: 30.00", shows[2]);
+			Assert.Contains("GUI Label \"Question: 2\"", shows[2]);
+			Assert.Contains("GUI Toggle \"Auto Pay\" True", shows[2]);
+			Assert.DoesNotContain("GUI ", shows[3]);
+			Assert.Contains("PURCHASEFAILED_Popup", shows[4]);
+			Assert.Contains("CurrentLessonQuestion\tint\t1", run.Prefs);
+			Assert.DoesNotContain("OwnLesson", run.Prefs);
+
+			output += run.Play(debug, "wait 3", Corner, "wait 1", LessonUp, "wait 0.5", LessonUp, "wait 0.5", LessonDown, "wait 0.5", "show");
+			Assert.Contains("GUI Label \"Lesson: 3\"\n", output);
+			Assert.Contains("CurrentLesson\tint\t2\n", run.Prefs);
+			Assert.Contains("OwnLesson\tint\t2\n", run.Prefs);
+			Assert.DoesNotContain("Exception", output);
+		}
+	}
+
+	[Fact]
+	public void TheOverlayNeedsTheDebugFlavourAndTheDebugUser()
+	{
+		using (PlayerRun debugUser = User("SP C M M K"), other = User("AMY"))
+		{
+			string release = debugUser.Play("wait 3", Corner, "wait 1", "show");
+			string otherUser = other.Play(new[] { "--debug" }, "wait 3", Corner, "wait 1", "show");
+			Assert.Contains("screen: Start_Users", release + otherUser);
+			Assert.DoesNotContain("GUI ", release + otherUser);
+		}
+	}
+}
