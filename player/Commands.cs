@@ -133,13 +133,22 @@ namespace Player
 					continue;
 				text.AppendLine("  " + Path(go.transform) + ": " + mesh.text.Replace("\n", " | "));
 			}
-			// The shown GUITexts, and the immediate-mode GUI (the debug overlay) of the last frame
-			// with the place to tap each control.
+			// The shown GUITexts, the sounds playing, the shifted textures (a sprite sheet's frame),
+			// and the immediate-mode GUI (the debug overlay) of the last frame with the place to tap
+			// each control.
 			foreach (GameObject go in Engine.AllObjects)
 			{
+				if (!go.activeInHierarchy)
+					continue;
 				GUIText label = go.GetComponent<GUIText>();
-				if (label != null && label.enabled && go.activeInHierarchy && !string.IsNullOrEmpty(label.text))
+				if (label != null && label.enabled && !string.IsNullOrEmpty(label.text))
 					text.AppendLine("  " + Path(go.transform) + " (GUIText): " + label.text);
+				AudioSource sound = go.GetComponent<AudioSource>();
+				if (sound != null && sound.isPlaying)
+					text.AppendLine("  " + Path(go.transform) + " (sound): " + sound.clip.name);
+				Vector2 offset = go.renderer != null && go.renderer.sharedMaterial != null ? go.renderer.sharedMaterial.GetTextureOffset("_MainTex") : Vector2.zero;
+				if (offset != Vector2.zero)
+					text.AppendLine("  " + Path(go.transform) + " (texture offset): " + offset.x.ToString(CultureInfo.InvariantCulture) + " " + offset.y.ToString(CultureInfo.InvariantCulture));
 			}
 			foreach (GuiItem item in Engine.GuiItems)
 				text.AppendLine("  GUI " + item.Kind + " \"" + item.Text + "\"" + (item.Kind == "Toggle" ? " " + item.Value : "")

@@ -36,7 +36,8 @@ namespace Player
 
 	/// <summary>
 	/// The player's settings: the data folder, the build flavour, the network, the rate-app
-	/// settings bundle's address and how long the billing stand-in takes to answer.
+	/// settings bundle's address, how long the billing stand-in takes to answer and the
+	/// developers' test objects.
 	/// </summary>
 	public class Settings
 	{
@@ -46,6 +47,7 @@ namespace Player
 		public bool Offline;
 		public string BundleURL = "";
 		public float StoreWait = -1;
+		public bool TestObjects;
 
 		public static Settings Parse(string[] args)
 		{
@@ -58,6 +60,7 @@ namespace Player
 					case "--debug": settings.Debug = true; break;
 					case "--offline": settings.Offline = true; break;
 					case "--bundle": settings.BundleURL = args[++i]; break;
+					case "--test-objects": settings.TestObjects = true; break;
 					case "--store-wait": settings.StoreWait = float.Parse(args[++i], System.Globalization.CultureInfo.InvariantCulture); break;
 					default: settings.CommandsFile = args[i]; break;
 				}

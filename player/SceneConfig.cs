@@ -54,6 +54,14 @@ namespace Player
 			new[] { "FPSObject", "FPS_Counter" },
 		};
 
+		// The developers' test objects, added with the test-objects setting: the lesson audio
+		// test and a sprite that Texture_Atlas animates.
+		static readonly string[][] TestObjects =
+		{
+			new[] { "LessonAudioTest", "LessonAudioTest" },
+			new[] { "AtlasSprite", "Texture_Atlas" },
+		};
+
 		// Fields whose object has another name than the field: "Class.field" (with the index
 		// for an array element) to the object's name.
 		static readonly Dictionary<string, string> Aliases = new Dictionary<string, string>
@@ -255,6 +263,22 @@ namespace Player
 				confirm.ConfirmButton.transform.localPosition = new Vector3(-6, 0, 0);
 				confirm.Confirm2Button.transform.localPosition = new Vector3(0, -6, 0);
 				confirm.CancelButton.transform.localPosition = new Vector3(6, 0, 0);
+			}
+
+			if (settings.TestObjects)
+			{
+				foreach (string[] entry in TestObjects)
+				{
+					GameObject go = Blank(entry[0], null);
+					AddPart(go, entry[1], false);
+					s_named[entry[0]] = go;
+					Fill(go, null);
+				}
+				// A 4 by 4 atlas of 16 frames.
+				Texture_Atlas atlas = s_named["AtlasSprite"].GetComponent<Texture_Atlas>();
+				atlas.NumRows = 4;
+				atlas.NumColumns = 4;
+				atlas.NumFrames = 16;
 			}
 
 			// The frame-rate counter is off until the debug overlay's FPS toggle turns it on.

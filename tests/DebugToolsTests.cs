@@ -1,4 +1,5 @@
 using System.IO;
+using System.Text.RegularExpressions;
 using Xunit;
 
 // Job 14: the debug overlay of the DEBUG build flavour, the FPS counter, the texture atlas and the
@@ -41,6 +42,27 @@ public class DebugToolsTests
 			Assert.Contains("GUI Label \"Lesson: 3\"\n", output);
 			Assert.Contains("CurrentLesson\tint\t2\n", run.Prefs);
 			Assert.Contains("OwnLesson\tint\t2\n", run.Prefs);
+			Assert.DoesNotContain("Exception", output);
+		}
+	}
+
+	// The atlas is 4 by 4: each frame shifts the texture by quarters, row by row from the top.
+	[Fact]
+	public void TheTestObjectsStepTheAtlasAndPlayTheLessonClipsInTurn()
+	{
+		using (PlayerRun run = User("AMY"))
+		{
+			string output = run.Play(new[] { "--test-objects" }, "wait 0.5", "show", "wait 0.1", "show", "wait 0.9", "show", "wait 1", "show");
+			string[] shows = output.Split("screen: ");
+			Assert.Contains("LessonAudioTest (sound): x3x3NoAnswer", shows[1]);
+			Assert.Contains("LessonAudioTest (sound): x3x3Answer", shows[3]);
+			Assert.Contains("LessonAudioTest (sound): x3x3NoAnswer", shows[4]);
+			Assert.Contains("(sound): keyboard_appear", shows[4]);
+			MatchCollection offsets = Regex.Matches(output, "AtlasSprite \\(texture offset\\): (.*)\n");
+			Assert.Equal(4, offsets.Count);
+			Assert.NotEqual(offsets[0].Groups[1].Value, offsets[1].Groups[1].Value);
+			foreach (Match offset in offsets)
+				Assert.Matches("^(0|0.25|0.5|0.75) (0|0.25|0.5|0.75)$", offset.Groups[1].Value);
 			Assert.DoesNotContain("Exception", output);
 		}
 	}
