@@ -516,9 +516,9 @@ public class Globals
 			if (PlayerPrefs.HasKey(BestQuizLevel_str))
 				SAVEDPROGRESS.BestQuizLevel=PlayerPrefs.GetInt(BestQuizLevel_str);
 			
-			// All three medal counts are read only when the gold key exists, because
-			// SaveProgressAbsolute writes the three together.
-			if (PlayerPrefs.HasKey(MedalsGold_str))
+			// The medal counts are read when any of them was saved: SaveProgressAbsolute writes the
+			// three together, but IncrementMedal writes only the one it raises.
+			if (PlayerPrefs.HasKey(MedalsGold_str) || PlayerPrefs.HasKey(MedalsSilver_str) || PlayerPrefs.HasKey(MedalsBronze_str))
 			{
 				SAVEDPROGRESS.MedalsGold=PlayerPrefs.GetInt(MedalsGold_str);
 				SAVEDPROGRESS.MedalsSilver=PlayerPrefs.GetInt(MedalsSilver_str);
