@@ -24,6 +24,7 @@ namespace Player
 			new[] { "SummaryPictures", "SummaryPictures" },
 			new[] { "LargeNumbers", "LargeNumbers" },
 			new[] { "ReviewSession", "ReviewSession" },
+			new[] { "StopWatchRoot", "StopWatch" },
 			new[] { "LessonQuestion", "LessonQuestion" },
 			new[] { "PictureMatContainer", "PictureMatContainer" },
 			new[] { "ChannelManager", "ChannelManager" },
@@ -153,6 +154,26 @@ namespace Player
 				"Please enter your name", "", "", "Lesson", "Purchase Lessons", "The Zeros", "The Ones",
 				"The Twos", "What is Multiplication?", "Why Memorize?", "Extras", "Review Help"
 			};
+
+			// The quiz: ten questions (the "10 correct" voice) in the stopwatch's 60 s; the
+			// correct-answer pause from 2 s down to 1 s (QuizCorrectAnswer's example), 1 s after a
+			// wrong answer, a touch reminder every 3 s; medals in tenths of a second at a quarter,
+			// a half and three quarters of the minute.
+			JingleData jingle = s_named["JingleData"].GetComponent<JingleData>();
+			jingle.NumberOfQuizQuestions = 10;
+			jingle.QuizWaitCorrectStart = 2;
+			jingle.QuizWaitCorrectEnd = 1;
+			jingle.QuizWaitInCorrect = 1;
+			jingle.QuizWaitBeforeTouchReminder = 3;
+			ReviewSession review = s_named["ReviewSession"].GetComponent<ReviewSession>();
+			review.QuizGoldTime = 150;
+			review.QuizSilverTime = 300;
+			review.QuizBronzeTime = 450;
+			// Each quiz question's fly-in (re)starts the paused quiz timer as it lands.
+			s_named["LargeNumbers"].animation.AddClipEvent("LargeNumbersFlyIn", Engine.DefaultClipLength, "StartQuizTimer");
+			// The stopwatch's fade-outs end by hiding what they faded (StopWatch's events).
+			foreach (string[] fade in new[] { new[] { "StopWatchFadeOut", "StopWatchOff" }, new[] { "StopWatchFadeOutSmall", "StopWatchOff" }, new[] { "QuizBestTimeFadeOut", "BestTimeOff" } })
+				s_named["StopWatchRoot"].animation.AddClipEvent(fade[0], Engine.DefaultClipLength, fade[1]);
 
 			// The channels' volume fades.
 			foreach (string name in new[] { "Channel1Instance", "Channel2Instance", "Channel3Instance", "Channel4" })

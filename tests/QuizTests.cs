@@ -1,0 +1,181 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Text;
+using System.Text.RegularExpressions;
+using Xunit;
+
+// Job 8: the timed quiz from the main menu and from the lesson flow, its best time per level and
+// its medals.
+public class QuizTests
+{
+	// A player run that is answered as it goes: each command's output is read before the next one
+	// is sent, so a question on the screen can be answered.
+	sealed class LivePlayer : IDisposable
+	{
+		readonly Process m_process;
+		public readonly StringBuilder Output = new StringBuilder();
+
+		public LivePlayer(PlayerRun run)
+		{
+			ProcessStartInfo start = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false };
+			start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Player.dll"));
+			start.ArgumentList.Add("--data");
+			start.ArgumentList.Add(run.Data);
+			m_process = Process.Start(start);
+		}
+
+		public string Do(params string[] commands)
+		{
+			StringBuilder text = new StringBuilder();
+			foreach (string command in commands)
+			{
+				// "wait 0" runs no frame: its echo marks the end of the command's output.
+				m_process.StandardInput.Write(command + "\nwait 0\n");
+				m_process.StandardInput.Flush();
+				string line;
+				while ((line = m_process.StandardOutput.ReadLine()) != null && line != "> wait 0")
+					text.AppendLine(line);
+			}
+			Output.Append(text);
+			return text.ToString();
+		}
+
+		// Types the product of the question on the screen (plus miss) and taps the stopwatch.
+		public string Answer(int miss)
+		{
+			string screen = Do("show");
+			int product = Number(screen, "LeftNumber") * Number(screen, "RightNumber");
+			return screen + Do("type " + (product + miss), "tap StopWatch");
+		}
+
+		// Answers the quiz's ten questions, the next one after wait.
+		public void AnswerAll(string wait)
+		{
+			for (int i = 0; i < 10; i++)
+			{
+				Answer(0);
+				Do(wait);
+			}
+		}
+
+		public void Dispose()
+		{
+			m_process.StandardInput.Close();
+			m_process.StandardOutput.ReadToEnd();
+			m_process.WaitForExit();
+		}
+	}
+
+	static int Number(string text, string name)
+	{
+		return int.Parse(Regex.Match(text, name + @": (\d+)").Groups[1].Value);
+	}
+
+	// The question on the last screen shown.
+	static string Question(string text)
+	{
+		text = text.Substring(text.LastIndexOf("screen:"));
+		return Number(text, "LeftNumber") + "x" + Number(text, "RightNumber");
+	}
+
+	static int Pref(PlayerRun run, string key)
+	{
+		return int.Parse(Regex.Match(run.Prefs, key + @"\tint\t(\d+)").Groups[1].Value);
+	}
+
+	static PlayerRun WithPrefs(params string[] lines)
+	{
+		PlayerRun run = new PlayerRun();
+		Directory.CreateDirectory(run.Data);
+		File.WriteAllText(Path.Combine(run.Data, "prefs.txt"), "NumUsers\tint\t2\nCurrentUser\tint\t0\nUserNames\tstring\tAMY+BEN\n" + string.Join("", Array.ConvertAll(lines, l => l + "\n")));
+		return run;
+	}
+
+	[Fact]
+	public void MainMenuQuizAnsweredInTimeSavesTheBestTimeAndAGoldMedal()
+	{
+		using (PlayerRun run = WithPrefs())
+		{
+			using (LivePlayer player = new LivePlayer(run))
+			{
+				string leadIn = player.Do("wait 3", "tap ProgressButton-Quiz", "wait 11");
+				Assert.Contains("SetDifficulty: 1", leadIn);
+				Assert.DoesNotContain("Best Time", leadIn);
+				// A wrong product swaps the question and the count stays.
+				string first = player.Answer(1) + player.Do("wait 2", "show");
+				Assert.Matches("Question 1 of 10(.|\n)*Question 1 of 10", first);
+				Assert.NotEqual(Question(first.Substring(0, first.IndexOf("> type"))), Question(first));
+				player.AnswerAll("wait 3");
+				string end = player.Do("wait 2", "show", "wait 10", "show");
+				Assert.Contains("BestTimeWords: NEW HIGH SCORE!!", end);
+				Assert.Contains("WON_MEDAL/GOLD/1", end);
+				Assert.Contains("screen: EndQuiz", end);
+				Assert.Contains("ProgressButton-Replay Quiz", end);
+				int best = Pref(run, "BestQuizTime4");
+				Assert.InRange(best, 10, 150);
+				Assert.Contains("BestQuizLevel\tint\t1", run.Prefs);
+				Assert.Contains("MedalsGold\tint\t1", run.Prefs);
+				Assert.Contains("BestTimeAmount: " + best / 10 + "." + best % 10, end);
+
+				// Main Menu goes back; a switch writes AMY's best time into her file.
+				Assert.Contains("screen: Start_Users", player.Do("tap ProgressButton-Main Menu", "wait 3", "show"));
+				player.Do("tap SwitchSign", "wait 3");
+				Assert.Contains("BestQuizTime=\"" + best + "\" BestQuizLevel=\"1\" MedalsGold=\"1\"", File.ReadAllText(Path.Combine(run.Data, "User_0.xml")));
+				Assert.DoesNotContain("Exception", player.Output.ToString());
+			}
+		}
+	}
+
+	[Fact]
+	public void ASlowerTimeOnTheSameLevelKeepsTheBestAndStillEarnsItsMedal()
+	{
+		using (PlayerRun run = WithPrefs("BestQuizTime4\tint\t100", "BestQuizLevel\tint\t1"))
+		{
+			using (LivePlayer player = new LivePlayer(run))
+			{
+				Assert.Contains("BestTimeWords: Level 1 Best Time", player.Do("wait 3", "tap ProgressButton-Quiz", "wait 6", "show"));
+				player.Do("wait 8");
+				player.AnswerAll("wait 4.5");
+				string end = player.Do("wait 2", "show", "wait 10", "show");
+				Assert.Contains("BestTimeWords: Your Time", end);
+				Assert.Contains("WON_MEDAL/SILVER/1", end);
+				Assert.Contains("BestQuizTime4\tint\t100\n", run.Prefs);
+				Assert.Contains("MedalsSilver\tint\t1", run.Prefs);
+
+				// Replay Quiz starts a new quiz; its QuitButton leaves mid-way for the main menu.
+				string replay = player.Do("tap ProgressButton-Replay Quiz", "wait 12", "show");
+				Assert.Contains("RETRY_QUIZ", replay);
+				Assert.Contains("Question 1 of 10", replay);
+				player.Answer(0);
+				Assert.Contains("screen: Start_Users", player.Do("wait 3", "tap QuitButton", "wait 3", "show"));
+				Assert.Contains("BestQuizTime4\tint\t100\n", run.Prefs);
+			}
+			// The silver medal alone is read back on the next start, and its icon shows.
+			Assert.Contains("SilverCountText: 1", run.Play("wait 3", "show"));
+		}
+	}
+
+	[Fact]
+	public void OutOfTimeSavesNothingAndABestOfAnotherLevelIsReplaced()
+	{
+		using (PlayerRun run = WithPrefs("BestQuizTime4\tint\t50", "BestQuizLevel\tint\t2"))
+		{
+			using (LivePlayer player = new LivePlayer(run))
+			{
+				string leadIn = player.Do("wait 3", "tap ProgressButton-Quiz", "wait 14", "show");
+				Assert.DoesNotContain("Best Time", leadIn);
+				string left = player.Do("wait 61", "show", "wait 10", "show");
+				Assert.Contains("LessonCompleteText: Out of time!", left);
+				Assert.Contains("screen: Start_Users", left);
+				Assert.Contains("BestQuizTime4\tint\t50\n", run.Prefs);
+
+				player.Do("tap ProgressButton-Quiz", "wait 14");
+				player.AnswerAll("wait 3");
+				player.Do("wait 12");
+				Assert.InRange(Pref(run, "BestQuizTime4"), 51, 150);
+				Assert.Contains("BestQuizLevel\tint\t1", run.Prefs);
+			}
+		}
+	}
+}
