@@ -199,6 +199,10 @@ namespace Player
 			// The stopwatch's fade-outs end by hiding what they faded (StopWatch's events).
 			foreach (string[] fade in new[] { new[] { "StopWatchFadeOut", "StopWatchOff" }, new[] { "StopWatchFadeOutSmall", "StopWatchOff" }, new[] { "QuizBestTimeFadeOut", "BestTimeOff" } })
 				s_named["StopWatchRoot"].animation.AddClipEvent(fade[0], Engine.DefaultClipLength, fade[1]);
+			// The big message ("Out of time!", "Bravo!") shows as it fades in and is gone when it
+			// has faded out.
+			s_named["LessonCompleteText"].animation.AddClipCurve("LargeAnswerFadeIn", typeof(Renderer), "enabled", 1, 1);
+			s_named["LessonCompleteText"].animation.AddClipCurve("LargeAnswerFadeOut", typeof(Renderer), "enabled", 1, 0);
 
 			// A jingle lasts as long as the timing tables played with it run (to their Stop).
 			ChannelManager sounds = s_named["ChannelManager"].GetComponent<ChannelManager>();

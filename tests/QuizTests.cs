@@ -45,7 +45,7 @@ public class QuizTests
 		public string Answer(int miss)
 		{
 			string screen = Do("show");
-			int product = Number(screen, "LeftNumber") * Number(screen, "RightNumber");
+			int product = Number(screen, "LargeNumbers/LeftNumber") * Number(screen, "LargeNumbers/RightNumber");
 			return screen + Do("type " + (product + miss), "tap StopWatch");
 		}
 
@@ -76,7 +76,7 @@ public class QuizTests
 	static string Question(string text)
 	{
 		text = text.Substring(text.LastIndexOf("screen:"));
-		return Number(text, "LeftNumber") + "x" + Number(text, "RightNumber");
+		return Number(text, "LargeNumbers/LeftNumber") + "x" + Number(text, "LargeNumbers/RightNumber");
 	}
 
 	static int Pref(PlayerRun run, string key)
@@ -165,9 +165,10 @@ public class QuizTests
 			{
 				string leadIn = player.Do("wait 3", "tap ProgressButton-Quiz", "wait 14", "show");
 				Assert.DoesNotContain("Best Time", leadIn);
-				string left = player.Do("wait 61", "show", "wait 10", "show");
-				Assert.Contains("LessonCompleteText: Out of time!", left);
+				Assert.Contains("LessonCompleteText: Out of time!", player.Do("wait 59", "show"));
+				string left = player.Do("wait 10", "show");
 				Assert.Contains("screen: Start_Users", left);
+				Assert.DoesNotContain("Out of time!", left);
 				Assert.Contains("BestQuizTime4\tint\t50\n", run.Prefs);
 
 				player.Do("tap ProgressButton-Quiz", "wait 14");
@@ -175,6 +176,51 @@ public class QuizTests
 				player.Do("wait 12");
 				Assert.InRange(Pref(run, "BestQuizTime4"), 51, 150);
 				Assert.Contains("BestQuizLevel\tint\t1", run.Prefs);
+			}
+		}
+	}
+
+	[Fact]
+	public void TheLessonFlowsQuizTimeRunsTheQuizAndPassingMovesOnToTheNextLesson()
+	{
+		// AMY has played lesson 1's questions; its review is next.
+		using (PlayerRun run = WithPrefs("CurrentLesson\tint\t0", "CurrentLessonQuestion\tint\t4", "RatedApp\tint\t1"))
+		{
+			using (LivePlayer player = new LivePlayer(run))
+			{
+				player.Do("wait 3", "tap ProgressButton-Lessons", "wait 5", "tap ProgressButton-Continue", "wait 4");
+				string screen = "", answered = null;
+				for (int i = 0; i < 80 && !screen.Contains("screen: EndReview"); i++)
+				{
+					screen = player.Do("show");
+					Match question = Regex.Match(screen, @"Question (\d+) of");
+					if (question.Success && question.Value != answered && screen.Contains("LargeNumbers/LeftNumber"))
+					{
+						answered = question.Value;
+						player.Do("type " + Number(screen, "LargeNumbers/LeftNumber") * Number(screen, "LargeNumbers/RightNumber"));
+					}
+					player.Do("wait 2");
+				}
+				// The review's Quiz Time runs the quiz; its QuitButton leaves it for the main menu.
+				string quiz = player.Do("wait 4", "tap ProgressButton-Quiz Time!", "wait 12", "show");
+				Assert.Contains("screen: Quiz", quiz);
+				Assert.Contains("Question 1 of 10", quiz);
+				Assert.Contains("screen: Start_Users", player.Do("tap QuitButton", "wait 4", "show"));
+
+				// Lesson select now holds the pending quiz; passing it completes lesson 1.
+				player.Do("tap ProgressButton-Lessons", "wait 5", "tap ProgressButton-Quiz Time!", "wait 12");
+				player.AnswerAll("wait 3");
+				string end = player.Do("wait 20", "show");
+				Assert.Contains("Lesson 1 | Complete!", end);
+				Assert.Contains("screen: EndQuiz", end);
+				Assert.Contains("ProgressButton-Next Lesson", end);
+				Assert.Contains("CurrentLesson\tint\t1\n", run.Prefs);
+				Assert.Contains("BestQuizLevel\tint\t1", run.Prefs);
+				// Lesson 2 is not owned: Next Lesson leads to its page on lesson select.
+				string next = player.Do("tap ProgressButton-Next Lesson", "wait 5", "show");
+				Assert.Contains("screen: LessonSelect", next);
+				Assert.Contains("TitleText: Lesson 2", next);
+				Assert.DoesNotContain("Exception", player.Output.ToString());
 			}
 		}
 	}
