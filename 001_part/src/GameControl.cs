@@ -3610,6 +3610,7 @@ public class GameControl : MonoBehaviour {
 					ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.EXTRA_SOUNDS,
 					        (int)ChannelManager.GameSounds.lockicon_unlock);
 					Globals.SAVEDSTATE.OwnLesson++;
+					Globals.SaveOwnLesson();
 				}
 				Globals.SAVEDSTATE.RatedApp = true;
 				Globals.SaveState();
