@@ -3633,6 +3633,8 @@ public class GameControl : MonoBehaviour {
 			
 			case RateAppReasons.JUST_RATE:
 			{
+				Globals.SAVEDSTATE.RatedApp = true;
+				Globals.SaveState();
 				break;
 			}	
 		}
