@@ -269,11 +269,13 @@ namespace Player
 				s_named["PurchaseHandler"].GetComponent<PurchaseHandler>().AnswerTime = settings.StoreWait;
 
 			// The gift icon stands in its holder, which ButtonsToPosition puts in the bottom-right
-			// corner.
+			// corner. It is hidden until the main menu shows it, and again once it has flown off.
 			AboutIcon gift = s_named["GiftIcon"].GetComponent<AboutIcon>();
 			gift.IsGiftIcon = true;
 			gift.AboutIconHolder.transform.parent = null;
 			gift.transform.parent = gift.AboutIconHolder.transform;
+			gift.renderer.enabled = false;
+			gift.animation.AddClipEvent("AboutIconFlyOff", 1, "TurnOffRenderers");
 
 			// The rate-app popups and the purchase panels, like the other popups: their buttons
 			// apart, and the shrink clip destroys them.

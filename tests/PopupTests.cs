@@ -1,0 +1,169 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Text;
+using System.Text.RegularExpressions;
+using Xunit;
+
+// Job 13: the rate-app popup and its deals after a completed lesson, the gift popup and the
+// tell-teacher ad on the main menu.
+public class PopupTests
+{
+	static PlayerRun User(string prefs)
+	{
+		PlayerRun run = new PlayerRun();
+		Directory.CreateDirectory(run.Data);
+		File.WriteAllText(Path.Combine(run.Data, "prefs.txt"), "CurrentUser\tint\t0\nNumUsers\tint\t1\nUserNames\tstring\tAMY\n" + prefs);
+		return run;
+	}
+
+	// Lesson 1's review is done and its quiz is next (a later line of the prefs file wins).
+	const string QuizNext = "CurrentLesson\tint\t0\nCurrentLessonQuestion\tint\t5\n";
+
+	// Passes lesson 1's quiz from lesson select, answering each question as it shows, then runs
+	// the commands; the output of the whole run.
+	static string PassQuizThen(PlayerRun run, params string[] commands)
+	{
+		ProcessStartInfo start = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false };
+		start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Player.dll"));
+		start.ArgumentList.Add("--data");
+		start.ArgumentList.Add(run.Data);
+		StringBuilder output = new StringBuilder();
+		using (Process player = Process.Start(start))
+		{
+			Func<string, string> Do = command =>
+			{
+				// "wait 0" runs no frame: its echo ends the command's output.
+				player.StandardInput.Write(command + "\nwait 0\n");
+				player.StandardInput.Flush();
+				StringBuilder text = new StringBuilder();
+				string line;
+				while ((line = player.StandardOutput.ReadLine()) != null && line != "> wait 0")
+					text.AppendLine(line);
+				output.Append(text);
+				return text.ToString();
+			};
+			foreach (string command in new[] { "wait 3", "tap ProgressButton-Lessons", "wait 5", "tap ProgressButton-Quiz Time!", "wait 12" })
+				Do(command);
+			for (int i = 0; i < 10; i++)
+			{
+				string screen = Do("show");
+				Do("type " + Number(screen, "LeftNumber") * Number(screen, "RightNumber"));
+				Do("tap StopWatch");
+				Do("wait 3");
+			}
+			Do("wait 20");
+			foreach (string command in commands)
+				Do(command);
+			player.StandardInput.Close();
+			player.WaitForExit();
+		}
+		return output.ToString();
+	}
+
+	static int Number(string screen, string name)
+	{
+		return int.Parse(Regex.Match(screen, "LargeNumbers/" + name + @": (\d+)").Groups[1].Value);
+	}
+
+	[Fact]
+	public void AfterLesson1TheDealsGiveLesson2ForARatingWhichIsKeptOrGoToTheStoreWhichAnswersUnpaid()
+	{
+		using (PlayerRun free = User(QuizNext), buyout = User(QuizNext))
+		{
+			string output = PassQuizThen(free, "show", "tap RateAppDealsFree2Button", "wait 3", "show");
+			string[] shows = output.Split("screen: ");
+			Assert.StartsWith("EndQuiz", shows[11]);
+			Assert.Contains("Lesson 1 | Complete!", shows[11]);
+			Assert.Contains("RateAppPopup/BaseHeader: FREE LESSON | OR BONUS BUY | WITH REVIEW!", shows[11]);
+			Assert.Contains("RateAppPopup/Confirm2ButtonText: LESSONS 2-10 FOR", shows[11]);
+			Assert.Contains("Application.OpenURL: http://www.yahoo.com/", output);
+			Assert.DoesNotContain("RateAppPopup", shows[12]);
+			Assert.Contains("OwnLesson\tint\t1\n", free.Prefs);
+			Assert.Contains("RatedApp\tint\t1\n", free.Prefs);
+			string restart = free.Play("wait 3", "tap ProgressButton-Lessons", "wait 5", "show");
+			Assert.Contains("TitleText: Lesson 2", restart);
+			Assert.Contains("ProgressButton-Continue", restart);
+			Assert.DoesNotContain("ProgressButton-Purchase", restart);
+
+			output += PassQuizThen(buyout, "tap RateAppDealsBuyoutButton", "wait 8", "show", "tap OKButton", "wait 5", "show");
+			Assert.Contains("PurchaseHandler: purchase requested, buyout True, deal True\nPurchaseHandler: purchase not paid", output);
+			Assert.Contains("PURCHASEFAILED_Popup", output);
+			Assert.Contains("ProgressButton-Purchase/myButtonText: Purchase", output.Substring(output.LastIndexOf("screen: LessonSelect")));
+			Assert.DoesNotContain("OwnLesson", buyout.Prefs);
+			Assert.DoesNotContain("Exception", output + restart);
+		}
+	}
+
+	[Fact]
+	public void ThePlainRatePopupComesBackAfterACancelButNotAfterARating()
+	{
+		using (PlayerRun run = User("OwnLesson\tint\t1\n" + QuizNext))
+		{
+			string cancelled = PassQuizThen(run, "show", "tap RateAppCancelButton", "wait 3", "show");
+			string[] shows = cancelled.Split("screen: ");
+			Assert.Contains("RateAppPopup/BaseText: We need your support", shows[11]);
+			Assert.DoesNotContain("RateAppPopup", shows[12]);
+			Assert.DoesNotContain("OpenURL", cancelled);
+			Assert.DoesNotContain("RatedApp\tint\t1", run.Prefs);
+
+			File.AppendAllText(Path.Combine(run.Data, "prefs.txt"), QuizNext);
+			string rated = PassQuizThen(run, "show", "tap RateAppConfirmButton", "wait 3");
+			Assert.Contains("RateAppPopup/BaseText: We need your support", rated);
+			Assert.Contains("Application.OpenURL: http://www.yahoo.com/", rated);
+			Assert.Contains("RatedApp\tint\t1\n", run.Prefs);
+
+			File.AppendAllText(Path.Combine(run.Data, "prefs.txt"), QuizNext);
+			string after = PassQuizThen(run, "wait 5", "show");
+			Assert.Contains("Lesson 1 | Complete!", after);
+			Assert.DoesNotContain("RateAppPopup", after);
+			Assert.DoesNotContain("Exception", cancelled + rated + after);
+		}
+	}
+
+	[Fact]
+	public void TheGiftIconNeedsALessonBeyondTheFirstAndItsPopupOpensTheGiftPageOrCloses()
+	{
+		using (PlayerRun run = User(""))
+		{
+			string none = run.Play("wait 3", "tap GiftIcon", "wait 2", "show");
+			Assert.DoesNotContain("GiftNoGiftPopup", none);
+			Assert.DoesNotContain("\nGift\n", none);
+
+			File.AppendAllText(Path.Combine(run.Data, "prefs.txt"), "OwnLesson\tint\t1\n");
+			string output = run.Play("wait 3", "tap GiftIcon", "wait 2", "show", "tap YesGiftButton", "wait 3", "show",
+				"tap GiftIcon", "wait 2", "tap NoGiftButton", "wait 3", "show");
+			string[] shows = output.Split("screen: ");
+			Assert.Contains("GiftNoGiftPopup/BaseHeader: GIVE A GIFT!", shows[1]);
+			Assert.Contains("Application.OpenURL: https://buy.itunes.apple.com/WebObjects/MZFinance.woa/wa/giftSongsWizard?gift=1", output);
+			Assert.DoesNotContain("GiftNoGiftPopup", shows[2] + shows[3]);
+			Assert.Single(Regex.Matches(output, "OpenURL"));
+			Assert.DoesNotContain("Exception", none + output);
+		}
+	}
+
+	// Back on the main menu the revisit count goes up; the ad comes at 6, 12 and 18, then every 10.
+	// With no settings bundle, the defaults stay (ads on).
+	[Fact]
+	public void TheTellTeacherAdComesAtTheRevisitCountsAndItsButtonClosesIt()
+	{
+		using (PlayerRun run = User("TitleRevisits\tint\t5\n"))
+		{
+			string[] revisit = { "tap ProgressButton-Lessons", "wait 5", "tap ProgressButton-Main Menu" };
+			string output = run.Play("wait 3", revisit[0], revisit[1], revisit[2], "wait 3", "tap AdPopupButton", "wait 6", "tap AdPopupButton",
+				"wait 3", "tap AdPopupButton", revisit[0], revisit[1], revisit[2], "wait 9", "tap AdPopupButton");
+			Assert.Contains("COULD NOT FIND IT: \nRateAppURL: http://www.yahoo.com/  SimpleReviewThreshold: 2", output);
+			Assert.Contains("Analytics event: SHOW_AD/TELL_TEACHER/6 (AMY)", output);
+			Assert.Equal(3, Regex.Matches(output, "no active object AdPopupButton").Count);
+			Assert.Contains("TitleRevisits\tint\t7\n", run.Prefs);
+
+			File.AppendAllText(Path.Combine(run.Data, "prefs.txt"), "TitleRevisits\tint\t17\n");
+			string later = run.Play("wait 3", revisit[0], revisit[1], revisit[2], "wait 9", "tap AdPopupButton", "wait 2",
+				revisit[0], revisit[1], revisit[2], "wait 3", revisit[0], revisit[1], revisit[2], "wait 3");
+			Assert.Contains("TELL_TEACHER/18", later);
+			Assert.DoesNotContain("TELL_TEACHER/19", later);
+			Assert.Contains("TELL_TEACHER/20", later);
+			Assert.DoesNotContain("Exception", output + later);
+		}
+	}
+}
