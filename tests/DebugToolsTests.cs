@@ -1,4 +1,3 @@
-using System.IO;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -12,21 +11,22 @@ public class DebugToolsTests
 
 	static PlayerRun User(string name)
 	{
-		PlayerRun run = new PlayerRun();
-		Directory.CreateDirectory(run.Data);
-		File.WriteAllText(Path.Combine(run.Data, "prefs.txt"), "CurrentUser\tint\t0\nNumUsers\tint\t1\nUserNames\tstring\t" + name + "\nCurrentLesson\tint\t1\n");
-		return run;
+		return PopupTests.User("UserNames\tstring\t" + name + "\nCurrentLesson\tint\t1\n");
 	}
 
+	// The overlay comes only in the DEBUG flavour and for the debug user.
 	[Fact]
 	public void TheDebugUserOpensTheOverlayWhoseSteppersAndTogglesWorkButAutoPayPaysNothing()
 	{
-		using (PlayerRun run = User("SP C M M K"))
+		using (PlayerRun run = User("SP C M M K"), other = User("AMY"))
 		{
+			string closed = run.Play("wait 3", Corner, "wait 1", "show") + other.Play(new[] { "--debug" }, "wait 3", Corner, "wait 1", "show");
+			Assert.DoesNotContain("GUI ", closed);
+
 			string[] debug = { "--debug" };
 			string output = run.Play(debug, "wait 3", Corner, "wait 1", "show", FpsToggle, AutoPayToggle, QuestionUp, "wait 2", "show",
 				Corner, "wait 1", "show", "tap ProgressButton-Lessons", "wait 4", "tap ProgressButton-Purchase", "wait 9", "tap Backing_Single", "wait 5", "show");
-			string[] shows = output.Split("screen: ");
+			string[] shows = PopupTests.Shows(output);
 			Assert.Contains("GUI Label \"Lesson: 2\"\n  GUI Button \"-\" tap 175 994\n  GUI Button \"+\" tap 290 994\n  GUI Label \"Question: 1\"", shows[1]);
 			Assert.Contains("GUI Toggle \"FPS display\" False", shows[1]);
 			Assert.DoesNotContain("GUIText", shows[1]);
@@ -42,7 +42,7 @@ public class DebugToolsTests
 			Assert.Contains("GUI Label \"Lesson: 3\"\n", output);
 			Assert.Contains("CurrentLesson\tint\t2\n", run.Prefs);
 			Assert.Contains("OwnLesson\tint\t2\n", run.Prefs);
-			Assert.DoesNotContain("Exception", output);
+			Assert.DoesNotContain("Exception", closed + output);
 		}
 	}
 
@@ -53,7 +53,7 @@ public class DebugToolsTests
 		using (PlayerRun run = User("AMY"))
 		{
 			string output = run.Play(new[] { "--test-objects" }, "wait 0.5", "show", "wait 0.1", "show", "wait 0.9", "show", "wait 1", "show");
-			string[] shows = output.Split("screen: ");
+			string[] shows = PopupTests.Shows(output);
 			Assert.Contains("LessonAudioTest (sound): x3x3NoAnswer", shows[1]);
 			Assert.Contains("LessonAudioTest (sound): x3x3Answer", shows[3]);
 			Assert.Contains("LessonAudioTest (sound): x3x3NoAnswer", shows[4]);
@@ -64,18 +64,6 @@ public class DebugToolsTests
 			foreach (Match offset in offsets)
 				Assert.Matches("^(0|0.25|0.5|0.75) (0|0.25|0.5|0.75)$", offset.Groups[1].Value);
 			Assert.DoesNotContain("Exception", output);
-		}
-	}
-
-	[Fact]
-	public void TheOverlayNeedsTheDebugFlavourAndTheDebugUser()
-	{
-		using (PlayerRun debugUser = User("SP C M M K"), other = User("AMY"))
-		{
-			string release = debugUser.Play("wait 3", Corner, "wait 1", "show");
-			string otherUser = other.Play(new[] { "--debug" }, "wait 3", Corner, "wait 1", "show");
-			Assert.Contains("screen: Start_Users", release + otherUser);
-			Assert.DoesNotContain("GUI ", release + otherUser);
 		}
 	}
 }

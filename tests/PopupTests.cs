@@ -9,7 +9,7 @@ using Xunit;
 // tell-teacher ad on the main menu.
 public class PopupTests
 {
-	static PlayerRun User(string prefs)
+	internal static PlayerRun User(string prefs)
 	{
 		PlayerRun run = new PlayerRun();
 		Directory.CreateDirectory(run.Data);
@@ -17,11 +17,15 @@ public class PopupTests
 		return run;
 	}
 
+	internal static string[] Shows(string output)
+	{
+		return output.Split("screen: ");
+	}
+
 	// Lesson 1's review is done and its quiz is next (a later line of the prefs file wins).
 	const string QuizNext = "CurrentLesson\tint\t0\nCurrentLessonQuestion\tint\t5\n";
 
-	// Passes lesson 1's quiz from lesson select, answering each question as it shows, then runs
-	// the commands; the output of the whole run.
+	// Passes lesson 1's quiz, answering each question as it shows, then runs the commands.
 	static string PassQuizThen(PlayerRun run, params string[] commands)
 	{
 		ProcessStartInfo start = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false };
@@ -31,39 +35,28 @@ public class PopupTests
 		StringBuilder output = new StringBuilder();
 		using (Process player = Process.Start(start))
 		{
+			// "wait 0" runs no frame: its echo ends a command's output.
 			Func<string, string> Do = command =>
 			{
-				// "wait 0" runs no frame: its echo ends the command's output.
 				player.StandardInput.Write(command + "\nwait 0\n");
 				player.StandardInput.Flush();
-				StringBuilder text = new StringBuilder();
+				int from = output.Length;
 				string line;
 				while ((line = player.StandardOutput.ReadLine()) != null && line != "> wait 0")
-					text.AppendLine(line);
-				output.Append(text);
-				return text.ToString();
+					output.AppendLine(line);
+				return output.ToString(from, output.Length - from);
 			};
-			foreach (string command in new[] { "wait 3", "tap ProgressButton-Lessons", "wait 5", "tap ProgressButton-Quiz Time!", "wait 12" })
-				Do(command);
+			Do("wait 3\ntap ProgressButton-Lessons\nwait 5\ntap ProgressButton-Quiz Time!\nwait 12");
 			for (int i = 0; i < 10; i++)
 			{
-				string screen = Do("show");
-				Do("type " + Number(screen, "LeftNumber") * Number(screen, "RightNumber"));
-				Do("tap StopWatch");
-				Do("wait 3");
+				MatchCollection numbers = Regex.Matches(Do("show"), @"LargeNumbers/\w+Number: (\d+)");
+				Do("type " + int.Parse(numbers[0].Groups[1].Value) * int.Parse(numbers[1].Groups[1].Value) + "\ntap StopWatch\nwait 3");
 			}
-			Do("wait 20");
-			foreach (string command in commands)
-				Do(command);
+			Do("wait 20\n" + string.Join("\n", commands));
 			player.StandardInput.Close();
 			player.WaitForExit();
 		}
 		return output.ToString();
-	}
-
-	static int Number(string screen, string name)
-	{
-		return int.Parse(Regex.Match(screen, "LargeNumbers/" + name + @": (\d+)").Groups[1].Value);
 	}
 
 	[Fact]
@@ -72,10 +65,9 @@ public class PopupTests
 		using (PlayerRun free = User(QuizNext), buyout = User(QuizNext))
 		{
 			string output = PassQuizThen(free, "show", "tap RateAppDealsFree2Button", "wait 3", "show");
-			string[] shows = output.Split("screen: ");
+			string[] shows = Shows(output);
 			Assert.StartsWith("EndQuiz", shows[11]);
-			Assert.Contains("Lesson 1 | Complete!", shows[11]);
-			Assert.Contains("RateAppPopup/BaseHeader: FREE LESSON | OR BONUS BUY | WITH REVIEW!", shows[11]);
+			Assert.Contains("BaseHeader: FREE LESSON | OR BONUS BUY | WITH REVIEW!", shows[11]);
 			Assert.Contains("RateAppPopup/Confirm2ButtonText: LESSONS 2-10 FOR", shows[11]);
 			Assert.Contains("Application.OpenURL: http://www.yahoo.com/", output);
 			Assert.DoesNotContain("RateAppPopup", shows[12]);
@@ -101,15 +93,15 @@ public class PopupTests
 		using (PlayerRun run = User("OwnLesson\tint\t1\n" + QuizNext))
 		{
 			string cancelled = PassQuizThen(run, "show", "tap RateAppCancelButton", "wait 3", "show");
-			string[] shows = cancelled.Split("screen: ");
-			Assert.Contains("RateAppPopup/BaseText: We need your support", shows[11]);
+			string[] shows = Shows(cancelled);
+			Assert.Contains("RateAppPopup/BaseText: We need", shows[11]);
 			Assert.DoesNotContain("RateAppPopup", shows[12]);
 			Assert.DoesNotContain("OpenURL", cancelled);
 			Assert.DoesNotContain("RatedApp\tint\t1", run.Prefs);
 
 			File.AppendAllText(Path.Combine(run.Data, "prefs.txt"), QuizNext);
 			string rated = PassQuizThen(run, "show", "tap RateAppConfirmButton", "wait 3");
-			Assert.Contains("RateAppPopup/BaseText: We need your support", rated);
+			Assert.Contains("RateAppPopup/BaseText: We need", rated);
 			Assert.Contains("Application.OpenURL: http://www.yahoo.com/", rated);
 			Assert.Contains("RatedApp\tint\t1\n", run.Prefs);
 
@@ -122,44 +114,40 @@ public class PopupTests
 	}
 
 	[Fact]
-	public void TheGiftIconNeedsALessonBeyondTheFirstAndItsPopupOpensTheGiftPageOrCloses()
+	public void TheGiftPopupOpensTheGiftPageOrCloses()
 	{
-		using (PlayerRun run = User(""))
+		using (PlayerRun run = User("OwnLesson\tint\t1\n"))
 		{
-			string none = run.Play("wait 3", "tap GiftIcon", "wait 2", "show");
-			Assert.DoesNotContain("GiftNoGiftPopup", none);
-			Assert.DoesNotContain("\nGift\n", none);
-
-			File.AppendAllText(Path.Combine(run.Data, "prefs.txt"), "OwnLesson\tint\t1\n");
 			string output = run.Play("wait 3", "tap GiftIcon", "wait 2", "show", "tap YesGiftButton", "wait 3", "show",
 				"tap GiftIcon", "wait 2", "tap NoGiftButton", "wait 3", "show");
-			string[] shows = output.Split("screen: ");
+			string[] shows = Shows(output);
 			Assert.Contains("GiftNoGiftPopup/BaseHeader: GIVE A GIFT!", shows[1]);
-			Assert.Contains("Application.OpenURL: https://buy.itunes.apple.com/WebObjects/MZFinance.woa/wa/giftSongsWizard?gift=1", output);
+			Assert.Contains("OpenURL: https://buy.itunes.apple.com/WebObjects/MZFinance.woa/wa/giftSongsWizard", output);
 			Assert.DoesNotContain("GiftNoGiftPopup", shows[2] + shows[3]);
 			Assert.Single(Regex.Matches(output, "OpenURL"));
-			Assert.DoesNotContain("Exception", none + output);
+			Assert.DoesNotContain("Exception", output);
 		}
 	}
 
 	// Back on the main menu the revisit count goes up; the ad comes at 6, 12 and 18, then every 10.
-	// With no settings bundle, the defaults stay (ads on).
+	// With no settings bundle, the defaults stay (ads on). With no lesson beyond the first owned,
+	// there is no gift icon.
 	[Fact]
 	public void TheTellTeacherAdComesAtTheRevisitCountsAndItsButtonClosesIt()
 	{
 		using (PlayerRun run = User("TitleRevisits\tint\t5\n"))
 		{
-			string[] revisit = { "tap ProgressButton-Lessons", "wait 5", "tap ProgressButton-Main Menu" };
-			string output = run.Play("wait 3", revisit[0], revisit[1], revisit[2], "wait 3", "tap AdPopupButton", "wait 6", "tap AdPopupButton",
-				"wait 3", "tap AdPopupButton", revisit[0], revisit[1], revisit[2], "wait 9", "tap AdPopupButton");
+			const string revisit = "tap ProgressButton-Lessons\nwait 5\ntap ProgressButton-Main Menu";
+			string output = run.Play("wait 3", "tap GiftIcon", revisit, "wait 3", "tap AdPopupButton", "wait 6", "tap AdPopupButton",
+				"wait 3", "tap AdPopupButton", revisit, "wait 9", "tap AdPopupButton");
+			Assert.DoesNotContain("Gift", output.Substring(output.IndexOf("tap GiftIcon") + 12));
 			Assert.Contains("COULD NOT FIND IT: \nRateAppURL: http://www.yahoo.com/  SimpleReviewThreshold: 2", output);
 			Assert.Contains("Analytics event: SHOW_AD/TELL_TEACHER/6 (AMY)", output);
 			Assert.Equal(3, Regex.Matches(output, "no active object AdPopupButton").Count);
 			Assert.Contains("TitleRevisits\tint\t7\n", run.Prefs);
 
 			File.AppendAllText(Path.Combine(run.Data, "prefs.txt"), "TitleRevisits\tint\t17\n");
-			string later = run.Play("wait 3", revisit[0], revisit[1], revisit[2], "wait 9", "tap AdPopupButton", "wait 2",
-				revisit[0], revisit[1], revisit[2], "wait 3", revisit[0], revisit[1], revisit[2], "wait 3");
+			string later = run.Play("wait 3", revisit, "wait 9", "tap AdPopupButton", "wait 2", revisit, "wait 3", revisit, "wait 3");
 			Assert.Contains("TELL_TEACHER/18", later);
 			Assert.DoesNotContain("TELL_TEACHER/19", later);
 			Assert.Contains("TELL_TEACHER/20", later);

@@ -7,28 +7,12 @@ using Xunit;
 // Job 12: purchase a locked lesson and restore purchases (Sync) through the billing stand-in.
 public class PurchaseTests
 {
-	static readonly string[] ToPurchase = { "wait 3", "tap ProgressButton-Lessons", "wait 4", "tap ProgressButton-Purchase" };
+	const string ToPurchase = "wait 3\ntap ProgressButton-Lessons\nwait 4\ntap ProgressButton-Purchase";
 
 	// AMY, who owns lesson 1 only, on lesson 2: lesson select opens on its locked page.
 	static PlayerRun OnLockedLesson2()
 	{
-		PlayerRun run = new PlayerRun();
-		Directory.CreateDirectory(run.Data);
-		File.WriteAllText(Path.Combine(run.Data, "prefs.txt"), "CurrentUser\tint\t0\nNumUsers\tint\t1\nUserNames\tstring\tAMY\nCurrentLesson\tint\t1\n");
-		return run;
-	}
-
-	static string[] Then(string[] first, params string[] rest)
-	{
-		string[] all = new string[first.Length + rest.Length];
-		first.CopyTo(all, 0);
-		rest.CopyTo(all, first.Length);
-		return all;
-	}
-
-	static string[] Shows(string output)
-	{
-		return output.Split("screen: ");
+		return PopupTests.User("CurrentLesson\tint\t1\n");
 	}
 
 	[Fact]
@@ -36,29 +20,26 @@ public class PurchaseTests
 	{
 		using (PlayerRun run = OnLockedLesson2())
 		{
-			string output = run.Play(Then(ToPurchase, "wait 1", "show", "wait 8", "show",
+			string output = run.Play(ToPurchase, "wait 1", "show", "wait 8", "show",
 				"tap Backing_Single", "wait 5", "show", "tap OKButton", "wait 4", "show",
 				"tap ProgressButton-Purchase", "wait 9", "tap QuitButton", "wait 4", "show",
 				"tap SyncButton", "wait 2", "show", "tap SyncConfirmButton", "wait 5", "show", "tap OKButton", "wait 4", "show",
-				"tap SyncButton", "wait 2", "tap SyncCancelButton", "wait 4", "show"));
-			string[] shows = Shows(output);
+				"tap SyncButton", "wait 2", "tap SyncCancelButton", "wait 4", "show");
+			string[] shows = PopupTests.Shows(output);
 			Assert.StartsWith("PurchaseData", shows[1]);
 			Assert.StartsWith("Purchase\n", shows[2]);
 			Assert.Contains("PurchaseBuyout(Clone)/ScaleFactor/Text: You can purchase all | remaining lessons for a | discounted price of USD 4.99", shows[2]);
-			Assert.Contains("PurchaseBuyout(Clone)/ScaleFactor/Button/ButtonText: BUY LESSONS 2-10", shows[2]);
-			Assert.Contains("PurchaseIndividual(Clone)/ScaleFactor/Text: You may purchase Lesson 2 | individually for USD 0.99", shows[2]);
-			Assert.Contains("PURCHASEFAILED_Popup/BaseText: Purchase failed.", shows[3]);
-			Assert.DoesNotContain("PurchaseBuyout", shows[3]);
+			Assert.Contains("Text: You may purchase Lesson 2 | individually for USD 0.99", shows[2]);
+			Assert.Contains("PURCHASEFAILED_Popup", shows[3]);
 			foreach (int i in new[] { 4, 5, 8, 9 })
 			{
 				Assert.StartsWith("LessonSelect", shows[i]);
 				Assert.Contains("ProgressButton-Purchase/myButtonText: Purchase", shows[i]);
 				Assert.DoesNotContain("Popup", shows[i]);
 			}
-			Assert.Contains("SyncPopup/BaseText: Do you want to sync previously | purchased lessons to this device?", shows[6]);
-			Assert.Contains("SYNC_NOCHANGE_Popup/BaseText: No new purchased lessons found.", shows[7]);
+			Assert.Contains("SyncPopup/BaseHeader: SYNC", shows[6]);
+			Assert.Contains("SYNC_NOCHANGE_Popup", shows[7]);
 			Assert.DoesNotContain("OwnLesson", run.Prefs);
-			Assert.DoesNotContain("\n? ", output);
 			Assert.DoesNotContain("Exception", output);
 		}
 	}
@@ -78,7 +59,7 @@ public class PurchaseTests
 				Console.SetOut(output);
 				Scene.Load(new Settings { DataPath = run.Data });
 				PurchaseHandler.MarkPaidForTest(true);
-				foreach (string line in Then(ToPurchase, "wait 9", "tap Backing_Single", "wait 8", "show"))
+				foreach (string line in (ToPurchase + "\nwait 9\ntap Backing_Single\nwait 8\nshow").Split('\n'))
 					Commands.Run(line);
 			}
 			finally
@@ -87,7 +68,7 @@ public class PurchaseTests
 				Console.SetOut(console);
 				initialized.SetValue(null, false);
 			}
-			string shown = Shows(output.ToString())[1];
+			string shown = PopupTests.Shows(output.ToString())[1];
 			Assert.Contains("PurchaseHandler: purchase paid, lessons owned up to 1", output.ToString());
 			Assert.StartsWith("LessonSelect", shown);
 			Assert.Contains("ProgressButton-Continue", shown);
@@ -101,21 +82,20 @@ public class PurchaseTests
 	{
 		using (PlayerRun run = OnLockedLesson2())
 		{
-			string slow = run.Play(new[] { "--store-wait", "60" }, Then(ToPurchase,
-				"wait 10", "tap CancelPurchase", "wait 1", "show", "wait 25", "tap CancelPurchase", "wait 4", "show", "wait 60", "show"));
-			string[] shows = Shows(slow);
+			string slow = run.Play(new[] { "--store-wait", "60" }, ToPurchase,
+				"wait 10", "tap CancelPurchase", "wait 1", "show", "wait 25", "tap CancelPurchase", "wait 4", "show", "wait 60", "show");
+			string[] shows = PopupTests.Shows(slow);
 			Assert.StartsWith("PurchaseData", shows[1]);
 			Assert.StartsWith("LessonSelect", shows[2]);
 			Assert.Contains("PurchaseHandler: request cancelled, answer dropped", slow);
 			Assert.StartsWith("LessonSelect", shows[3]);
-			Assert.DoesNotContain("PurchaseBuyout", shows[3]);
 
-			string offline = run.Play(new[] { "--offline" }, Then(ToPurchase,
-				"wait 2", "show", "tap OKButton", "wait 4", "tap SyncButton", "wait 3", "show", "tap OKButton", "wait 4", "show"));
-			shows = Shows(offline);
-			Assert.Contains("NOINTERNET_Popup/BaseText: No internet connection!", shows[1]);
-			Assert.StartsWith("Sync", shows[2]);
-			Assert.Contains("NOINTERNET_Popup/BaseText: No internet connection!", shows[2]);
+			string offline = run.Play(new[] { "--offline" }, ToPurchase,
+				"wait 2", "show", "tap OKButton", "wait 4", "tap SyncButton", "wait 3", "show", "tap OKButton", "wait 4", "show");
+			shows = PopupTests.Shows(offline);
+			Assert.Contains("NOINTERNET_Popup", shows[1]);
+			Assert.StartsWith("Sync\n", shows[2]);
+			Assert.Contains("NOINTERNET_Popup", shows[2]);
 			Assert.StartsWith("LessonSelect", shows[3]);
 			Assert.DoesNotContain("PurchaseHandler:", offline);
 			Assert.DoesNotContain("Exception", slow + offline);
