@@ -162,6 +162,8 @@ namespace Player
 				Touchable(s_named["Prefab:" + name], false);
 			s_named["Prefab:ReviewPrefab"].GetComponent<LessonSummaryQuestion>().StandardQuestion = false;
 			s_named["Prefab:ReviewPrefabDim"].GetComponent<LessonSummaryQuestion>().StandardQuestion = false;
+			// The list backing's height multiplier per row count (the rows keep their own size).
+			s_named["LessonSelect"].GetComponent<LessonSelect>().BackingHeightMult = new float[] { 1, 1, 1, 1, 1, 1, 1 };
 			// The summary node's clips clear the page that leaves: on a page move before the next
 			// page's pictures come (0.5 s), when lesson select closes at the end.
 			GameObject summaryNode = s_named["SummaryRootHeightNode"];
@@ -178,6 +180,10 @@ namespace Player
 				"Please enter your name", "", "", "Lesson", "Purchase Lessons", "The Zeros", "The Ones",
 				"The Twos", "What is Multiplication?", "Why Memorize?", "Extras", "Review Help"
 			};
+
+			// The quit icon starts hidden; its fly-off clip hides it again.
+			s_named["QuitButton"].renderer.enabled = false;
+			Clip(s_named["QuitButton"], "QuizQuitIconFlyOff", "1 TurnOffRenderers");
 
 			// A jingle lasts as long as the timing tables played with it run (to their Stop).
 			ChannelManager sounds = s_named["ChannelManager"].GetComponent<ChannelManager>();

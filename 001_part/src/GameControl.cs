@@ -624,7 +624,7 @@ public class GameControl : MonoBehaviour {
 			
 			EasyAnalytics.Instance.sendView(GameScreens.ReviewHelp.ToString());
 			LessonSelect.LessonSelectInstance.InititalizeLessonSelect(
-				LessonSelect.LessonSelectInstance.CurrLessonPage,true);
+				Globals.SAVEDPROGRESS.PresentLesson+1,true);
 			
 			buttonpos = ButtonHeights3or4;
 			

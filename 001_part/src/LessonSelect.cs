@@ -133,18 +133,18 @@ public class LessonSelect : MonoBehaviour {
 				Globals.SAVEDPROGRESS.CurrentLessonQuestion +
 			"  " + Time.time);
 
-		// While on the current lesson, the present question is never left behind the saved current
-		// question.
-		if (Globals.SAVEDPROGRESS.PresentLesson == Globals.SAVEDPROGRESS.CurrentLesson &&
-			Globals.SAVEDPROGRESS.PresentLessonQuestion < Globals.SAVEDPROGRESS.CurrentLessonQuestion)
-		{
-			Globals.SAVEDPROGRESS.PresentLessonQuestion = Globals.SAVEDPROGRESS.CurrentLessonQuestion;
-		}
-
-		
 		if (LessonNumber - 1 ==  Globals.SAVEDPROGRESS.CurrentLesson) {
 			Globals.UpdatePresentLesson();
 		}
+
+		// While on the current lesson, the present question is the saved current question, not one
+		// left behind or one left over from a replayed lesson.
+		if (Globals.SAVEDPROGRESS.PresentLesson == Globals.SAVEDPROGRESS.CurrentLesson &&
+			Globals.SAVEDPROGRESS.PresentLessonQuestion != Globals.SAVEDPROGRESS.CurrentLessonQuestion)
+		{
+			Globals.SAVEDPROGRESS.PresentLessonQuestion = Globals.SAVEDPROGRESS.CurrentLessonQuestion;
+		}
+		
 		
 		InstructionsIsPlaying = false;
 		
