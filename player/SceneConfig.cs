@@ -40,6 +40,7 @@ namespace Player
 			new[] { "UserDetailsModule", "@EditUserName", "@ClearQuizTime", "@DeleteUser" },
 			new[] { "Extras", "Extras" },
 			new[] { "Credits", "Credits" },
+			new[] { "OpeningInfo", "CreditsListItem", "OpeningQuote", "Name", "Title" },
 			new[] { "Basics", "Basics" },
 			new[] { "AdPopups", "AdPopups" },
 			new[] { "QuitButton", "QuizQuitIcon" },
@@ -73,6 +74,13 @@ namespace Player
 			{ "Extras.ExtrasItems3", "RateAppExtrasButton" },
 			{ "Extras.RateAppButton", "RateAppExtrasButton" },
 			{ "ProgressButton.myHighlight", "ArrowBackingHighlight" },
+			{ "BasicsQuestion.Left", "LeftNumber" },
+			{ "BasicsQuestion.Right", "RightNumber" },
+			{ "Credits.CreditsListElements0", "CreditsStovepipePrefab" },
+			{ "Credits.CreditsListElements1", "CreditsSinglePrefab" },
+			{ "Credits.CreditsListElements2", "CreditsDoublePrefab" },
+			{ "Credits.CreditsListElements3", "CreditsTriplePrefab" },
+			{ "Credits.CreditsListElements4", "CreditsAdditionalsPrefab" },
 		};
 
 		// The objects a user taps: each gets a collider and a ButtonClick.
@@ -123,6 +131,13 @@ namespace Player
 			{ "ConfirmationPopupPrefab", new[] { "ConfirmationPopup", "@ConfirmButton", "@CancelButton" } },
 			{ "RateAppPopupPrefab", new[] { "ConfirmationPopup", "@ConfirmButton", "@CancelButton" } },
 			{ "RateAppDealsPopupPrefab", new[] { "ConfirmationPopup", "@ConfirmButton", "@Confirm2Button", "@CancelButton" } },
+			{ "ChalkboardPrefab", new[] { "Chalkboard" } },
+			{ "CreditsStovepipePrefab", new[] { "CreditsListItem" } },
+			{ "CreditsSinglePrefab", new[] { "CreditsListItem", "Name", "Title", "Picture" } },
+			{ "CreditsDoublePrefab", new[] { "CreditsListItem" } },
+			{ "CreditsTriplePrefab", new[] { "CreditsListItem" } },
+			{ "CreditsAdditionalsPrefab", new[] { "CreditsListItem" } },
+			{ "BasicsQuestionPrefab", new[] { "BasicsQuestion", "ControlNode/LeftHolder/LeftNumber", "ControlNode/Sign", "ControlNode/RightHolder/RightNumber", "ControlNode/AnswerHolder/Answer" } },
 		};
 
 		static void Configure(Settings settings)
@@ -153,6 +168,35 @@ namespace Player
 				"Please enter your name", "", "", "Lesson", "Purchase Lessons", "The Zeros", "The Ones",
 				"The Twos", "What is Multiplication?", "Why Memorize?", "Extras", "Review Help"
 			};
+
+			// The basics: a drill question's answer shows only when the narration reaches it; a
+			// question and the chalkboard are destroyed when they have scaled away.
+			GameObject question = s_named["Prefab:BasicsQuestionPrefab"];
+			question.transform.Find("ControlNode/AnswerHolder/Answer").renderer.enabled = false;
+			Clip(question, "BasicsQuestionScaleDown", "1 DestroyMe");
+			question.animation.playAutomatically = false;
+			GameObject chalkboard = s_named["Prefab:ChalkboardPrefab"];
+			Clip(chalkboard, "ChalkboardScaleOut", "1 DestroyMe");
+			chalkboard.animation.playAutomatically = false;
+
+			// The credits: the opening quote shows while its clips say so; the developers' names
+			// are those of the Developers enum.
+			GameObject opening = s_named["OpeningInfo"];
+			opening.GetComponent<CreditsListItem>().IsOpeningInfo = true;
+			opening.GetComponent<CreditsListItem>().TurnOffOpeningInfo();
+			Clip(opening, "CreditsOpeningInfoFadeIn", "0 TurnOnOpeningInfo");
+			Clip(opening, "CreditsOpeningInfoFadeOut", "1 TurnOffOpeningInfo");
+			opening.animation.playAutomatically = false;
+			s_named["Prefab:CreditsStovepipePrefab"].GetComponent<CreditsListItem>().IsStovepipeLogo = true;
+			Credits credits = s_named["Credits"].GetComponent<Credits>();
+			for (int i = 0; i < credits.DevNames.Length; i++)
+				credits.DevNames[i] = ((Credits.Developers)i).ToString();
+
+			// The screen title's fade-out hides it until the next title fades in.
+			GameObject title = s_named["TitleText"];
+			Clip(title, "TitleTextFadeIn");
+			title.animation.AddClipCurve("TitleTextFadeIn", typeof(Renderer), "enabled", 1, 1);
+			title.animation.AddClipCurve("TitleTextFadeOut", typeof(Renderer), "enabled", 1, 0);
 
 			// The channels' volume fades.
 			foreach (string name in new[] { "Channel1Instance", "Channel2Instance", "Channel3Instance", "Channel4" })

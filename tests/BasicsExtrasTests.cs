@@ -1,0 +1,112 @@
+using System.IO;
+using Xunit;
+
+// Jobs 9-11: the principles and basics pages, Extras with the credits, and the free-learn mode.
+public class BasicsExtrasTests
+{
+	static readonly string[] NewUser = { "wait 3", "tap ProgressButton-Start", "wait 4", "type AMY#" };
+
+	static string[] Commands(string[] first, params string[] rest)
+	{
+		string[] all = new string[first.Length + rest.Length];
+		first.CopyTo(all, 0);
+		rest.CopyTo(all, first.Length);
+		return all;
+	}
+
+	// The shows of a run, by their order: [1] is the first.
+	static string[] Shows(string output)
+	{
+		return output.Split("screen: ");
+	}
+
+	static void SavedUser(PlayerRun run, string prefs)
+	{
+		Directory.CreateDirectory(run.Data);
+		File.WriteAllText(Path.Combine(run.Data, "prefs.txt"), "CurrentUser\tint\t0\nNumUsers\tint\t1\nUserNames\tstring\tAMY\n" + prefs);
+	}
+
+	[Fact]
+	public void ANewUserGetsThePrinciplesThenTheDrillsEachEndingWithItsButtonThenLessonSelect()
+	{
+		using (PlayerRun run = new PlayerRun())
+		{
+			string output = run.Play(Commands(NewUser,
+				"wait 45", "show", "tap ProgressButton-Next",
+				"wait 40", "show", "tap ProgressButton-The Basics",
+				"wait 40", "show", "tap ProgressButton-The Ones",
+				"wait 40", "show", "tap ProgressButton-The Twos",
+				"wait 40", "show", "tap ProgressButton-Ready!", "wait 15", "show"));
+			string[] shows = Shows(output);
+			Assert.StartsWith("End_Basics_WhatIsMult", shows[1]);
+			Assert.Contains("TitleText: What is Multiplication?", shows[1]);
+			Assert.StartsWith("End_Basics_WhyMem", shows[2]);
+			Assert.Contains("ProgressButton-The Basics/myButtonText: The Basics", shows[2]);
+			Assert.StartsWith("End_Basics_0s", shows[3]);
+			Assert.Contains("(Clone)9/ControlNode/RightHolder/RightNumber: 10\n  BasicsQuestionPrefab(Clone)9/ControlNode/AnswerHolder/Answer: &0", shows[3]);
+			Assert.Contains("ProgressButton-The Ones/myButtonText: The Ones", shows[3]);
+			Assert.StartsWith("End_Basics_1s", shows[4]);
+			Assert.Contains("(Clone)6/ControlNode/AnswerHolder/Answer: &7", shows[4]);
+			Assert.Contains("ProgressButton-The Twos/myButtonText: The Twos", shows[4]);
+			Assert.StartsWith("End_Basics_2s", shows[5]);
+			Assert.Contains("(Clone)6/ControlNode/AnswerHolder/Answer: &14", shows[5]);
+			Assert.Contains("ProgressButton-Ready!/myButtonText: Ready!", shows[5]);
+			Assert.DoesNotContain("LeftNumber: 1", shows[5]);
+			Assert.StartsWith("LessonSelect", shows[6]);
+			Assert.DoesNotContain("\n? ", output);
+			Assert.DoesNotContain("Exception", output.Substring(0, output.IndexOf("> tap ProgressButton-Ready!")));
+		}
+	}
+
+	[Fact]
+	public void TheQuitButtonDuringAPageSkipsToTheNextPageAndFromTheTwosToLessonSelect()
+	{
+		using (PlayerRun run = new PlayerRun())
+		{
+			string output = run.Play(Commands(NewUser,
+				"wait 8", "tap QuitButton", "wait 2", "show",
+				"wait 5", "tap QuitButton", "wait 2", "show",
+				"wait 5", "tap QuitButton", "wait 2", "show",
+				"wait 5", "tap QuitButton", "wait 8", "show"));
+			string[] shows = Shows(output);
+			Assert.StartsWith("Basics_0s", shows[1]);
+			Assert.StartsWith("Basics_1s", shows[2]);
+			Assert.StartsWith("Basics_2s", shows[3]);
+			Assert.StartsWith("LessonSelect", shows[4]);
+			Assert.DoesNotContain("\n? ", output);
+		}
+	}
+
+	[Fact]
+	public void ExtrasRunsThePagesWithAnExitTheCreditsWithABackAndTheRateButton()
+	{
+		using (PlayerRun run = new PlayerRun())
+		{
+			SavedUser(run, "");
+			string output = run.Play("wait 3", "tap ExtrasIcon", "wait 4", "show",
+				"tap PrinciplesItem", "wait 45", "show", "tap ProgressButton-Exit", "wait 4",
+				"tap BasicsItem", "wait 6", "tap QuitButton", "wait 4", "show",
+				"tap BasicsItem", "wait 40", "show", "tap ProgressButton-Exit", "wait 4",
+				"tap CreditsItem", "wait 35", "show", "tap ProgressButton-Back", "wait 4", "show",
+				"tap RateAppExtrasButton", "wait 4", "tap ExtrasIcon", "wait 4", "tap ProgressButton-Main Menu", "wait 4", "show");
+			string[] shows = Shows(output);
+			Assert.StartsWith("Extras", shows[1]);
+			Assert.Contains("TitleText: Extras", shows[1]);
+			Assert.StartsWith("End_Basics_WhatIsMult", shows[2]);
+			Assert.Contains("ProgressButton-Exit/myButtonText: Exit", shows[2]);
+			Assert.StartsWith("Extras", shows[3]);
+			Assert.StartsWith("End_Basics_0s", shows[4]);
+			Assert.Contains("ProgressButton-Exit/myButtonText: Exit", shows[4]);
+			Assert.StartsWith("About", shows[5]);
+			Assert.Contains("OpeningInfo/OpeningQuote: \"Memorized multiplication facts", shows[5]);
+			Assert.Contains("Credits-ListItem2/Title: Character Art | and Illustration", shows[5]);
+			Assert.Contains("ProgressButton-Back/myButtonText: Back", shows[5]);
+			Assert.StartsWith("Extras", shows[6]);
+			Assert.DoesNotContain("Credits-", shows[6]);
+			Assert.Contains("Application.OpenURL: http://www.yahoo.com/", output);
+			Assert.StartsWith("Start_Users", shows[7]);
+			Assert.DoesNotContain("\n? ", output);
+			Assert.DoesNotContain("Exception", output);
+		}
+	}
+}
