@@ -117,7 +117,7 @@ namespace Player
 		}
 
 		/// <summary>
-		/// The screen and the text of every active, shown TextMesh.
+		/// The screen, the text of every active, shown TextMesh and the marks that are on.
 		/// </summary>
 		public static string Show()
 		{
@@ -131,6 +131,12 @@ namespace Player
 				if (go.renderer != null && !go.renderer.enabled)
 					continue;
 				text.AppendLine("  " + Path(go.transform) + ": " + mesh.text.Replace("\n", " | "));
+			}
+			foreach (string name in Scene.Marks)
+			{
+				GameObject go = GameObject.Find(name);
+				if (go != null && go.renderer.enabled && go.particleEmitter.emit)
+					text.AppendLine("  " + Path(go.transform) + ": on");
 			}
 			return text.ToString();
 		}

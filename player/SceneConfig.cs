@@ -75,6 +75,7 @@ namespace Player
 			{ "Extras.ExtrasItems3", "RateAppExtrasButton" },
 			{ "Extras.RateAppButton", "RateAppExtrasButton" },
 			{ "ProgressButton.myHighlight", "ArrowBackingHighlight" },
+			{ "Welcome.HMStarGeo", "HMStarHolder" },
 			{ "BasicsQuestion.Left", "LeftNumber" },
 			{ "BasicsQuestion.Right", "RightNumber" },
 			{ "Credits.CreditsListElements0", "CreditsStovepipePrefab" },
@@ -83,6 +84,10 @@ namespace Player
 			{ "Credits.CreditsListElements3", "CreditsTriplePrefab" },
 			{ "Credits.CreditsListElements4", "CreditsAdditionalsPrefab" },
 		};
+
+		// Art whose being on `show` reports (shown, and emitting if it is a particle emitter): the
+		// confetti and the star of a completed program.
+		public static readonly string[] Marks = { "Confetti1", "Confetti2", "HMStarHolder" };
 
 		// The objects a user taps: each gets a collider and a ButtonClick.
 		static readonly string[] Touchables =
@@ -241,6 +246,12 @@ namespace Player
 				JingleLength(sounds, r.jingle_base, r.FTimers_base);
 				JingleLength(sounds, r.jingle_noanswerloop, r.FTimers_noanswerloop);
 			}
+
+			// The star of a completed program starts hidden; its fade-out hides it.
+			GameObject star = s_named["HMStarHolder"];
+			star.renderer.enabled = false;
+			star.animation.AddClipCurve("HappyMathStarFadeIn", typeof(Renderer), "enabled", 1, 1);
+			star.animation.AddClipCurve("HappyMathStarFadeOut", typeof(Renderer), "enabled", 1, 0);
 
 			// The channels' volume fades.
 			foreach (string name in new[] { "Channel1Instance", "Channel2Instance", "Channel3Instance", "Channel4" })

@@ -53,8 +53,9 @@ public class BasicsExtrasTests
 			Assert.Contains("ProgressButton-Ready!/myButtonText: Ready!", shows[5]);
 			Assert.DoesNotContain("LeftNumber: 1", shows[5]);
 			Assert.StartsWith("LessonSelect", shows[6]);
+			Assert.Contains("ProgressButton-Continue/myButtonText: Begin!", shows[6]);
 			Assert.DoesNotContain("\n? ", output);
-			Assert.DoesNotContain("Exception", output.Substring(0, output.IndexOf("> tap ProgressButton-Ready!")));
+			Assert.DoesNotContain("Exception", output);
 		}
 	}
 
