@@ -137,8 +137,8 @@ namespace Player
 			{ "ProgressButtonPrefab", ProgressButtonParts },
 			{ "QuizProgressButtonPrefab", ProgressButtonParts },
 			{ "PurchaseProgressButtonPrefab", ProgressButtonParts },
-			{ "ErrorPopupPrefab", new[] { "ErrorPopup", "@ScaleFactor/Button/OKButton" } },
-			{ "ConfirmationPopupPrefab", new[] { "ConfirmationPopup", "@ConfirmButton", "@CancelButton" } },
+			{ "ErrorPopupPrefab", new[] { "ErrorPopup", "DestroyMe", "@ScaleFactor/Button/OKButton" } },
+			{ "ConfirmationPopupPrefab", new[] { "ConfirmationPopup", "DestroyMe", "@ConfirmButton", "@CancelButton" } },
 			{ "RateAppPopupPrefab", new[] { "ConfirmationPopup", "@ConfirmButton", "@CancelButton" } },
 			{ "RateAppDealsPopupPrefab", new[] { "ConfirmationPopup", "@ConfirmButton", "@Confirm2Button", "@CancelButton" } },
 			{ "ChalkboardPrefab", new[] { "Chalkboard" } },
@@ -156,6 +156,7 @@ namespace Player
 			{ "SummaryPicPrefab", new[] { "PicTracker", "Picture" } },
 			{ "SummaryDimPicPrefab", new[] { "PicTracker", "Picture" } },
 			{ "YouAreHerePrefab", new[] { "YouAreHere" } },
+			{ "StatItemPrefab", new[] { "StatItem", "AnimNode/Title", "AnimNode/Stat", "AnimNode/Supplemental" } },
 		};
 
 		static void Configure(Settings settings)
@@ -188,6 +189,8 @@ namespace Player
 			Clip(summaryNode, "SummaryNodeMoveLeft", "0.4 DestroyItems");
 			Clip(summaryNode, "SummaryNodeMoveRight", "0.4 DestroyItems");
 			Clip(summaryNode, "SummaryNodeScaleDown", "1 DestroyItems");
+			// The new name comes in halfway through the switch-user clip.
+			s_named["WelcomeModule"].animation.AddClipEvent("WelcomeNameChangeEntry", 0.5f, "SwitchNameEntry");
 			// Where the rate-app settings bundle is fetched from; with none the defaults stay.
 			s_named["GameControl"].GetComponent<GameControl>().BundleURL_Android = settings.BundleURL;
 
@@ -222,12 +225,6 @@ namespace Player
 			for (int i = 0; i < credits.DevNames.Length; i++)
 				credits.DevNames[i] = ((Credits.Developers)i).ToString();
 
-			// The screen title's fade-out hides it until the next title fades in.
-			GameObject title = s_named["TitleText"];
-			Clip(title, "TitleTextFadeIn");
-			title.animation.AddClipCurve("TitleTextFadeIn", typeof(Renderer), "enabled", 1, 1);
-			title.animation.AddClipCurve("TitleTextFadeOut", typeof(Renderer), "enabled", 1, 0);
-
 			// A jingle lasts as long as the timing tables played with it run (to their Stop).
 			ChannelManager sounds = s_named["ChannelManager"].GetComponent<ChannelManager>();
 			foreach (JingleData.QuestionInfo q in JingleData.QuestionData)
@@ -253,6 +250,29 @@ namespace Player
 			star.animation.AddClipCurve("HappyMathStarFadeIn", typeof(Renderer), "enabled", 1, 1);
 			star.animation.AddClipCurve("HappyMathStarFadeOut", typeof(Renderer), "enabled", 1, 0);
 
+			// The title shows with its default clip; its fade-out hides it.
+			foreach (string name in new[] { "TitleText", "TitleBar" })
+			{
+				Clip(s_named[name], name + "FadeIn");
+				s_named[name].animation.AddClipCurve(name + "FadeIn", typeof(Renderer), "enabled", 1, 1);
+				s_named[name].animation.AddClipCurve(name + "FadeOut", typeof(Renderer), "enabled", 1, 0);
+			}
+			// The medal icons: each shows its count backing as it moves in and hides its count as
+			// it moves out.
+			AwardMedal award = s_named["AwardMedal"].GetComponent<AwardMedal>();
+			Medal(award.MedalGoldIcon, award.GoldCountText, award.GoldCountBacking, award.GoldCountBackingScaler);
+			Medal(award.MedalSilverIcon, award.SilverCountText, award.SilverCountBacking, award.SilverCountBackingScaler);
+			Medal(award.MedalBronzeIcon, award.BronzeCountText, award.BronzeCountBacking, award.BronzeCountBackingScaler);
+			// The user's stats: their titles, and the erase clip that blanks the best time.
+			s_named["UserDetails"].GetComponent<UserDetails>().StatTitles = new[] { "Progress", "Medal Points", "Best Quiz Time" };
+			s_named["Prefab:StatItemPrefab"].animation.AddClipEvent("StatItemEraseQuizTime", 0.5f, "ClearTime");
+			// The popups: their buttons side by side, and the shrink clip destroys the popup.
+			foreach (string name in new[] { "ErrorPopupPrefab", "ConfirmationPopupPrefab" })
+				s_named["Prefab:" + name].animation.AddClipEvent("PurchaseInterfaceShrink", 0.5f, "DestroyThis");
+			Transform confirmation = s_named["Prefab:ConfirmationPopupPrefab"].transform;
+			confirmation.Find("ConfirmButton").localPosition = new Vector3(-6, 0, 0);
+			confirmation.Find("CancelButton").localPosition = new Vector3(6, 0, 0);
+
 			// The channels' volume fades.
 			foreach (string name in new[] { "Channel1Instance", "Channel2Instance", "Channel3Instance", "Channel4" })
 			{
@@ -265,6 +285,16 @@ namespace Player
 		{
 			AudioClip clip = (AudioClip)typeof(ChannelManager).GetField(sound.ToString()).GetValue(sounds);
 			clip.length = System.Math.Max(clip.length, timing[timing.Length - 1].elapsedtime);
+		}
+
+		static void Medal(GameObject icon, GameObject text, GameObject backing, GameObject scaler)
+		{
+			MedalIcon script = icon.AddComponent<MedalIcon>();
+			script.CountText = text;
+			script.CountBacking = backing;
+			script.CountBackingScaler = scaler;
+			icon.animation.AddClipEvent("MedalIconMoveIn", 0.5f, "BringInBacking");
+			icon.animation.AddClipEvent("MedalIconMoveOut", 0.5f, "ElementsOff");
 		}
 
 		/// <summary>
