@@ -110,4 +110,34 @@ public class BasicsExtrasTests
 			Assert.DoesNotContain("Exception", output);
 		}
 	}
+
+	[Fact]
+	public void WithEveryLessonOwnedTheModeButtonSwitchesToFreeLearnWhichKeepsTheProgress()
+	{
+		using (PlayerRun run = new PlayerRun())
+		{
+			SavedUser(run, "OwnLesson\tint\t4\n");
+			Assert.Contains("? no active object ModeButton", run.Play("wait 3", "tap ModeButton"));
+
+			SavedUser(run, "OwnLesson\tint\t100\nCurrentLesson\tint\t2\nCurrentLessonQuestion\tint\t3\n");
+			string output = run.Play("wait 3", "show", "tap ModeButton", "wait 2", "show",
+				"tap ProgressButton-Lessons", "wait 6", "show", "tap ProgressButton-Main Menu", "wait 4");
+			string[] shows = Shows(output);
+			Assert.Contains("ModeButton/ButtonText: FREE LEARN MODE", shows[1]);
+			Assert.Contains("ModeButton/ButtonText: PROGRESSIVE LEARN", shows[2]);
+			Assert.StartsWith("LessonSelect", shows[3]);
+			Assert.Contains("ProgressButton-Main Menu", shows[3]);
+			Assert.DoesNotContain("ProgressButton-Continue", shows[3]);
+			Assert.Contains("FreeLearnMode\tint\t1", run.Prefs);
+			Assert.Contains("CurrentLesson\tint\t2\nCurrentLessonQuestion\tint\t3", run.Prefs);
+
+			output = run.Play("wait 3", "show", "tap ModeButton", "wait 2", "tap ProgressButton-Lessons", "wait 6", "show");
+			shows = Shows(output);
+			Assert.Contains("ModeButton/ButtonText: PROGRESSIVE LEARN", shows[1]);
+			Assert.Contains("TitleText: Lesson 3", shows[2]);
+			Assert.Contains("ProgressButton-Continue/myButtonText: Continue", shows[2]);
+			Assert.Contains("FreeLearnMode\tint\t0", run.Prefs);
+			Assert.DoesNotContain("Exception", output);
+		}
+	}
 }
