@@ -25,6 +25,7 @@ namespace Player
 			new[] { "SummaryRootHeightNode", "DestroyLessonSelectItems" },
 			new[] { "LargeNumbers", "LargeNumbers" },
 			new[] { "ReviewSession", "ReviewSession" },
+			new[] { "StopWatchRoot", "StopWatch" },
 			new[] { "LessonQuestion", "LessonQuestion" },
 			new[] { "PictureMatContainer", "PictureMatContainer" },
 			new[] { "ChannelManager", "ChannelManager" },
@@ -224,6 +225,30 @@ namespace Player
 			Credits credits = s_named["Credits"].GetComponent<Credits>();
 			for (int i = 0; i < credits.DevNames.Length; i++)
 				credits.DevNames[i] = ((Credits.Developers)i).ToString();
+
+			// The quiz: ten questions (the "10 correct" voice) in the stopwatch's 60 s; the
+			// correct-answer pause from 2 s down to 1 s (QuizCorrectAnswer's example), 1 s after a
+			// wrong answer, a touch reminder every 3 s; medals in tenths of a second at a quarter,
+			// a half and three quarters of the minute.
+			JingleData jingle = s_named["JingleData"].GetComponent<JingleData>();
+			jingle.NumberOfQuizQuestions = 10;
+			jingle.QuizWaitCorrectStart = 2;
+			jingle.QuizWaitCorrectEnd = 1;
+			jingle.QuizWaitInCorrect = 1;
+			jingle.QuizWaitBeforeTouchReminder = 3;
+			ReviewSession review = s_named["ReviewSession"].GetComponent<ReviewSession>();
+			review.QuizGoldTime = 150;
+			review.QuizSilverTime = 300;
+			review.QuizBronzeTime = 450;
+			// Each quiz question's fly-in (re)starts the paused quiz timer as it lands.
+			s_named["LargeNumbers"].animation.AddClipEvent("LargeNumbersFlyIn", Engine.DefaultClipLength, "StartQuizTimer");
+			// The stopwatch's fade-outs end by hiding what they faded (StopWatch's events).
+			foreach (string[] fade in new[] { new[] { "StopWatchFadeOut", "StopWatchOff" }, new[] { "StopWatchFadeOutSmall", "StopWatchOff" }, new[] { "QuizBestTimeFadeOut", "BestTimeOff" } })
+				s_named["StopWatchRoot"].animation.AddClipEvent(fade[0], Engine.DefaultClipLength, fade[1]);
+			// The big message ("Out of time!", "Bravo!") shows as it fades in and is gone when it
+			// has faded out.
+			s_named["LessonCompleteText"].animation.AddClipCurve("LargeAnswerFadeIn", typeof(Renderer), "enabled", 1, 1);
+			s_named["LessonCompleteText"].animation.AddClipCurve("LargeAnswerFadeOut", typeof(Renderer), "enabled", 1, 0);
 
 			// A jingle lasts as long as the timing tables played with it run (to their Stop).
 			ChannelManager sounds = s_named["ChannelManager"].GetComponent<ChannelManager>();
