@@ -42,6 +42,7 @@ namespace Player
 			new[] { "UserDetailsModule", "@EditUserName", "@ClearQuizTime", "@DeleteUser" },
 			new[] { "Extras", "Extras" },
 			new[] { "Credits", "Credits" },
+			new[] { "OpeningInfo", "CreditsListItem", "OpeningQuote", "Name", "Title" },
 			new[] { "Basics", "Basics" },
 			new[] { "AdPopups", "AdPopups" },
 			new[] { "QuitButton", "QuizQuitIcon" },
@@ -85,7 +86,19 @@ namespace Player
 			{ "Extras.RateAppButton", "RateAppExtrasButton" },
 			{ "ProgressButton.myHighlight", "ArrowBackingHighlight" },
 			{ "AdItem.OKButton", "AdPopupButton" },
+			{ "Welcome.HMStarGeo", "HMStarHolder" },
+			{ "BasicsQuestion.Left", "LeftNumber" },
+			{ "BasicsQuestion.Right", "RightNumber" },
+			{ "Credits.CreditsListElements0", "CreditsStovepipePrefab" },
+			{ "Credits.CreditsListElements1", "CreditsSinglePrefab" },
+			{ "Credits.CreditsListElements2", "CreditsDoublePrefab" },
+			{ "Credits.CreditsListElements3", "CreditsTriplePrefab" },
+			{ "Credits.CreditsListElements4", "CreditsAdditionalsPrefab" },
 		};
+
+		// Art whose being on `show` reports (shown, and emitting if it is a particle emitter): the
+		// confetti and the star of a completed program.
+		public static readonly string[] Marks = { "Confetti1", "Confetti2", "HMStarHolder" };
 
 		// The objects a user taps: each gets a collider and a ButtonClick.
 		static readonly string[] Touchables =
@@ -139,6 +152,13 @@ namespace Player
 			{ "ConfirmationPopupPrefab", new[] { "ConfirmationPopup", "DestroyMe", "@ConfirmButton", "@CancelButton" } },
 			{ "RateAppPopupPrefab", new[] { "ConfirmationPopup", "@ConfirmButton", "@CancelButton" } },
 			{ "RateAppDealsPopupPrefab", new[] { "ConfirmationPopup", "@ConfirmButton", "@Confirm2Button", "@CancelButton" } },
+			{ "ChalkboardPrefab", new[] { "Chalkboard" } },
+			{ "CreditsStovepipePrefab", new[] { "CreditsListItem" } },
+			{ "CreditsSinglePrefab", new[] { "CreditsListItem", "Name", "Title", "Picture" } },
+			{ "CreditsDoublePrefab", new[] { "CreditsListItem" } },
+			{ "CreditsTriplePrefab", new[] { "CreditsListItem" } },
+			{ "CreditsAdditionalsPrefab", new[] { "CreditsListItem" } },
+			{ "BasicsQuestionPrefab", new[] { "BasicsQuestion", "ControlNode/LeftHolder/LeftNumber", "ControlNode/Sign", "ControlNode/RightHolder/RightNumber", "ControlNode/AnswerHolder/Answer" } },
 			{ "QuestionPrefab", QuestionRowParts },
 			{ "QuestionPrefabDim", QuestionRowParts },
 			{ "ReviewPrefab", ReviewRowParts },
@@ -197,6 +217,29 @@ namespace Player
 				"The Twos", "What is Multiplication?", "Why Memorize?", "Extras", "Review Help"
 			};
 
+			// The basics: a drill question's answer shows only when the narration reaches it; a
+			// question and the chalkboard are destroyed when they have scaled away.
+			GameObject question = s_named["Prefab:BasicsQuestionPrefab"];
+			question.transform.Find("ControlNode/AnswerHolder/Answer").renderer.enabled = false;
+			Clip(question, "BasicsQuestionScaleDown", "1 DestroyMe");
+			question.animation.playAutomatically = false;
+			GameObject chalkboard = s_named["Prefab:ChalkboardPrefab"];
+			Clip(chalkboard, "ChalkboardScaleOut", "1 DestroyMe");
+			chalkboard.animation.playAutomatically = false;
+
+			// The credits: the opening quote shows while its clips say so; the developers' names
+			// are those of the Developers enum.
+			GameObject opening = s_named["OpeningInfo"];
+			opening.GetComponent<CreditsListItem>().IsOpeningInfo = true;
+			opening.GetComponent<CreditsListItem>().TurnOffOpeningInfo();
+			Clip(opening, "CreditsOpeningInfoFadeIn", "0 TurnOnOpeningInfo");
+			Clip(opening, "CreditsOpeningInfoFadeOut", "1 TurnOffOpeningInfo");
+			opening.animation.playAutomatically = false;
+			s_named["Prefab:CreditsStovepipePrefab"].GetComponent<CreditsListItem>().IsStovepipeLogo = true;
+			Credits credits = s_named["Credits"].GetComponent<Credits>();
+			for (int i = 0; i < credits.DevNames.Length; i++)
+				credits.DevNames[i] = ((Credits.Developers)i).ToString();
+
 			// The quiz: ten questions (the "10 correct" voice) in the stopwatch's 60 s; the
 			// correct-answer pause from 2 s down to 1 s (QuizCorrectAnswer's example), 1 s after a
 			// wrong answer, a touch reminder every 3 s; medals in tenths of a second at a quarter,
@@ -242,6 +285,13 @@ namespace Player
 				JingleLength(sounds, r.jingle_base, r.FTimers_base);
 				JingleLength(sounds, r.jingle_noanswerloop, r.FTimers_noanswerloop);
 			}
+
+			// The star of a completed program starts hidden; its fade-out hides it.
+			GameObject star = s_named["HMStarHolder"];
+			star.renderer.enabled = false;
+			star.animation.AddClipCurve("HappyMathStarFadeIn", typeof(Renderer), "enabled", 1, 1);
+			star.animation.AddClipCurve("HappyMathStarFadeOut", typeof(Renderer), "enabled", 1, 0);
+
 			// The title shows with its default clip; its fade-out hides it.
 			foreach (string name in new[] { "TitleText", "TitleBar" })
 			{
