@@ -118,7 +118,8 @@ namespace Player
 		}
 
 		/// <summary>
-		/// The screen, the text of every active, shown TextMesh and the marks that are on.
+		/// The screen, the text of every active, shown TextMesh, the marks that are on, the shown
+		/// GUITexts, the sounds playing, the shifted textures and the debug overlay's controls.
 		/// </summary>
 		public static string Show()
 		{

@@ -97,8 +97,8 @@ namespace Player
 		};
 
 		// Art whose being on `show` reports (shown, and emitting if it is a particle emitter): the
-		// confetti and the star of a completed program.
-		public static readonly string[] Marks = { "Confetti1", "Confetti2", "HMStarHolder" };
+		// confetti, the star of a completed program, and the wait clock with its cancel button.
+		public static readonly string[] Marks = { "Confetti1", "Confetti2", "HMStarHolder", "WaitClock", "CancelPurchase" };
 
 		// The objects a user taps: each gets a collider and a ButtonClick.
 		static readonly string[] Touchables =

@@ -20,14 +20,16 @@ public class PurchaseTests
 	{
 		using (PlayerRun run = OnLockedLesson2())
 		{
-			string output = run.Play(ToPurchase, "wait 1", "show", "wait 8", "show",
+			string output = run.Play(ToPurchase, "wait 2", "show", "wait 7", "show",
 				"tap Backing_Single", "wait 5", "show", "tap OKButton", "wait 4", "show",
 				"tap ProgressButton-Purchase", "wait 9", "tap QuitButton", "wait 4", "show",
 				"tap SyncButton", "wait 2", "show", "tap SyncConfirmButton", "wait 5", "show", "tap OKButton", "wait 4", "show",
 				"tap SyncButton", "wait 2", "tap SyncCancelButton", "wait 4", "show");
 			string[] shows = PopupTests.Shows(output);
 			Assert.StartsWith("PurchaseData", shows[1]);
+			Assert.Contains("WaitClock: on", shows[1]);
 			Assert.StartsWith("Purchase\n", shows[2]);
+			Assert.DoesNotContain("WaitClock", shows[2]);
 			Assert.Contains("PurchaseBuyout(Clone)/ScaleFactor/Text: You can purchase all | remaining lessons for a | discounted price of USD 4.99", shows[2]);
 			Assert.Contains("Text: You may purchase Lesson 2 | individually for USD 0.99", shows[2]);
 			Assert.Contains("PURCHASEFAILED_Popup", shows[3]);
@@ -83,12 +85,14 @@ public class PurchaseTests
 		using (PlayerRun run = OnLockedLesson2())
 		{
 			string slow = run.Play(new[] { "--store-wait", "60" }, ToPurchase,
-				"wait 10", "tap CancelPurchase", "wait 1", "show", "wait 25", "tap CancelPurchase", "wait 4", "show", "wait 60", "show");
+				"wait 10", "tap CancelPurchase", "wait 1", "show", "wait 25", "show", "tap CancelPurchase", "wait 4", "show", "wait 60", "show");
 			string[] shows = PopupTests.Shows(slow);
 			Assert.StartsWith("PurchaseData", shows[1]);
-			Assert.StartsWith("LessonSelect", shows[2]);
-			Assert.Contains("PurchaseHandler: request cancelled, answer dropped", slow);
+			Assert.DoesNotContain("CancelPurchase: on", shows[1]);
+			Assert.Contains("CancelPurchase: on", shows[2]);
 			Assert.StartsWith("LessonSelect", shows[3]);
+			Assert.Contains("PurchaseHandler: request cancelled, answer dropped", slow);
+			Assert.StartsWith("LessonSelect", shows[4]);
 
 			string offline = run.Play(new[] { "--offline" }, ToPurchase,
 				"wait 2", "show", "tap OKButton", "wait 4", "tap SyncButton", "wait 3", "show", "tap OKButton", "wait 4", "show");
