@@ -3490,7 +3490,9 @@ public class JingleData : MonoBehaviour
         }
         else
         {
-            // Turning the debug option off reloads the saved progress, replacing the 100 values.
+            // Turning the debug option off reloads the saved state and progress, replacing the 100
+            // values.
+            Globals.GetSavedState();
             Globals.GetSavedProgress();
         }
     }
