@@ -7,7 +7,7 @@ public class DebugToolsTests
 {
 	// The overlay's controls, as show gives their places; the corner toggles the overlay.
 	const string Corner = "tap 740 1000", LessonUp = "tap 290 994", LessonDown = "tap 175 994", QuestionUp = "tap 290 939";
-	const string FpsToggle = "tap 115 709", AutoPayToggle = "tap 115 654";
+	const string FpsToggle = "tap 115 709", AutoPayToggle = "tap 115 654", EnableAll = "tap 115 764", ClearLessons = "tap 115 489";
 
 	static PlayerRun User(string name)
 	{
@@ -38,9 +38,11 @@ public class DebugToolsTests
 			Assert.Contains("CurrentLessonQuestion\tint\t1", run.Prefs);
 			Assert.DoesNotContain("OwnLesson", run.Prefs);
 
-			output += run.Play(debug, "wait 3", Corner, "wait 1", LessonUp, "wait 0.5", LessonUp, "wait 0.5", LessonDown, "wait 0.5", "show");
+			// Enable All, turned off again, leaves the owned lessons as they were saved.
+			output += run.Play(debug, "wait 3", Corner, "wait 1", LessonUp, "wait 0.5", LessonUp, "wait 0.5", LessonDown, "wait 0.5", "show",
+				EnableAll, "wait 0.5", EnableAll, "wait 0.5", ClearLessons, "wait 0.5");
 			Assert.Contains("GUI Label \"Lesson: 3\"\n", output);
-			Assert.Contains("CurrentLesson\tint\t2\n", run.Prefs);
+			Assert.Contains("CurrentLesson\tint\t0\n", run.Prefs);
 			Assert.Contains("OwnLesson\tint\t2\n", run.Prefs);
 			Assert.DoesNotContain("Exception", closed + output);
 		}
