@@ -185,6 +185,10 @@ namespace Player
 			s_named["QuitButton"].renderer.enabled = false;
 			Clip(s_named["QuitButton"], "QuizQuitIconFlyOff", "1 TurnOffRenderers");
 
+			// The I-know-it arrow's show clip makes it touchable again (the code turns its collider
+			// off when it hides it).
+			s_named["IKnowItArrow"].animation.AddClipCurve("IKnowItShow", typeof(Collider), "enabled", 1, 1);
+
 			// A jingle lasts as long as the timing tables played with it run (to their Stop).
 			ChannelManager sounds = s_named["ChannelManager"].GetComponent<ChannelManager>();
 			foreach (JingleData.QuestionInfo q in JingleData.QuestionData)
