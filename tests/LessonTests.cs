@@ -79,4 +79,108 @@ public class LessonTests
 			Assert.DoesNotContain("Exception", string.Join("", shown) + again);
 		}
 	}
+
+	// At the review: a row replays its question (quit mid-way by the quit icon) and the review's
+	// quit icon leaves it, with the progress kept; clues; a wrong answer fails the review and review
+	// help replays the missed facts; the review again, all right, leads to Quiz Time!.
+	[Fact]
+	public void TheReviewFailsOnAWrongAnswerAndReviewHelpLeadsBackToIt()
+	{
+		using (PlayerRun run = SavedUser(0, 4))
+		using (PlayerSession game = new PlayerSession(run))
+		{
+			game.Do("wait 3", "tap ProgressButton-Lessons", "wait 5");
+			Assert.Contains("RightNumber: 4", game.Do("tap QuestionInstance1", "wait 10"));
+			Assert.Contains("screen: LessonSelect", game.Do("tap QuitButton", "wait 5"));
+			Assert.Contains("screen: Review\n", game.Do("tap ProgressButton-Continue", "wait 10"));
+			Assert.Contains("screen: LessonSelect", game.Do("tap QuitButton", "wait 5"));
+			Assert.Contains("CurrentLessonQuestion\tint\t4", run.Prefs);
+
+			game.Do("tap ProgressButton-Continue", "wait 8", "tap 81 910", "tap 687 910");
+			Assert.Contains("screen: ReviewHelp", Review(game, 3));
+			Assert.Contains("TitleText: Review Help", game.Do("wait 8"));
+			string help = game.Do("tap ProgressButton-Ok", "wait 5");
+			while (true)
+			{
+				game.Until("BRING UP KEYBOARD");
+				string end = game.Do("wait 4", "type " + Product(help));
+				end = game.Until("screen: EndQuestion");
+				Assert.Contains("ProgressButton-Quit", end);
+				if (end.Contains("ProgressButton-Review"))
+					break;
+				help = game.Do("tap ProgressButton-Next", "wait 5");
+			}
+			game.Do("tap ProgressButton-Review", "wait 8");
+			Assert.Contains("ProgressButton-Quiz Time!", Review(game, 0));
+			Assert.Matches("screen: LessonSelect(.|\n)*ProgressButton-Quiz Time!", game.Do("wait 3", "tap ProgressButton-Quit", "wait 5"));
+			Assert.Contains("CurrentLessonQuestion\tint\t5", run.Prefs);
+			Assert.Contains("audio clue", game.Log.ToString());
+			Assert.Contains("picture clue", game.Log.ToString());
+			Assert.DoesNotContain("Exception", game.Log.ToString());
+		}
+	}
+
+	// Answers the review's ten questions, the one numbered wrong with a wrong product; returns
+	// what the review ends on.
+	static string Review(PlayerSession game, int wrong)
+	{
+		for (int n = 1; n <= 10; n++)
+		{
+			string question = game.Until("Question " + n + " of 10");
+			game.Do("type " + (int.Parse(Product(question)) + (n == wrong ? 1 : 0)));
+		}
+		return game.Until("screen: (ReviewHelp|EndReview)");
+	}
+}
+
+/// <summary>
+/// The player program run as PlayerRun runs it, but command by command: each Do returns what the
+/// commands printed and the screen after them.
+/// </summary>
+sealed class PlayerSession : IDisposable
+{
+	readonly Process m_process;
+	public readonly StringBuilder Log = new StringBuilder();
+
+	public PlayerSession(PlayerRun run)
+	{
+		ProcessStartInfo start = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false };
+		start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Player.dll"));
+		start.ArgumentList.Add("--data");
+		start.ArgumentList.Add(run.Data);
+		m_process = Process.Start(start);
+	}
+
+	public string Do(params string[] commands)
+	{
+		foreach (string command in commands)
+			m_process.StandardInput.WriteLine(command);
+		// "wait 0" is never sent otherwise, so its echo marks the end.
+		m_process.StandardInput.WriteLine("show\nwait 0");
+		StringBuilder text = new StringBuilder();
+		string line;
+		while ((line = m_process.StandardOutput.ReadLine()) != null && line != "> wait 0")
+			text.Append(line).Append('\n');
+		Log.Append(text);
+		return text.ToString();
+	}
+
+	// Runs the game a second at a time until what it prints matches.
+	public string Until(string pattern)
+	{
+		for (int i = 0; i < 200; i++)
+		{
+			string text = Do("wait 1");
+			if (Regex.IsMatch(text, pattern))
+				return text;
+		}
+		throw new TimeoutException(pattern);
+	}
+
+	public void Dispose()
+	{
+		m_process.StandardInput.Close();
+		m_process.WaitForExit();
+		m_process.Dispose();
+	}
 }
