@@ -184,6 +184,8 @@ namespace Player
 				Touchable(s_named["Prefab:" + name], false);
 			s_named["Prefab:ReviewPrefab"].GetComponent<LessonSummaryQuestion>().StandardQuestion = false;
 			s_named["Prefab:ReviewPrefabDim"].GetComponent<LessonSummaryQuestion>().StandardQuestion = false;
+			// The list backing's height multiplier per row count (the rows keep their own size).
+			s_named["LessonSelect"].GetComponent<LessonSelect>().BackingHeightMult = new float[] { 1, 1, 1, 1, 1, 1, 1 };
 			// The summary node's clips clear the page that leaves: on a page move before the next
 			// page's pictures come (0.5 s), when lesson select closes at the end.
 			GameObject summaryNode = s_named["SummaryRootHeightNode"];
@@ -249,6 +251,14 @@ namespace Player
 			// has faded out.
 			s_named["LessonCompleteText"].animation.AddClipCurve("LargeAnswerFadeIn", typeof(Renderer), "enabled", 1, 1);
 			s_named["LessonCompleteText"].animation.AddClipCurve("LargeAnswerFadeOut", typeof(Renderer), "enabled", 1, 0);
+
+			// The quit icon starts hidden; its fly-off clip hides it again.
+			s_named["QuitButton"].renderer.enabled = false;
+			Clip(s_named["QuitButton"], "QuizQuitIconFlyOff", "1 TurnOffRenderers");
+
+			// The I-know-it arrow's show clip makes it touchable again (the code turns its collider
+			// off when it hides it).
+			s_named["IKnowItArrow"].animation.AddClipCurve("IKnowItShow", typeof(Collider), "enabled", 1, 1);
 
 			// A jingle lasts as long as the timing tables played with it run (to their Stop).
 			ChannelManager sounds = s_named["ChannelManager"].GetComponent<ChannelManager>();
