@@ -111,6 +111,8 @@ public class BasicsExtrasTests
 		}
 	}
 
+	// Free learn opens every lesson's rows (lesson 5 of a user at lesson 3 here) with only Main Menu,
+	// and playing one keeps the saved progress; back in progressive mode that row is shut again.
 	[Fact]
 	public void WithEveryLessonOwnedTheModeButtonSwitchesToFreeLearnWhichKeepsTheProgress()
 	{
@@ -121,22 +123,30 @@ public class BasicsExtrasTests
 
 			SavedUser(run, "OwnLesson\tint\t100\nCurrentLesson\tint\t2\nCurrentLessonQuestion\tint\t3\n");
 			string output = run.Play("wait 3", "show", "tap ModeButton", "wait 2", "show",
-				"tap ProgressButton-Lessons", "wait 6", "show", "tap ProgressButton-Main Menu", "wait 4");
+				"tap ProgressButton-Lessons", "wait 6", "show", "tap LessonRightArrow", "wait 3", "tap LessonRightArrow", "wait 5",
+				"tap QuestionInstance0", "wait 55", "show", "type 25", "wait 25", "show");
 			string[] shows = Shows(output);
 			Assert.Contains("ModeButton/ButtonText: FREE LEARN MODE", shows[1]);
 			Assert.Contains("ModeButton/ButtonText: PROGRESSIVE LEARN", shows[2]);
 			Assert.StartsWith("LessonSelect", shows[3]);
 			Assert.Contains("ProgressButton-Main Menu", shows[3]);
 			Assert.DoesNotContain("ProgressButton-Continue", shows[3]);
+			Assert.StartsWith("Question", shows[4]);
+			Assert.Contains("LargeNumbers/LeftNumber: 5\n  LargeNumbers/RightNumber: 5", shows[4]);
+			Assert.StartsWith("LessonSelect", shows[5]);
 			Assert.Contains("FreeLearnMode\tint\t1", run.Prefs);
 			Assert.Contains("CurrentLesson\tint\t2\nCurrentLessonQuestion\tint\t3", run.Prefs);
 
-			output = run.Play("wait 3", "show", "tap ModeButton", "wait 2", "tap ProgressButton-Lessons", "wait 6", "show");
+			output += run.Play("wait 3", "show", "tap ModeButton", "wait 2", "tap ProgressButton-Lessons", "wait 6", "show",
+				"tap LessonRightArrow", "wait 3", "tap LessonRightArrow", "wait 5", "tap QuestionInstance0", "wait 6", "show");
 			shows = Shows(output);
-			Assert.Contains("ModeButton/ButtonText: PROGRESSIVE LEARN", shows[1]);
-			Assert.Contains("TitleText: Lesson 3", shows[2]);
-			Assert.Contains("ProgressButton-Continue/myButtonText: Continue", shows[2]);
+			Assert.Contains("ModeButton/ButtonText: PROGRESSIVE LEARN", shows[6]);
+			Assert.Contains("TitleText: Lesson 3", shows[7]);
+			Assert.Contains("ProgressButton-Continue/myButtonText: Continue", shows[7]);
+			Assert.StartsWith("LessonSelect", shows[8]);
+			Assert.Equal(output.IndexOf("SET LESSON AND QUESTION"), output.LastIndexOf("SET LESSON AND QUESTION"));
 			Assert.Contains("FreeLearnMode\tint\t0", run.Prefs);
+			Assert.DoesNotContain("\n? ", output);
 			Assert.DoesNotContain("Exception", output);
 		}
 	}
