@@ -1,4 +1,8 @@
+using System;
+using System.Diagnostics;
 using System.IO;
+using System.Text;
+using System.Text.RegularExpressions;
 using Xunit;
 
 // Jobs 9-11: the principles and basics pages, Extras with the credits, and the free-learn mode.
@@ -18,6 +22,48 @@ public class BasicsExtrasTests
 	static string[] Shows(string output)
 	{
 		return output.Split("screen: ");
+	}
+
+	// A player run answered as it goes: each command's output is read before the next is sent.
+	sealed class LivePlayer : IDisposable
+	{
+		readonly Process m_process;
+
+		public LivePlayer(PlayerRun run)
+		{
+			ProcessStartInfo start = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false };
+			start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Player.dll"));
+			start.ArgumentList.Add("--data");
+			start.ArgumentList.Add(run.Data);
+			m_process = Process.Start(start);
+		}
+
+		public string Do(params string[] commands)
+		{
+			StringBuilder text = new StringBuilder();
+			foreach (string command in commands)
+			{
+				// "wait 0" runs no frame: its echo marks the end of the command's output.
+				m_process.StandardInput.Write(command + "\nwait 0\n");
+				m_process.StandardInput.Flush();
+				string line;
+				while ((line = m_process.StandardOutput.ReadLine()) != null && line != "> wait 0")
+					text.AppendLine(line);
+			}
+			return text.ToString();
+		}
+
+		public void Dispose()
+		{
+			m_process.StandardInput.Close();
+			m_process.StandardOutput.ReadToEnd();
+			m_process.WaitForExit();
+		}
+	}
+
+	static int Number(string text, string name)
+	{
+		return int.Parse(Regex.Match(text, "LargeNumbers/" + name + @": (\d+)").Groups[1].Value);
 	}
 
 	static void SavedUser(PlayerRun run, string prefs)
@@ -148,6 +194,43 @@ public class BasicsExtrasTests
 			Assert.Contains("FreeLearnMode\tint\t0", run.Prefs);
 			Assert.DoesNotContain("\n? ", output);
 			Assert.DoesNotContain("Exception", output);
+		}
+	}
+
+	// The last lesson's quiz passed, the credits roll as the finale and lead to the main menu,
+	// which shows the completed program (confetti and star) from then on.
+	[Fact]
+	public void PassingTheLastLessonRollsTheCreditsThenTheMainMenuShowsTheProgramComplete()
+	{
+		using (PlayerRun run = new PlayerRun())
+		{
+			// AMY has played lesson 10's questions and review; its quiz is due.
+			SavedUser(run, "RatedApp\tint\t1\nOwnLesson\tint\t9\nCurrentLesson\tint\t9\nCurrentLessonQuestion\tint\t4\n");
+			string output;
+			using (LivePlayer player = new LivePlayer(run))
+			{
+				player.Do("wait 3", "tap ProgressButton-Lessons", "wait 5", "tap ProgressButton-Quiz Time!", "wait 12");
+				for (int i = 0; i < 10; i++)
+				{
+					string screen = player.Do("show");
+					player.Do("type " + Number(screen, "LeftNumber") * Number(screen, "RightNumber"), "tap StopWatch", "wait 3");
+				}
+				output = player.Do("wait 10", "show", "wait 30", "show", "wait 40", "show");
+			}
+			string[] shows = Shows(output);
+			Assert.Contains("LessonCompleteText: Program | Complete!", shows[1]);
+			Assert.StartsWith("About", shows[2]);
+			Assert.Contains("Credits-ListItem", shows[2]);
+			Assert.DoesNotContain("ProgressButton-Back", shows[2]);
+			Assert.StartsWith("Start_Users", shows[3]);
+			Assert.Contains("Confetti1: on", shows[3]);
+			Assert.Contains("HMStarHolder: on", shows[3]);
+			Assert.Contains("CurrentLesson\tint\t100\n", run.Prefs);
+			Assert.DoesNotContain("Exception", output);
+
+			string again = run.Play("wait 3", "show");
+			Assert.Contains("Confetti1: on", again);
+			Assert.Contains("HMStarHolder: on", again);
 		}
 	}
 }
