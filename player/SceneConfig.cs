@@ -263,6 +263,7 @@ namespace Player
 			// has faded out.
 			s_named["LessonCompleteText"].animation.AddClipCurve("LargeAnswerFadeIn", typeof(Renderer), "enabled", 1, 1);
 			s_named["LessonCompleteText"].animation.AddClipCurve("LargeAnswerFadeOut", typeof(Renderer), "enabled", 1, 0);
+
 			// The quit icon starts hidden; its fly-off clip hides it again.
 			s_named["QuitButton"].renderer.enabled = false;
 			Clip(s_named["QuitButton"], "QuizQuitIconFlyOff", "1 TurnOffRenderers");
