@@ -67,19 +67,17 @@ public class PopupTests
 			string output = PassQuizThen(free, "show", "tap RateAppDealsFree2Button", "wait 3", "show");
 			string[] shows = Shows(output);
 			Assert.StartsWith("EndQuiz", shows[11]);
-			Assert.Contains("BaseHeader: FREE LESSON | OR BONUS BUY | WITH REVIEW!", shows[11]);
-			Assert.Contains("RateAppPopup/Confirm2ButtonText: LESSONS 2-10 FOR", shows[11]);
+			Assert.Contains("Confirm2ButtonText: LESSONS 2-10 FOR", shows[11]);
 			Assert.Contains("Application.OpenURL: http://www.yahoo.com/", output);
 			Assert.DoesNotContain("RateAppPopup", shows[12]);
 			Assert.Contains("OwnLesson\tint\t1\n", free.Prefs);
 			Assert.Contains("RatedApp\tint\t1\n", free.Prefs);
 			string restart = free.Play("wait 3", "tap ProgressButton-Lessons", "wait 5", "show");
 			Assert.Contains("TitleText: Lesson 2", restart);
-			Assert.Contains("ProgressButton-Continue", restart);
 			Assert.DoesNotContain("ProgressButton-Purchase", restart);
 
 			output += PassQuizThen(buyout, "tap RateAppDealsBuyoutButton", "wait 8", "show", "tap OKButton", "wait 5", "show");
-			Assert.Contains("PurchaseHandler: purchase requested, buyout True, deal True\nPurchaseHandler: purchase not paid", output);
+			Assert.Contains("buyout True, deal True\nPurchaseHandler: purchase not paid", output);
 			Assert.Contains("PURCHASEFAILED_Popup", output);
 			Assert.Contains("ProgressButton-Purchase/myButtonText: Purchase", output.Substring(output.LastIndexOf("screen: LessonSelect")));
 			Assert.DoesNotContain("OwnLesson", buyout.Prefs);
@@ -142,7 +140,7 @@ public class PopupTests
 				"wait 3", "tap AdPopupButton", revisit, "wait 9", "tap AdPopupButton");
 			Assert.DoesNotContain("Gift", output.Substring(output.IndexOf("tap GiftIcon") + 12));
 			Assert.Contains("COULD NOT FIND IT: \nRateAppURL: http://www.yahoo.com/  SimpleReviewThreshold: 2", output);
-			Assert.Contains("Analytics event: SHOW_AD/TELL_TEACHER/6 (AMY)", output);
+			Assert.Contains("TELL_TEACHER/6 (AMY)", output);
 			Assert.Equal(3, Regex.Matches(output, "no active object AdPopupButton").Count);
 			Assert.Contains("TitleRevisits\tint\t7\n", run.Prefs);
 

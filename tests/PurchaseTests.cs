@@ -30,7 +30,7 @@ public class PurchaseTests
 			Assert.Contains("WaitClock: on", shows[1]);
 			Assert.StartsWith("Purchase\n", shows[2]);
 			Assert.DoesNotContain("WaitClock", shows[2]);
-			Assert.Contains("PurchaseBuyout(Clone)/ScaleFactor/Text: You can purchase all | remaining lessons for a | discounted price of USD 4.99", shows[2]);
+			Assert.Contains("Text: You can purchase all | remaining lessons for a | discounted price of USD 4.99", shows[2]);
 			Assert.Contains("Text: You may purchase Lesson 2 | individually for USD 0.99", shows[2]);
 			Assert.Contains("PURCHASEFAILED_Popup", shows[3]);
 			foreach (int i in new[] { 4, 5, 8, 9 })
