@@ -183,13 +183,16 @@ public class BasicsExtrasTests
 			Assert.Contains("FreeLearnMode\tint\t1", run.Prefs);
 			Assert.Contains("CurrentLesson\tint\t2\nCurrentLessonQuestion\tint\t3", run.Prefs);
 
-			output += run.Play("wait 3", "show", "tap ModeButton", "wait 2", "tap ProgressButton-Lessons", "wait 6", "show",
+			// The stats show the real progress in free learn too.
+			output += run.Play("wait 3", "show", "tap StatsSign", "wait 5", "show", "tap ProgressButton-Main Menu", "wait 4",
+				"tap ModeButton", "wait 2", "tap ProgressButton-Lessons", "wait 6", "show",
 				"tap LessonRightArrow", "wait 3", "tap LessonRightArrow", "wait 5", "tap QuestionInstance0", "wait 6", "show");
 			shows = Shows(output);
 			Assert.Contains("ModeButton/ButtonText: PROGRESSIVE LEARN", shows[6]);
-			Assert.Contains("TitleText: Lesson 3", shows[7]);
-			Assert.Contains("ProgressButton-Continue/myButtonText: Continue", shows[7]);
-			Assert.StartsWith("LessonSelect", shows[8]);
+			Assert.Contains("StatItem0/AnimNode/Stat: 22.4@", shows[7]);
+			Assert.Contains("TitleText: Lesson 3", shows[8]);
+			Assert.Contains("ProgressButton-Continue/myButtonText: Continue", shows[8]);
+			Assert.StartsWith("LessonSelect", shows[9]);
 			Assert.Equal(output.IndexOf("SET LESSON AND QUESTION"), output.LastIndexOf("SET LESSON AND QUESTION"));
 			Assert.Contains("FreeLearnMode\tint\t0", run.Prefs);
 			Assert.DoesNotContain("\n? ", output);

@@ -123,7 +123,7 @@ public class UserDetails : MonoBehaviour
 				// Lesson 100, question 0 is passed as the full-course total. Progress is questions
 				// reached over that total, e.g. 150 of 600 shows "25.0@".
 				int allquestions =  	JingleData.GetCumulativeQuestionCount(100, 0);
-				int questions = 		JingleData.GetCumulativeQuestionCount(Globals.SAVEDPROGRESS.CurrentLesson, Globals.SAVEDPROGRESS.CurrentLessonQuestion);
+				int questions = 		JingleData.GetCumulativeQuestionCount(Globals.SAVEDPROGRESS.m_CurrentLesson, Globals.SAVEDPROGRESS.m_CurrentLessonQuestion);
 				float percent = 		(float) questions / (float) allquestions * 100;
 				StatTextMesh.text = (string.Format("{0:0.0}", percent))  + "@";
 			}
