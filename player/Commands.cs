@@ -118,7 +118,8 @@ namespace Player
 		}
 
 		/// <summary>
-		/// The screen, the text of every active, shown TextMesh and the marks that are on.
+		/// The screen, the text of every active, shown TextMesh, the marks that are on, the shown
+		/// GUITexts, the sounds playing, the shifted textures and the debug overlay's controls.
 		/// </summary>
 		public static string Show()
 		{
@@ -139,6 +140,26 @@ namespace Player
 				if (go != null && go.renderer.enabled && go.particleEmitter.emit)
 					text.AppendLine("  " + Path(go.transform) + ": on");
 			}
+			// The shown GUITexts, the sounds playing, the shifted textures (a sprite sheet's frame),
+			// and the immediate-mode GUI (the debug overlay) of the last frame with the place to tap
+			// each control.
+			foreach (GameObject go in Engine.AllObjects)
+			{
+				if (!go.activeInHierarchy)
+					continue;
+				GUIText label = go.GetComponent<GUIText>();
+				if (label != null && label.enabled && !string.IsNullOrEmpty(label.text))
+					text.AppendLine("  " + Path(go.transform) + " (GUIText): " + label.text);
+				AudioSource sound = go.GetComponent<AudioSource>();
+				if (sound != null && sound.isPlaying)
+					text.AppendLine("  " + Path(go.transform) + " (sound): " + sound.clip.name);
+				Vector2 offset = go.renderer != null && go.renderer.sharedMaterial != null ? go.renderer.sharedMaterial.GetTextureOffset("_MainTex") : Vector2.zero;
+				if (offset != Vector2.zero)
+					text.AppendLine("  " + Path(go.transform) + " (texture offset): " + offset.x.ToString(CultureInfo.InvariantCulture) + " " + offset.y.ToString(CultureInfo.InvariantCulture));
+			}
+			foreach (GuiItem item in Engine.GuiItems)
+				text.AppendLine("  GUI " + item.Kind + " \"" + item.Text + "\"" + (item.Kind == "Toggle" ? " " + item.Value : "")
+					+ (item.Kind == "Label" ? "" : " tap " + (int)(item.Rect.x + item.Rect.width / 2) + " " + (int)(Screen.height - item.Rect.y - item.Rect.height / 2)));
 			return text.ToString();
 		}
 

@@ -50,9 +50,18 @@ namespace Player
 			new[] { "GiftIcon", "AboutIcon" },
 			new[] { "Dimmer", "Dimmer" },
 			new[] { "PurchaseHandler", "PurchaseHandler" },
+			new[] { "WaitClock", "WaitClock" },
 			new[] { "LocalNotifications", "LocalNotifications" },
 			new[] { "DebugScreen", "DebugScreen" },
 			new[] { "FPSObject", "FPS_Counter" },
+		};
+
+		// The developers' test objects, added with the test-objects setting: the lesson audio
+		// test and a sprite that Texture_Atlas animates.
+		static readonly string[][] TestObjects =
+		{
+			new[] { "LessonAudioTest", "LessonAudioTest" },
+			new[] { "AtlasSprite", "Texture_Atlas" },
 		};
 
 		// Fields whose object has another name than the field: "Class.field" (with the index
@@ -76,6 +85,7 @@ namespace Player
 			{ "Extras.ExtrasItems3", "RateAppExtrasButton" },
 			{ "Extras.RateAppButton", "RateAppExtrasButton" },
 			{ "ProgressButton.myHighlight", "ArrowBackingHighlight" },
+			{ "AdItem.OKButton", "AdPopupButton" },
 			{ "Welcome.HMStarGeo", "HMStarHolder" },
 			{ "BasicsQuestion.Left", "LeftNumber" },
 			{ "BasicsQuestion.Right", "RightNumber" },
@@ -87,8 +97,8 @@ namespace Player
 		};
 
 		// Art whose being on `show` reports (shown, and emitting if it is a particle emitter): the
-		// confetti and the star of a completed program.
-		public static readonly string[] Marks = { "Confetti1", "Confetti2", "HMStarHolder" };
+		// confetti, the star of a completed program, and the wait clock with its cancel button.
+		public static readonly string[] Marks = { "Confetti1", "Confetti2", "HMStarHolder", "WaitClock", "CancelPurchase" };
 
 		// The objects a user taps: each gets a collider and a ButtonClick.
 		static readonly string[] Touchables =
@@ -158,6 +168,8 @@ namespace Player
 			{ "SummaryDimPicPrefab", new[] { "PicTracker", "Picture" } },
 			{ "YouAreHerePrefab", new[] { "YouAreHere" } },
 			{ "StatItemPrefab", new[] { "StatItem", "AnimNode/Title", "AnimNode/Stat", "AnimNode/Supplemental" } },
+			{ "PurchaseInterfacePrefab", new[] { "@ScaleFactor/Backing", "ScaleFactor/Text", "ScaleFactor/Button/ButtonText" } },
+			{ "TellTeacherPopupPrefab", new[] { "AdItem", "@ButtonHolder/AdPopupButton" } },
 		};
 
 		static void Configure(Settings settings)
@@ -307,6 +319,60 @@ namespace Player
 			Transform confirmation = s_named["Prefab:ConfirmationPopupPrefab"].transform;
 			confirmation.Find("ConfirmButton").localPosition = new Vector3(-6, 0, 0);
 			confirmation.Find("CancelButton").localPosition = new Vector3(6, 0, 0);
+
+			// The wait clock and its cancel button are hidden until a wait brings them up. The
+			// billing stand-in answers after the store wait setting, when one is given.
+			s_named["WaitClock"].renderer.enabled = false;
+			s_named["CancelPurchase"].renderer.enabled = false;
+			s_named["CancelPurchase"].collider.enabled = false;
+			if (settings.StoreWait >= 0)
+				s_named["PurchaseHandler"].GetComponent<PurchaseHandler>().AnswerTime = settings.StoreWait;
+
+			// The gift icon stands in its holder, which ButtonsToPosition puts in the bottom-right
+			// corner. It is hidden until the main menu shows it, and again once it has flown off.
+			AboutIcon gift = s_named["GiftIcon"].GetComponent<AboutIcon>();
+			gift.IsGiftIcon = true;
+			gift.AboutIconHolder.transform.parent = null;
+			gift.transform.parent = gift.AboutIconHolder.transform;
+			gift.renderer.enabled = false;
+			gift.animation.AddClipEvent("AboutIconFlyOff", 1, "TurnOffRenderers");
+
+			// The rate-app popups and the purchase panels, like the other popups: their buttons
+			// apart, and the shrink clip destroys them.
+			foreach (string name in new[] { "RateAppPopupPrefab", "RateAppDealsPopupPrefab", "PurchaseInterfacePrefab" })
+			{
+				GameObject popup = s_named["Prefab:" + name];
+				popup.AddComponent<DestroyMe>();
+				popup.animation.AddClipEvent("PurchaseInterfaceShrink", 0.5f, "DestroyThis");
+				ConfirmationPopup confirm = popup.GetComponent<ConfirmationPopup>();
+				if (confirm == null)
+					continue;
+				confirm.ConfirmButton.transform.localPosition = new Vector3(-6, 0, 0);
+				confirm.Confirm2Button.transform.localPosition = new Vector3(0, -6, 0);
+				confirm.CancelButton.transform.localPosition = new Vector3(6, 0, 0);
+			}
+
+			if (settings.TestObjects)
+			{
+				foreach (string[] entry in TestObjects)
+				{
+					GameObject go = Blank(entry[0], null);
+					AddPart(go, entry[1], false);
+					s_named[entry[0]] = go;
+					Fill(go, null);
+				}
+				// A 4 by 4 atlas of 16 frames.
+				Texture_Atlas atlas = s_named["AtlasSprite"].GetComponent<Texture_Atlas>();
+				atlas.NumRows = 4;
+				atlas.NumColumns = 4;
+				atlas.NumFrames = 16;
+			}
+
+			// The frame-rate counter is off until the debug overlay's FPS toggle turns it on.
+			s_named["FPSObject"].SetActive(false);
+
+			// The tell-teacher ad's OK button, below its text and in front of the menu.
+			s_named["Prefab:TellTeacherPopupPrefab"].GetComponent<AdItem>().OKButton.transform.parent.localPosition = new Vector3(0, -20, -50);
 
 			// The channels' volume fades.
 			foreach (string name in new[] { "Channel1Instance", "Channel2Instance", "Channel3Instance", "Channel4" })

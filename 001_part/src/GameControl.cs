@@ -2445,7 +2445,7 @@ public class GameControl : MonoBehaviour {
 		if(!AllowButtons) return;
 		
 		// Extended Debug touch
-		if(Build.BUILDTYPE == Build.BuildType.OneSigIpad  && 
+		if(Build.BUILDTYPE == Build.BuildType.DEBUG  && 
 			pos.x > Screen.width-100 && pos.y > Screen.height-100)
 		{
 			if(GameScreen == GameScreens.Start_Users || GameScreen == GameScreens.Start_NoUsers )
@@ -3610,6 +3610,7 @@ public class GameControl : MonoBehaviour {
 					ChannelManager.ChannelManagerInstance.PlayChannelSound(ChannelManager.SoundChannels.EXTRA_SOUNDS,
 					        (int)ChannelManager.GameSounds.lockicon_unlock);
 					Globals.SAVEDSTATE.OwnLesson++;
+					Globals.SaveOwnLesson();
 				}
 				Globals.SAVEDSTATE.RatedApp = true;
 				Globals.SaveState();
@@ -3632,6 +3633,8 @@ public class GameControl : MonoBehaviour {
 			
 			case RateAppReasons.JUST_RATE:
 			{
+				Globals.SAVEDSTATE.RatedApp = true;
+				Globals.SaveState();
 				break;
 			}	
 		}

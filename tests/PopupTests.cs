@@ -1,0 +1,157 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Text;
+using System.Text.RegularExpressions;
+using Xunit;
+
+// Job 13: the rate-app popup and its deals after a completed lesson, the gift popup and the
+// tell-teacher ad on the main menu.
+public class PopupTests
+{
+	internal static PlayerRun User(string prefs)
+	{
+		PlayerRun run = new PlayerRun();
+		Directory.CreateDirectory(run.Data);
+		File.WriteAllText(Path.Combine(run.Data, "prefs.txt"), "CurrentUser\tint\t0\nNumUsers\tint\t1\nUserNames\tstring\tAMY\n" + prefs);
+		return run;
+	}
+
+	internal static string[] Shows(string output)
+	{
+		return output.Split("screen: ");
+	}
+
+	// Lesson 1's review is done and its quiz is next (a later line of the prefs file wins).
+	const string QuizNext = "CurrentLesson\tint\t0\nCurrentLessonQuestion\tint\t5\n";
+
+	// Passes lesson 1's quiz, answering each question as it shows, then runs the commands.
+	static string PassQuizThen(PlayerRun run, params string[] commands)
+	{
+		ProcessStartInfo start = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false };
+		start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Player.dll"));
+		start.ArgumentList.Add("--data");
+		start.ArgumentList.Add(run.Data);
+		StringBuilder output = new StringBuilder();
+		using (Process player = Process.Start(start))
+		{
+			// "wait 0" runs no frame: its echo ends a command's output.
+			Func<string, string> Do = command =>
+			{
+				player.StandardInput.Write(command + "\nwait 0\n");
+				player.StandardInput.Flush();
+				int from = output.Length;
+				string line;
+				while ((line = player.StandardOutput.ReadLine()) != null && line != "> wait 0")
+					output.AppendLine(line);
+				return output.ToString(from, output.Length - from);
+			};
+			Do("wait 3\ntap ProgressButton-Lessons\nwait 5\ntap ProgressButton-Quiz Time!\nwait 12");
+			for (int i = 0; i < 10; i++)
+			{
+				MatchCollection numbers = Regex.Matches(Do("show"), @"LargeNumbers/\w+Number: (\d+)");
+				Do("type " + int.Parse(numbers[0].Groups[1].Value) * int.Parse(numbers[1].Groups[1].Value) + "\ntap StopWatch\nwait 3");
+			}
+			Do("wait 20\n" + string.Join("\n", commands));
+			player.StandardInput.Close();
+			player.WaitForExit();
+		}
+		return output.ToString();
+	}
+
+	[Fact]
+	public void AfterLesson1TheDealsGiveLesson2ForARatingWhichIsKeptOrGoToTheStoreWhichAnswersUnpaid()
+	{
+		using (PlayerRun free = User(QuizNext), buyout = User(QuizNext))
+		{
+			string output = PassQuizThen(free, "show", "tap RateAppDealsFree2Button", "wait 3", "show");
+			string[] shows = Shows(output);
+			Assert.StartsWith("EndQuiz", shows[11]);
+			Assert.Contains("BaseHeader: FREE LESSON | OR BONUS BUY | WITH REVIEW!", shows[11]);
+			Assert.Contains("RateAppPopup/Confirm2ButtonText: LESSONS 2-10 FOR", shows[11]);
+			Assert.Contains("Application.OpenURL: http://www.yahoo.com/", output);
+			Assert.DoesNotContain("RateAppPopup", shows[12]);
+			Assert.Contains("OwnLesson\tint\t1\n", free.Prefs);
+			Assert.Contains("RatedApp\tint\t1\n", free.Prefs);
+			string restart = free.Play("wait 3", "tap ProgressButton-Lessons", "wait 5", "show");
+			Assert.Contains("TitleText: Lesson 2", restart);
+			Assert.Contains("ProgressButton-Continue", restart);
+			Assert.DoesNotContain("ProgressButton-Purchase", restart);
+
+			output += PassQuizThen(buyout, "tap RateAppDealsBuyoutButton", "wait 8", "show", "tap OKButton", "wait 5", "show");
+			Assert.Contains("PurchaseHandler: purchase requested, buyout True, deal True\nPurchaseHandler: purchase not paid", output);
+			Assert.Contains("PURCHASEFAILED_Popup", output);
+			Assert.Contains("ProgressButton-Purchase/myButtonText: Purchase", output.Substring(output.LastIndexOf("screen: LessonSelect")));
+			Assert.DoesNotContain("OwnLesson", buyout.Prefs);
+			Assert.DoesNotContain("Exception", output + restart);
+		}
+	}
+
+	[Fact]
+	public void ThePlainRatePopupComesBackAfterACancelButNotAfterARating()
+	{
+		using (PlayerRun run = User("OwnLesson\tint\t1\n" + QuizNext))
+		{
+			string cancelled = PassQuizThen(run, "show", "tap RateAppCancelButton", "wait 3", "show");
+			string[] shows = Shows(cancelled);
+			Assert.Contains("RateAppPopup/BaseText: We need", shows[11]);
+			Assert.DoesNotContain("RateAppPopup", shows[12]);
+			Assert.DoesNotContain("OpenURL", cancelled);
+			Assert.DoesNotContain("RatedApp\tint\t1", run.Prefs);
+
+			File.AppendAllText(Path.Combine(run.Data, "prefs.txt"), QuizNext);
+			string rated = PassQuizThen(run, "show", "tap RateAppConfirmButton", "wait 3");
+			Assert.Contains("RateAppPopup/BaseText: We need", rated);
+			Assert.Contains("Application.OpenURL: http://www.yahoo.com/", rated);
+			Assert.Contains("RatedApp\tint\t1\n", run.Prefs);
+
+			File.AppendAllText(Path.Combine(run.Data, "prefs.txt"), QuizNext);
+			string after = PassQuizThen(run, "wait 5", "show");
+			Assert.Contains("Lesson 1 | Complete!", after);
+			Assert.DoesNotContain("RateAppPopup", after);
+			Assert.DoesNotContain("Exception", cancelled + rated + after);
+		}
+	}
+
+	[Fact]
+	public void TheGiftPopupOpensTheGiftPageOrCloses()
+	{
+		using (PlayerRun run = User("OwnLesson\tint\t1\n"))
+		{
+			string output = run.Play("wait 3", "tap GiftIcon", "wait 2", "show", "tap YesGiftButton", "wait 3", "show",
+				"tap GiftIcon", "wait 2", "tap NoGiftButton", "wait 3", "show");
+			string[] shows = Shows(output);
+			Assert.Contains("GiftNoGiftPopup/BaseHeader: GIVE A GIFT!", shows[1]);
+			Assert.Contains("OpenURL: https://buy.itunes.apple.com/WebObjects/MZFinance.woa/wa/giftSongsWizard", output);
+			Assert.DoesNotContain("GiftNoGiftPopup", shows[2] + shows[3]);
+			Assert.Single(Regex.Matches(output, "OpenURL"));
+			Assert.DoesNotContain("Exception", output);
+		}
+	}
+
+	// Back on the main menu the revisit count goes up; the ad comes at 6, 12 and 18, then every 10.
+	// With no settings bundle, the defaults stay (ads on). With no lesson beyond the first owned,
+	// there is no gift icon.
+	[Fact]
+	public void TheTellTeacherAdComesAtTheRevisitCountsAndItsButtonClosesIt()
+	{
+		using (PlayerRun run = User("TitleRevisits\tint\t5\n"))
+		{
+			const string revisit = "tap ProgressButton-Lessons\nwait 5\ntap ProgressButton-Main Menu";
+			string output = run.Play("wait 3", "tap GiftIcon", revisit, "wait 3", "tap AdPopupButton", "wait 6", "tap AdPopupButton",
+				"wait 3", "tap AdPopupButton", revisit, "wait 9", "tap AdPopupButton");
+			Assert.DoesNotContain("Gift", output.Substring(output.IndexOf("tap GiftIcon") + 12));
+			Assert.Contains("COULD NOT FIND IT: \nRateAppURL: http://www.yahoo.com/  SimpleReviewThreshold: 2", output);
+			Assert.Contains("Analytics event: SHOW_AD/TELL_TEACHER/6 (AMY)", output);
+			Assert.Equal(3, Regex.Matches(output, "no active object AdPopupButton").Count);
+			Assert.Contains("TitleRevisits\tint\t7\n", run.Prefs);
+
+			File.AppendAllText(Path.Combine(run.Data, "prefs.txt"), "TitleRevisits\tint\t17\n");
+			string later = run.Play("wait 3", revisit, "wait 9", "tap AdPopupButton", "wait 2", revisit, "wait 3", revisit, "wait 3");
+			Assert.Contains("TELL_TEACHER/18", later);
+			Assert.DoesNotContain("TELL_TEACHER/19", later);
+			Assert.Contains("TELL_TEACHER/20", later);
+			Assert.DoesNotContain("Exception", output + later);
+		}
+	}
+}
