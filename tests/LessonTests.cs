@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using Player;
@@ -20,11 +21,11 @@ public class LessonTests
 		return run;
 	}
 
+	// The product of the factors last shown.
 	static string Product(string screen)
 	{
-		MatchCollection left = Regex.Matches(screen, @"LargeNumbers/LeftNumber: (\d+)");
-		MatchCollection right = Regex.Matches(screen, @"LargeNumbers/RightNumber: (\d+)");
-		return (int.Parse(left[left.Count - 1].Groups[1].Value) * int.Parse(right[right.Count - 1].Groups[1].Value)).ToString();
+		Match m = Regex.Match(screen, @"LeftNumber: (\d+)\n  LargeNumbers/RightNumber: (\d+)", RegexOptions.RightToLeft);
+		return (int.Parse(m.Groups[1].Value) * int.Parse(m.Groups[2].Value)).ToString();
 	}
 
 	[Fact]
@@ -64,10 +65,7 @@ public class LessonTests
 			Assert.Contains("LargeNumbers/LeftNumber: 3\n  LargeNumbers/RightNumber: 3\n", shown[1]);
 			Assert.Contains("userresponse: 8", shown[1]);
 			Assert.Contains("screen: Question\n", shown[2]);
-			Assert.Contains("screen: EndQuestion", shown[3]);
-			Assert.Contains("ProgressButton-Quit", shown[3]);
-			Assert.Contains("ProgressButton-Again", shown[3]);
-			Assert.Contains("ProgressButton-Next", shown[3]);
+			Assert.Matches("screen: EndQuestion(.|\n)*-Quit(.|\n)*-Again(.|\n)*-Next", shown[3]);
 			Assert.Contains("screen: EndQuestion", shown[4]);
 			Assert.Contains("LargeNumbers/RightNumber: 4", shown[5]);
 			Assert.Contains("screen: LessonSelect", shown[6]);
@@ -82,12 +80,12 @@ public class LessonTests
 
 	// At the review: a row replays its question (quit mid-way by the quit icon) and the review's
 	// quit icon leaves it, with the progress kept; clues; a wrong answer fails the review and review
-	// help replays the missed facts; the review again, all right, leads to Quiz Time!.
+	// help replays the missed fact; the review again, all right, leads to Quiz Time!.
 	[Fact]
 	public void TheReviewFailsOnAWrongAnswerAndReviewHelpLeadsBackToIt()
 	{
 		using (PlayerRun run = SavedUser(0, 4))
-		using (PlayerSession game = new PlayerSession(run))
+		using (PlayerSession game = new PlayerSession(run, false))
 		{
 			game.Do("wait 3", "tap ProgressButton-Lessons", "wait 5");
 			Assert.Contains("RightNumber: 4", game.Do("tap QuestionInstance1", "wait 10"));
@@ -97,53 +95,118 @@ public class LessonTests
 			Assert.Contains("CurrentLessonQuestion\tint\t4", run.Prefs);
 
 			game.Do("tap ProgressButton-Continue", "wait 8", "tap 81 910", "tap 687 910");
-			Assert.Contains("screen: ReviewHelp", Review(game, 3));
+			string missed;
+			Assert.Contains("screen: ReviewHelp", Review(game, 3, out missed));
 			Assert.Contains("TitleText: Review Help", game.Do("wait 8"));
 			string help = game.Do("tap ProgressButton-Ok", "wait 5");
-			while (true)
-			{
-				game.Until("BRING UP KEYBOARD");
-				string end = game.Do("wait 4", "type " + Product(help));
-				end = game.Until("screen: EndQuestion");
-				Assert.Contains("ProgressButton-Quit", end);
-				if (end.Contains("ProgressButton-Review"))
-					break;
-				help = game.Do("tap ProgressButton-Next", "wait 5");
-			}
+			Assert.Equal(missed, Product(help));
+			Assert.Contains("ProgressButton-Quit", Lesson(game, help));
 			game.Do("tap ProgressButton-Review", "wait 8");
-			Assert.Contains("ProgressButton-Quiz Time!", Review(game, 0));
+			Assert.Contains("ProgressButton-Quiz Time!", Review(game, 0, out missed));
 			Assert.Matches("screen: LessonSelect(.|\n)*ProgressButton-Quiz Time!", game.Do("wait 3", "tap ProgressButton-Quit", "wait 5"));
 			Assert.Contains("CurrentLessonQuestion\tint\t5", run.Prefs);
-			Assert.Contains("audio clue", game.Log.ToString());
-			Assert.Contains("picture clue", game.Log.ToString());
+			Assert.Matches("audio clue(.|\n)*picture clue", game.Log.ToString());
 			Assert.DoesNotContain("Exception", game.Log.ToString());
 		}
 	}
 
-	// Answers the review's ten questions, the one numbered wrong with a wrong product; returns
-	// what the review ends on.
-	static string Review(PlayerSession game, int wrong)
+	// With lessons 2 and 3 owned (restored from the store by the test's own answer, in this
+	// process) and lesson 2 replayed: review help after Next Lesson (it looked up page -1); then,
+	// at lesson 3's review, after a lesson 2 row was replayed its rows play (the present question
+	// was left behind), and after lesson 2's review was left its page builds (the present question
+	// was left past its end; the review's quit broke on the lesson-complete pictures, gone).
+	[Fact]
+	public void AfterReplayingAnEarlierLessonTheCurrentOnesReviewHelpAndRowsWork()
 	{
+		using (PlayerRun run = SavedUser(2, 1))
+		{
+			PurchaseHandler.MarkPaidForTest(false, 2);
+			try
+			{
+				using (PlayerSession store = new PlayerSession(run, true))
+					store.Do("wait 3", "tap ProgressButton-Lessons", "wait 5", "tap SyncButton", "wait 3", "tap SyncConfirmButton", "wait 5");
+			}
+			finally
+			{
+				PurchaseHandler.MarkPaidForTest(false);
+			}
+			Assert.Contains("OwnLesson\tint\t2", run.Prefs);
+
+			using (PlayerSession game = new PlayerSession(run, false))
+			{
+				Lesson(game, game.Do("wait 3", "tap ProgressButton-Lessons", "wait 5", "tap LessonLeftArrow", "wait 10", "tap ProgressButton-Replay", "wait 5"));
+				game.Do("tap ProgressButton-Review", "wait 8");
+				string missed;
+				Assert.Contains("ProgressButton-Next Lesson", Review(game, 0, out missed));
+				Lesson(game, game.Do("wait 3", "tap ProgressButton-Next Lesson", "wait 5"));
+				game.Do("tap ProgressButton-Review", "wait 8");
+				Review(game, 1, out missed);
+				Assert.Contains("QuestionInstance4/GroupOffset/RightHolder/RightNumber: 7", game.Do("wait 8"));
+				string help = game.Do("tap ProgressButton-Ok", "wait 5");
+				Assert.Equal(missed, Product(help));
+				Lesson(game, help);
+
+				game.Do("tap ProgressButton-Quit", "wait 5", "tap LessonLeftArrow", "wait 5", "tap QuestionInstance0", "wait 12", "tap QuitButton", "wait 5");
+				Assert.Matches("screen: Question\n(.|\n)*LeftNumber: 4\n  LargeNumbers/RightNumber: 3", game.Do("tap LessonRightArrow", "wait 5", "tap QuestionInstance0", "wait 5"));
+				game.Do("wait 7", "tap QuitButton", "wait 5", "tap LessonLeftArrow", "wait 5", "tap QuestionInstance6", "wait 12", "tap QuitButton", "wait 5");
+				Assert.Contains("QuestionInstance4/GroupOffset/RightHolder/RightNumber: 7", game.Do("tap LessonRightArrow", "wait 5"));
+				Assert.DoesNotContain("Exception", game.Log.ToString());
+			}
+		}
+	}
+
+	// Answers the question on screen once the keyboard is up; returns its end screen.
+	static string Answer(PlayerSession game, string question)
+	{
+		game.Until("BRING UP KEYBOARD");
+		game.Do("wait 4", "type " + Product(question));
+		return game.Until("screen: EndQuestion");
+	}
+
+	// Answers the questions from the one on screen, Next after each, to the end of the last one.
+	static string Lesson(PlayerSession game, string question)
+	{
+		string end;
+		while (!(end = Answer(game, question)).Contains("ProgressButton-Review"))
+			question = game.Do("tap ProgressButton-Next", "wait 5");
+		return end;
+	}
+
+	// Answers the review's ten questions, the one numbered wrong with a wrong product (missed);
+	// returns what the review ends on.
+	static string Review(PlayerSession game, int wrong, out string missed)
+	{
+		missed = null;
 		for (int n = 1; n <= 10; n++)
 		{
-			string question = game.Until("Question " + n + " of 10");
-			game.Do("type " + (int.Parse(Product(question)) + (n == wrong ? 1 : 0)));
+			string product = Product(game.Until("Question " + n + " of 10"));
+			if (n == wrong)
+				missed = product;
+			game.Do("type " + (n == wrong ? product + "1" : product));
 		}
 		return game.Until("screen: (ReviewHelp|EndReview)");
 	}
 }
 
 /// <summary>
-/// The player program run as PlayerRun runs it, but command by command: each Do returns what the
-/// commands printed and the screen after them.
+/// The player program, command by command: each Do returns what the commands printed and the
+/// screen after them. It runs as PlayerRun runs it, or in this process, where the test's own
+/// billing answer reaches it.
 /// </summary>
 sealed class PlayerSession : IDisposable
 {
 	readonly Process m_process;
 	public readonly StringBuilder Log = new StringBuilder();
 
-	public PlayerSession(PlayerRun run)
+	public PlayerSession(PlayerRun run, bool inProcess)
 	{
+		if (inProcess)
+		{
+			FirstScene();
+			Scene.Load(new Settings { DataPath = run.Data });
+			Engine.LogWritten += Written;
+			return;
+		}
 		ProcessStartInfo start = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false };
 		start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Player.dll"));
 		start.ArgumentList.Add("--data");
@@ -151,18 +214,45 @@ sealed class PlayerSession : IDisposable
 		m_process = Process.Start(start);
 	}
 
+	// As in a new process, Globals.InitialCalculations runs again (it runs once per process).
+	static void FirstScene()
+	{
+		typeof(Globals).GetField("INITCALC", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+	}
+
+	void Written(string line)
+	{
+		Log.Append(line).Append('\n');
+	}
+
 	public string Do(params string[] commands)
 	{
+		int from = Log.Length;
+		if (m_process == null)
+		{
+			foreach (string command in commands)
+			{
+				Log.Append("> " + command + "\n");
+				try
+				{
+					Commands.Run(command);
+				}
+				catch (ArgumentException e)
+				{
+					Log.Append("? " + e.Message + "\n");
+				}
+			}
+			Log.Append("> show\n").Append(Commands.Show());
+			return Log.ToString(from, Log.Length - from);
+		}
 		foreach (string command in commands)
 			m_process.StandardInput.WriteLine(command);
 		// "wait 0" is never sent otherwise, so its echo marks the end.
 		m_process.StandardInput.WriteLine("show\nwait 0");
-		StringBuilder text = new StringBuilder();
 		string line;
 		while ((line = m_process.StandardOutput.ReadLine()) != null && line != "> wait 0")
-			text.Append(line).Append('\n');
-		Log.Append(text);
-		return text.ToString();
+			Log.Append(line).Append('\n');
+		return Log.ToString(from, Log.Length - from);
 	}
 
 	// Runs the game a second at a time until what it prints matches.
@@ -179,6 +269,13 @@ sealed class PlayerSession : IDisposable
 
 	public void Dispose()
 	{
+		if (m_process == null)
+		{
+			Engine.LogWritten -= Written;
+			Engine.Quit();
+			FirstScene();
+			return;
+		}
 		m_process.StandardInput.Close();
 		m_process.WaitForExit();
 		m_process.Dispose();

@@ -2630,6 +2630,7 @@ public class JingleData : MonoBehaviour
                     break;
                 }
             }
+            LargeNumbers.LargeNumbersInstance.LessonCompleteScreenUp = false;
         }
     }
 
