@@ -91,7 +91,7 @@ namespace Player
 					foreach (FieldInfo field in type.GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
 					{
 						// A hidden field cannot be set in the inspector: the scene leaves it empty.
-						if (field.IsNotSerialized || field.IsInitOnly || field.IsDefined(typeof(HideInInspector), false))
+						if (field.IsDefined(typeof(NonSerializedAttribute)) || field.IsInitOnly || field.IsDefined(typeof(HideInInspector), false))
 							continue;
 						string key = type.Name + "." + field.Name;
 						object value = field.GetValue(script);

@@ -150,8 +150,8 @@ namespace Player
 			{ "PurchaseProgressButtonPrefab", ProgressButtonParts },
 			{ "ErrorPopupPrefab", new[] { "ErrorPopup", "DestroyMe", "@ScaleFactor/Button/OKButton" } },
 			{ "ConfirmationPopupPrefab", new[] { "ConfirmationPopup", "DestroyMe", "@ConfirmButton", "@CancelButton" } },
-			{ "RateAppPopupPrefab", new[] { "ConfirmationPopup", "@ConfirmButton", "@CancelButton" } },
-			{ "RateAppDealsPopupPrefab", new[] { "ConfirmationPopup", "@ConfirmButton", "@Confirm2Button", "@CancelButton" } },
+			{ "RateAppPopupPrefab", new[] { "ConfirmationPopup", "DestroyMe", "@ConfirmButton", "@CancelButton" } },
+			{ "RateAppDealsPopupPrefab", new[] { "ConfirmationPopup", "DestroyMe", "@ConfirmButton", "@Confirm2Button", "@CancelButton" } },
 			{ "ChalkboardPrefab", new[] { "Chalkboard" } },
 			{ "CreditsStovepipePrefab", new[] { "CreditsListItem" } },
 			{ "CreditsSinglePrefab", new[] { "CreditsListItem", "Name", "Title", "Picture" } },
@@ -168,7 +168,7 @@ namespace Player
 			{ "SummaryDimPicPrefab", new[] { "PicTracker", "Picture" } },
 			{ "YouAreHerePrefab", new[] { "YouAreHere" } },
 			{ "StatItemPrefab", new[] { "StatItem", "AnimNode/Title", "AnimNode/Stat", "AnimNode/Supplemental" } },
-			{ "PurchaseInterfacePrefab", new[] { "@ScaleFactor/Backing", "ScaleFactor/Text", "ScaleFactor/Button/ButtonText" } },
+			{ "PurchaseInterfacePrefab", new[] { "DestroyMe", "@ScaleFactor/Backing", "ScaleFactor/Text", "ScaleFactor/Button/ButtonText" } },
 			{ "TellTeacherPopupPrefab", new[] { "AdItem", "@ButtonHolder/AdPopupButton" } },
 		};
 
@@ -313,12 +313,6 @@ namespace Player
 			// The user's stats: their titles, and the erase clip that blanks the best time.
 			s_named["UserDetails"].GetComponent<UserDetails>().StatTitles = new[] { "Progress", "Medal Points", "Best Quiz Time" };
 			s_named["Prefab:StatItemPrefab"].animation.AddClipEvent("StatItemEraseQuizTime", 0.5f, "ClearTime");
-			// The popups: their buttons side by side, and the shrink clip destroys the popup.
-			foreach (string name in new[] { "ErrorPopupPrefab", "ConfirmationPopupPrefab" })
-				s_named["Prefab:" + name].animation.AddClipEvent("PurchaseInterfaceShrink", 0.5f, "DestroyThis");
-			Transform confirmation = s_named["Prefab:ConfirmationPopupPrefab"].transform;
-			confirmation.Find("ConfirmButton").localPosition = new Vector3(-6, 0, 0);
-			confirmation.Find("CancelButton").localPosition = new Vector3(6, 0, 0);
 
 			// The wait clock and its cancel button are hidden until a wait brings them up. The
 			// billing stand-in answers after the store wait setting, when one is given.
@@ -337,12 +331,11 @@ namespace Player
 			gift.renderer.enabled = false;
 			gift.animation.AddClipEvent("AboutIconFlyOff", 1, "TurnOffRenderers");
 
-			// The rate-app popups and the purchase panels, like the other popups: their buttons
-			// apart, and the shrink clip destroys them.
-			foreach (string name in new[] { "RateAppPopupPrefab", "RateAppDealsPopupPrefab", "PurchaseInterfacePrefab" })
+			// The popups and the purchase panels: their buttons apart, and the shrink clip
+			// destroys them.
+			foreach (string name in new[] { "ErrorPopupPrefab", "ConfirmationPopupPrefab", "RateAppPopupPrefab", "RateAppDealsPopupPrefab", "PurchaseInterfacePrefab" })
 			{
 				GameObject popup = s_named["Prefab:" + name];
-				popup.AddComponent<DestroyMe>();
 				popup.animation.AddClipEvent("PurchaseInterfaceShrink", 0.5f, "DestroyThis");
 				ConfirmationPopup confirm = popup.GetComponent<ConfirmationPopup>();
 				if (confirm == null)
