@@ -71,6 +71,7 @@ namespace Player
 			{ "GameControl.myMenuCamera", "MenuCamera" },
 			{ "GameControl.GameCamera", "MenuCamera" },
 			{ "GameControl.AboutIcon", "ExtrasIcon" },
+			{ "GameControl.UserInputKeyboard", "TypeText" },
 			{ "ChannelManager.Channel4Instance", "Channel4" },
 			{ "Welcome.AddUserSign", "AddSign" },
 			{ "Welcome.SwitchUserSign", "SwitchSign" },
@@ -304,6 +305,11 @@ namespace Player
 				s_named[name].animation.AddClipCurve(name + "FadeIn", typeof(Renderer), "enabled", 1, 1);
 				s_named[name].animation.AddClipCurve(name + "FadeOut", typeof(Renderer), "enabled", 1, 0);
 			}
+			// The typed text shows as it fades in or takes a value, and is gone when it has faded out.
+			foreach (string clip in new[] { "TypeTextFadeIn", "TypeTextEnterValue" })
+				s_named["TypeText"].animation.AddClipCurve(clip, typeof(Renderer), "enabled", 1, 1);
+			foreach (string clip in new[] { "TypeTextFadeOut", "TypeTextCorrectAnswerFadeOut", "TypeTextWrongAnswerFadeOut" })
+				s_named["TypeText"].animation.AddClipCurve(clip, typeof(Renderer), "enabled", 1, 0);
 			// The medal icons: each shows its count backing as it moves in and hides its count as
 			// it moves out.
 			AwardMedal award = s_named["AwardMedal"].GetComponent<AwardMedal>();

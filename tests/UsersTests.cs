@@ -37,8 +37,8 @@ public class UsersTests
 			string output = run.Play("wait 3", "tap ProgressButton-Start", "wait 4", "type #", "wait 2", "show",
 				"type  A  B", "show", "type CDEFGHIJKLMNOPQ", "show", "type <#", "wait 3", "show");
 			Assert.Contains("screen: Start_NoUsers\n", output);
-			Assert.Contains("UserInputKeyboard: A B\n", output);
-			Assert.Contains("UserInputKeyboard: A BCDEFGHIJKLMN\n", output);
+			Assert.Contains("TypeText: A B\n", output);
+			Assert.Contains("TypeText: A BCDEFGHIJKLMN\n", output);
 			Assert.Contains("screen: Basics_WhatIsMult", output);
 			Assert.Contains("UserNames\tstring\tA BCDEFGHIJKLM\n", run.Prefs);
 		}
@@ -98,7 +98,7 @@ public class UsersTests
 			string output = run.Play("wait 3", Stats, "wait 6", "tap EditUserName", "wait 4", "show", "type <<<BEN#", "wait 2", "show", "tap OKButton", "wait 1",
 				"type <<<AMY#", "wait 8", "show", "tap EditUserName", "wait 4", "type <<<ZED#", "wait 8", MainMenu, "wait 3", "show");
 			string[] screens = output.Split("> show\n");
-			Assert.Contains("screen: EditUser\n  GameControl/UserInputKeyboard: AMY\n", screens[1]);
+			Assert.Contains("screen: EditUser\n  GameControl/TypeText: AMY\n", screens[1]);
 			Assert.Contains("DUPLICATENAME_Popup", screens[2]);
 			Assert.Contains("screen: UserDetails\n", screens[3]);
 			Assert.Contains("TitleText: AMY\n", screens[3]);
