@@ -232,6 +232,8 @@ namespace Player
 			{
 				foreach (string step in split[0].Split('/'))
 					at = FindChild(at.transform, step) ?? Blank(step, at.transform);
+				if (!inPrefab)
+					s_named[at.name] = at;
 				if (split.Length > 1)
 					at.AddComponent(GameType(split[1]));
 			}

@@ -35,7 +35,7 @@ namespace Player
 			new[] { "Channel4", "Channel" },
 			new[] { "MusicController", "MusicController" },
 			new[] { "FullKeyboard", "FullKeyboard", "iTweenCallBackPixelInset" },
-			new[] { "WelcomeModule", "Welcome" },
+			new[] { "WelcomeModule", "Welcome", "UserNameTextMesh" },
 			new[] { "TopTitle", "TopTitle" },
 			new[] { "AwardMedal", "AwardMedal" },
 			new[] { "UserDetails", "UserDetails" },
@@ -305,6 +305,10 @@ namespace Player
 				s_named[name].animation.AddClipCurve(name + "FadeIn", typeof(Renderer), "enabled", 1, 1);
 				s_named[name].animation.AddClipCurve(name + "FadeOut", typeof(Renderer), "enabled", 1, 0);
 			}
+			// The question's answer ("3#3&9") is hidden until it fades in, and gone when it has
+			// faded out.
+			s_named["Answer"].renderer.enabled = false;
+			s_named["Answer"].animation.AddClipCurve("LargeAnswerFadeOut", typeof(Renderer), "enabled", 1, 0);
 			// The typed text shows as it fades in or takes a value, and is gone when it has faded out.
 			foreach (string clip in new[] { "TypeTextFadeIn", "TypeTextEnterValue" })
 				s_named["TypeText"].animation.AddClipCurve(clip, typeof(Renderer), "enabled", 1, 1);

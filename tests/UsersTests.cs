@@ -79,7 +79,7 @@ public class UsersTests
 			Assert.Contains("StatItem0/AnimNode/Stat: 18.4@\n", screens[1]);
 			Assert.Contains("StatItem1/AnimNode/Stat: 6\n", screens[1]);
 			Assert.Contains("StatItem2/AnimNode/Stat: 45.3\n  StatItem2/AnimNode/Supplemental: SECONDS", screens[1]);
-			Assert.Contains("screen: Start_Users\n  GameControl/UserNameTextMesh: BEN\n  AwardMedal/BronzeCountText: 4\n  ProgressButton", screens[2]);
+			Assert.Contains("screen: Start_Users\n  WelcomeModule/UserNameTextMesh: BEN\n  AwardMedal/BronzeCountText: 4\n  ProgressButton", screens[2]);
 			Assert.Contains("StatItem0/AnimNode/Stat: 50.0@\n", screens[3]);
 			Assert.Contains("StatItem1/AnimNode/Stat: 4\n", screens[3]);
 			Assert.Contains("StatItem2/AnimNode/Stat: -NONE-\n", screens[3]);
@@ -98,7 +98,8 @@ public class UsersTests
 			string output = run.Play("wait 3", Stats, "wait 6", "tap EditUserName", "wait 4", "show", "type <<<BEN#", "wait 2", "show", "tap OKButton", "wait 1",
 				"type <<<AMY#", "wait 8", "show", "tap EditUserName", "wait 4", "type <<<ZED#", "wait 8", MainMenu, "wait 3", "show");
 			string[] screens = output.Split("> show\n");
-			Assert.Contains("screen: EditUser\n  GameControl/TypeText: AMY\n", screens[1]);
+			Assert.Contains("screen: EditUser\n", screens[1]);
+			Assert.Contains("GameControl/TypeText: AMY\n", screens[1]);
 			Assert.Contains("DUPLICATENAME_Popup", screens[2]);
 			Assert.Contains("screen: UserDetails\n", screens[3]);
 			Assert.Contains("TitleText: AMY\n", screens[3]);
@@ -122,7 +123,7 @@ public class UsersTests
 			string[] screens = output.Split("> show\n");
 			Assert.Contains("DeleteConfirmPopup/BaseText: You are about to permanently", screens[1]);
 			Assert.DoesNotContain("DeleteConfirmPopup", screens[2]);
-			Assert.Contains("screen: Start_Users\n  GameControl/UserNameTextMesh: CAT\n  AwardMedal/BronzeCountText: 4\n", screens[3]);
+			Assert.Contains("screen: Start_Users\n  WelcomeModule/UserNameTextMesh: CAT\n  AwardMedal/BronzeCountText: 4\n", screens[3]);
 			Assert.Contains("UserNames\tstring\tAMY+CAT\n", run.Prefs);
 			Assert.Contains("MedalsBronze=\"4\"", Read(run, 1));
 			Assert.False(File.Exists(Path.Combine(run.Data, "User_2.xml")));
