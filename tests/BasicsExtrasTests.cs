@@ -1,8 +1,4 @@
-using System;
-using System.Diagnostics;
 using System.IO;
-using System.Text;
-using System.Text.RegularExpressions;
 using Xunit;
 
 // Jobs 9-11: the principles and basics pages, Extras with the credits, and the free-learn mode.
@@ -22,48 +18,6 @@ public class BasicsExtrasTests
 	static string[] Shows(string output)
 	{
 		return output.Split("screen: ");
-	}
-
-	// A player run answered as it goes: each command's output is read before the next is sent.
-	sealed class LivePlayer : IDisposable
-	{
-		readonly Process m_process;
-
-		public LivePlayer(PlayerRun run)
-		{
-			ProcessStartInfo start = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false };
-			start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Player.dll"));
-			start.ArgumentList.Add("--data");
-			start.ArgumentList.Add(run.Data);
-			m_process = Process.Start(start);
-		}
-
-		public string Do(params string[] commands)
-		{
-			StringBuilder text = new StringBuilder();
-			foreach (string command in commands)
-			{
-				// "wait 0" runs no frame: its echo marks the end of the command's output.
-				m_process.StandardInput.Write(command + "\nwait 0\n");
-				m_process.StandardInput.Flush();
-				string line;
-				while ((line = m_process.StandardOutput.ReadLine()) != null && line != "> wait 0")
-					text.AppendLine(line);
-			}
-			return text.ToString();
-		}
-
-		public void Dispose()
-		{
-			m_process.StandardInput.Close();
-			m_process.StandardOutput.ReadToEnd();
-			m_process.WaitForExit();
-		}
-	}
-
-	static int Number(string text, string name)
-	{
-		return int.Parse(Regex.Match(text, "LargeNumbers/" + name + @": (\d+)").Groups[1].Value);
 	}
 
 	static void SavedUser(PlayerRun run, string prefs)
@@ -213,11 +167,7 @@ public class BasicsExtrasTests
 			using (LivePlayer player = new LivePlayer(run))
 			{
 				player.Do("wait 3", "tap ProgressButton-Lessons", "wait 5", "tap ProgressButton-Quiz Time!", "wait 12");
-				for (int i = 0; i < 10; i++)
-				{
-					string screen = player.Do("show");
-					player.Do("type " + Number(screen, "LeftNumber") * Number(screen, "RightNumber"), "tap StopWatch", "wait 3");
-				}
+				QuizTests.AnswerAll(player, "wait 3");
 				output = player.Do("wait 10", "show", "wait 30", "show", "wait 40", "show");
 			}
 			string[] shows = Shows(output);

@@ -1,11 +1,5 @@
-using System;
-using System.Diagnostics;
 using System.IO;
-using System.Reflection;
-using System.Text;
 using System.Text.RegularExpressions;
-using Player;
-using UnityEngine;
 using Xunit;
 
 // Jobs 5-7: lesson select, playing a lesson's questions, the review and review help, progress saved.
@@ -185,99 +179,5 @@ public class LessonTests
 			game.Do("type " + (n == wrong ? product + "1" : product));
 		}
 		return game.Until("screen: (ReviewHelp|EndReview)");
-	}
-}
-
-/// <summary>
-/// The player program, command by command: each Do returns what the commands printed and the
-/// screen after them. It runs as PlayerRun runs it, or in this process, where the test's own
-/// billing answer reaches it.
-/// </summary>
-sealed class PlayerSession : IDisposable
-{
-	readonly Process m_process;
-	public readonly StringBuilder Log = new StringBuilder();
-
-	public PlayerSession(PlayerRun run, bool inProcess)
-	{
-		if (inProcess)
-		{
-			FirstScene();
-			Scene.Load(new Settings { DataPath = run.Data });
-			Engine.LogWritten += Written;
-			return;
-		}
-		ProcessStartInfo start = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false };
-		start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Player.dll"));
-		start.ArgumentList.Add("--data");
-		start.ArgumentList.Add(run.Data);
-		m_process = Process.Start(start);
-	}
-
-	// As in a new process, Globals.InitialCalculations runs again (it runs once per process).
-	static void FirstScene()
-	{
-		typeof(Globals).GetField("INITCALC", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
-	}
-
-	void Written(string line)
-	{
-		Log.Append(line).Append('\n');
-	}
-
-	public string Do(params string[] commands)
-	{
-		int from = Log.Length;
-		if (m_process == null)
-		{
-			foreach (string command in commands)
-			{
-				Log.Append("> " + command + "\n");
-				try
-				{
-					Commands.Run(command);
-				}
-				catch (ArgumentException e)
-				{
-					Log.Append("? " + e.Message + "\n");
-				}
-			}
-			Log.Append("> show\n").Append(Commands.Show());
-			return Log.ToString(from, Log.Length - from);
-		}
-		foreach (string command in commands)
-			m_process.StandardInput.WriteLine(command);
-		// "wait 0" is never sent otherwise, so its echo marks the end.
-		m_process.StandardInput.WriteLine("show\nwait 0");
-		string line;
-		while ((line = m_process.StandardOutput.ReadLine()) != null && line != "> wait 0")
-			Log.Append(line).Append('\n');
-		return Log.ToString(from, Log.Length - from);
-	}
-
-	// Runs the game a second at a time until what it prints matches.
-	public string Until(string pattern)
-	{
-		for (int i = 0; i < 200; i++)
-		{
-			string text = Do("wait 1");
-			if (Regex.IsMatch(text, pattern))
-				return text;
-		}
-		throw new TimeoutException(pattern);
-	}
-
-	public void Dispose()
-	{
-		if (m_process == null)
-		{
-			Engine.LogWritten -= Written;
-			Engine.Quit();
-			FirstScene();
-			return;
-		}
-		m_process.StandardInput.Close();
-		m_process.WaitForExit();
-		m_process.Dispose();
 	}
 }

@@ -1,7 +1,3 @@
-using System;
-using System.IO;
-using System.Reflection;
-using Player;
 using Xunit;
 
 // Job 12: purchase a locked lesson and restore purchases (Sync) through the billing stand-in.
@@ -52,26 +48,21 @@ public class PurchaseTests
 	{
 		using (PlayerRun run = OnLockedLesson2())
 		{
-			FieldInfo initialized = typeof(Globals).GetField("INITCALC", BindingFlags.NonPublic | BindingFlags.Static);
-			TextWriter console = Console.Out;
-			StringWriter output = new StringWriter();
-			try
+			string output;
+			using (PlayerSession game = new PlayerSession(run, true))
 			{
-				initialized.SetValue(null, false);
-				Console.SetOut(output);
-				Scene.Load(new Settings { DataPath = run.Data });
 				PurchaseHandler.MarkPaidForTest(true);
-				foreach (string line in (ToPurchase + "\nwait 9\ntap Backing_Single\nwait 8\nshow").Split('\n'))
-					Commands.Run(line);
+				try
+				{
+					output = game.Do((ToPurchase + "\nwait 9\ntap Backing_Single\nwait 8").Split('\n'));
+				}
+				finally
+				{
+					PurchaseHandler.MarkPaidForTest(false);
+				}
 			}
-			finally
-			{
-				PurchaseHandler.MarkPaidForTest(false);
-				Console.SetOut(console);
-				initialized.SetValue(null, false);
-			}
-			string shown = PopupTests.Shows(output.ToString())[1];
-			Assert.Contains("PurchaseHandler: purchase paid, lessons owned up to 1", output.ToString());
+			string shown = PopupTests.Shows(output)[1];
+			Assert.Contains("PurchaseHandler: purchase paid, lessons owned up to 1", output);
 			Assert.StartsWith("LessonSelect", shown);
 			Assert.Contains("ProgressButton-Continue", shown);
 			Assert.DoesNotContain("Purchase", shown);

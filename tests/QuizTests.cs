@@ -1,7 +1,5 @@
 using System;
-using System.Diagnostics;
 using System.IO;
-using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -9,61 +7,21 @@ using Xunit;
 // its medals.
 public class QuizTests
 {
-	// A player run that is answered as it goes: each command's output is read before the next one
-	// is sent, so a question on the screen can be answered.
-	sealed class LivePlayer : IDisposable
+	// Types the product of the question on the screen (plus miss) and taps the stopwatch.
+	internal static string Answer(LivePlayer player, int miss)
 	{
-		readonly Process m_process;
-		public readonly StringBuilder Output = new StringBuilder();
+		string screen = player.Do("show");
+		int product = Number(screen, "LargeNumbers/LeftNumber") * Number(screen, "LargeNumbers/RightNumber");
+		return screen + player.Do("type " + (product + miss), "tap StopWatch");
+	}
 
-		public LivePlayer(PlayerRun run)
+	// Answers the quiz's ten questions, the next one after wait.
+	internal static void AnswerAll(LivePlayer player, string wait)
+	{
+		for (int i = 0; i < 10; i++)
 		{
-			ProcessStartInfo start = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false };
-			start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Player.dll"));
-			start.ArgumentList.Add("--data");
-			start.ArgumentList.Add(run.Data);
-			m_process = Process.Start(start);
-		}
-
-		public string Do(params string[] commands)
-		{
-			StringBuilder text = new StringBuilder();
-			foreach (string command in commands)
-			{
-				// "wait 0" runs no frame: its echo marks the end of the command's output.
-				m_process.StandardInput.Write(command + "\nwait 0\n");
-				m_process.StandardInput.Flush();
-				string line;
-				while ((line = m_process.StandardOutput.ReadLine()) != null && line != "> wait 0")
-					text.AppendLine(line);
-			}
-			Output.Append(text);
-			return text.ToString();
-		}
-
-		// Types the product of the question on the screen (plus miss) and taps the stopwatch.
-		public string Answer(int miss)
-		{
-			string screen = Do("show");
-			int product = Number(screen, "LargeNumbers/LeftNumber") * Number(screen, "LargeNumbers/RightNumber");
-			return screen + Do("type " + (product + miss), "tap StopWatch");
-		}
-
-		// Answers the quiz's ten questions, the next one after wait.
-		public void AnswerAll(string wait)
-		{
-			for (int i = 0; i < 10; i++)
-			{
-				Answer(0);
-				Do(wait);
-			}
-		}
-
-		public void Dispose()
-		{
-			m_process.StandardInput.Close();
-			m_process.StandardOutput.ReadToEnd();
-			m_process.WaitForExit();
+			Answer(player, 0);
+			player.Do(wait);
 		}
 	}
 
@@ -103,10 +61,10 @@ public class QuizTests
 				Assert.Contains("SetDifficulty: 1", leadIn);
 				Assert.DoesNotContain("Best Time", leadIn);
 				// A wrong product swaps the question and the count stays.
-				string first = player.Answer(1) + player.Do("wait 2", "show");
+				string first = Answer(player, 1) + player.Do("wait 2", "show");
 				Assert.Matches("Question 1 of 10(.|\n)*Question 1 of 10", first);
 				Assert.NotEqual(Question(first.Substring(0, first.IndexOf("> type"))), Question(first));
-				player.AnswerAll("wait 3");
+				AnswerAll(player, "wait 3");
 				string end = player.Do("wait 2", "show", "wait 10", "show");
 				Assert.Contains("BestTimeWords: NEW HIGH SCORE!!", end);
 				Assert.Contains("WON_MEDAL/GOLD/1", end);
@@ -136,7 +94,7 @@ public class QuizTests
 			{
 				Assert.Contains("BestTimeWords: Level 1 Best Time", player.Do("wait 3", "tap ProgressButton-Quiz", "wait 6", "show"));
 				player.Do("wait 8");
-				player.AnswerAll("wait 4.5");
+				AnswerAll(player, "wait 4.5");
 				string end = player.Do("wait 2", "show", "wait 10", "show");
 				Assert.Contains("BestTimeWords: Your Time", end);
 				Assert.Contains("WON_MEDAL/SILVER/1", end);
@@ -147,7 +105,7 @@ public class QuizTests
 				string replay = player.Do("tap ProgressButton-Replay Quiz", "wait 12", "show");
 				Assert.Contains("RETRY_QUIZ", replay);
 				Assert.Contains("Question 1 of 10", replay);
-				player.Answer(0);
+				Answer(player, 0);
 				Assert.Contains("screen: Start_Users", player.Do("wait 3", "tap QuitButton", "wait 3", "show"));
 				Assert.Contains("BestQuizTime4\tint\t100\n", run.Prefs);
 			}
@@ -172,7 +130,7 @@ public class QuizTests
 				Assert.Contains("BestQuizTime4\tint\t50\n", run.Prefs);
 
 				player.Do("tap ProgressButton-Quiz", "wait 14");
-				player.AnswerAll("wait 3");
+				AnswerAll(player, "wait 3");
 				player.Do("wait 12");
 				Assert.InRange(Pref(run, "BestQuizTime4"), 51, 150);
 				Assert.Contains("BestQuizLevel\tint\t1", run.Prefs);
@@ -209,7 +167,7 @@ public class QuizTests
 
 				// Lesson select now holds the pending quiz; passing it completes lesson 1.
 				player.Do("tap ProgressButton-Lessons", "wait 5", "tap ProgressButton-Quiz Time!", "wait 12");
-				player.AnswerAll("wait 3");
+				AnswerAll(player, "wait 3");
 				string end = player.Do("wait 20", "show");
 				Assert.Contains("Lesson 1 | Complete!", end);
 				Assert.Contains("screen: EndQuiz", end);
