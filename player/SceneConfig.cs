@@ -305,6 +305,12 @@ namespace Player
 				s_named[name].animation.AddClipCurve(name + "FadeIn", typeof(Renderer), "enabled", 1, 1);
 				s_named[name].animation.AddClipCurve(name + "FadeOut", typeof(Renderer), "enabled", 1, 0);
 			}
+			// The user's name on the welcome panel shows as the panel comes in and is gone once it
+			// has flown out; so is the question count ("Question 1 of 10") once it has faded.
+			s_named["WelcomeModule"].animation.AddClipCurve("AddUserFadeIn", typeof(Renderer), "enabled", 1, 1, "UserNameTextMesh");
+			s_named["WelcomeModule"].animation.AddClipCurve("WelcomePanelFlyOut", typeof(Renderer), "enabled", 1, 0, "UserNameTextMesh");
+			s_named["NumberCompleteText"].animation.AddClipCurve("NumberCompleteFadeIn", typeof(Renderer), "enabled", 1, 1);
+			s_named["NumberCompleteText"].animation.AddClipCurve("NumberCompleteFadeOut", typeof(Renderer), "enabled", 1, 0);
 			// The question's answer ("3#3&9") is hidden until it fades in, and gone when it has
 			// faded out.
 			s_named["Answer"].renderer.enabled = false;

@@ -33,6 +33,7 @@ namespace UnityEngine
 
 		internal sealed class Curve
 		{
+			public string path;
 			public Type type;
 			public string member;
 			public float from;
@@ -121,10 +122,12 @@ namespace UnityEngine
 
 		// Host API: while the clip plays, member (a float or bool field or property) of the
 		// object's component of that type goes in a straight line from 'from' at the clip's start
-		// to 'to' at its end; a bool is true from 0.5 up.
-		public void AddClipCurve(string clipName, Type componentType, string member, float from, float to)
+		// to 'to' at its end; a bool is true from 0.5 up. path names a child ("a/b") instead of
+		// the object itself, as a clip's curve can.
+		public void AddClipCurve(string clipName, Type componentType, string member, float from, float to, string path = null)
 		{
 			AnimationClip.Curve c = new AnimationClip.Curve();
+			c.path = path;
 			c.type = componentType;
 			c.member = member;
 			c.from = from;
@@ -309,7 +312,8 @@ namespace UnityEngine
 			u = loop ? u - (float)Math.Floor(u) : Mathf.Clamp01(u);
 			foreach (AnimationClip.Curve c in s.m_Clip.m_Curves)
 			{
-				Component target = m_GameObject.GetComponent(c.type);
+				Transform owner = c.path == null ? transform : transform.Find(c.path);
+				Component target = owner == null ? null : owner.GetComponent(c.type);
 				if (target == null)
 				{
 					continue;
