@@ -1,10 +1,10 @@
 // Stand-in for the Android Java plugin bridge: off Android there is no Java side to start, and the
-// package name is a fixed setting (the one the game's product ids use).
+// package name is a fixed setting.
 using UnityEngine;
 
 public class JavaBridge
 {
-	public static string PackageName = "com.galnevo.happymath";
+	public static string PackageName = "com.example.tables";
 
 	public static void StartJavaBridge()
 	{
