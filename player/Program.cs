@@ -1,6 +1,7 @@
 // The host program: plays the engine's part. It builds the scene (Scene.cs), runs the frames and
 // reads a user's commands, one a line, from a file or standard input.
 using System;
+using System.Globalization;
 using System.IO;
 using UnityEngine;
 
@@ -10,6 +11,8 @@ namespace Player
 	{
 		public static int Main(string[] args)
 		{
+			// The device's locale, which the game's price texts are formatted in.
+			CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = new CultureInfo("en-US");
 			Settings settings = Settings.Parse(args);
 			Scene.Load(settings);
 			TextReader input = settings.CommandsFile != null ? new StreamReader(settings.CommandsFile) : Console.In;

@@ -1,7 +1,4 @@
-using System;
-using System.Diagnostics;
 using System.IO;
-using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -28,35 +25,14 @@ public class PopupTests
 	// Passes lesson 1's quiz, answering each question as it shows, then runs the commands.
 	static string PassQuizThen(PlayerRun run, params string[] commands)
 	{
-		ProcessStartInfo start = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false };
-		start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Player.dll"));
-		start.ArgumentList.Add("--data");
-		start.ArgumentList.Add(run.Data);
-		StringBuilder output = new StringBuilder();
-		using (Process player = Process.Start(start))
+		using (LivePlayer player = new LivePlayer(run))
 		{
-			// "wait 0" runs no frame: its echo ends a command's output.
-			Func<string, string> Do = command =>
-			{
-				player.StandardInput.Write(command + "\nwait 0\n");
-				player.StandardInput.Flush();
-				int from = output.Length;
-				string line;
-				while ((line = player.StandardOutput.ReadLine()) != null && line != "> wait 0")
-					output.AppendLine(line);
-				return output.ToString(from, output.Length - from);
-			};
-			Do("wait 3\ntap ProgressButton-Lessons\nwait 5\ntap ProgressButton-Quiz Time!\nwait 12");
-			for (int i = 0; i < 10; i++)
-			{
-				MatchCollection numbers = Regex.Matches(Do("show"), @"LargeNumbers/\w+Number: (\d+)");
-				Do("type " + int.Parse(numbers[0].Groups[1].Value) * int.Parse(numbers[1].Groups[1].Value) + "\ntap StopWatch\nwait 3");
-			}
-			Do("wait 20\n" + string.Join("\n", commands));
-			player.StandardInput.Close();
-			player.WaitForExit();
+			player.Do("wait 3", "tap ProgressButton-Lessons", "wait 5", "tap ProgressButton-Quiz Time!", "wait 12");
+			QuizTests.AnswerAll(player, "wait 3");
+			player.Do("wait 20");
+			player.Do(commands);
+			return player.Output.ToString();
 		}
-		return output.ToString();
 	}
 
 	[Fact]
@@ -67,7 +43,7 @@ public class PopupTests
 			string output = PassQuizThen(free, "show", "tap RateAppDealsFree2Button", "wait 3", "show");
 			string[] shows = Shows(output);
 			Assert.StartsWith("EndQuiz", shows[11]);
-			Assert.Contains("Confirm2ButtonText: LESSONS 2-10 FOR", shows[11]);
+			Assert.Contains("Confirm2ButtonText: LESSONS 2-10 FOR $2.99", shows[11]);
 			Assert.Contains("Application.OpenURL: http://www.yahoo.com/", output);
 			Assert.DoesNotContain("RateAppPopup", shows[12]);
 			Assert.Contains("OwnLesson\tint\t1\n", free.Prefs);
