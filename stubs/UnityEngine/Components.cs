@@ -123,12 +123,6 @@ namespace UnityEngine
 		{
 			m_Scales[propertyName] = scale;
 		}
-
-		public Vector2 GetTextureScale(string propertyName)
-		{
-			Vector2 v;
-			return m_Scales.TryGetValue(propertyName, out v) ? v : new Vector2(1f, 1f);
-		}
 	}
 
 	public class Texture : Object

@@ -36,11 +36,6 @@ namespace UnityEngine
 
 		public static Vector3 mousePosition { get { return s_Position; } }
 
-		public static bool GetMouseButton(int button)
-		{
-			return button == 0 && s_Held;
-		}
-
 		public static bool GetMouseButtonDown(int button)
 		{
 			return button == 0 && s_Held && !s_WasHeld;

@@ -370,11 +370,6 @@ namespace UnityEngine
 
 		public int childCount { get { return m_Children.Count; } }
 
-		public Transform GetChild(int index)
-		{
-			return m_Children[index];
-		}
-
 		// A child by name or by "a/b" path, active or not.
 		public Transform Find(string name)
 		{

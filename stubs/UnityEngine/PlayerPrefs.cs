@@ -54,9 +54,6 @@ namespace UnityEngine
 				case "int":
 					values[key] = int.Parse(value, CultureInfo.InvariantCulture);
 					break;
-				case "float":
-					values[key] = float.Parse(value, CultureInfo.InvariantCulture);
-					break;
 				default:
 					values[key] = value;
 					break;
@@ -70,8 +67,8 @@ namespace UnityEngine
 			StringBuilder text = new StringBuilder();
 			foreach (KeyValuePair<string, object> pair in Values.OrderBy(p => p.Key, System.StringComparer.Ordinal))
 			{
-				string type = pair.Value is int ? "int" : pair.Value is float ? "float" : "string";
-				string value = pair.Value is float ? ((float)pair.Value).ToString("R", CultureInfo.InvariantCulture) : System.Convert.ToString(pair.Value, CultureInfo.InvariantCulture);
+				string type = pair.Value is int ? "int" : "string";
+				string value = System.Convert.ToString(pair.Value, CultureInfo.InvariantCulture);
 				text.Append(Escape(pair.Key)).Append('\t').Append(type).Append('\t').Append(Escape(value)).Append('\n');
 			}
 			File.WriteAllText(FilePath, text.ToString(), new UTF8Encoding(false));
@@ -106,26 +103,11 @@ namespace UnityEngine
 			return Values.ContainsKey(key);
 		}
 
-		public static void DeleteKey(string key)
-		{
-			Values.Remove(key);
-		}
-
-		public static void DeleteAll()
-		{
-			Values.Clear();
-		}
-
 		// A key stored with another type reads as the default, as in Unity.
-		public static int GetInt(string key, int defaultValue)
-		{
-			object v;
-			return Values.TryGetValue(key, out v) && v is int ? (int)v : defaultValue;
-		}
-
 		public static int GetInt(string key)
 		{
-			return GetInt(key, 0);
+			object v;
+			return Values.TryGetValue(key, out v) && v is int ? (int)v : 0;
 		}
 
 		public static void SetInt(string key, int value)
@@ -133,31 +115,10 @@ namespace UnityEngine
 			Values[key] = value;
 		}
 
-		public static float GetFloat(string key, float defaultValue)
-		{
-			object v;
-			return Values.TryGetValue(key, out v) && v is float ? (float)v : defaultValue;
-		}
-
-		public static float GetFloat(string key)
-		{
-			return GetFloat(key, 0f);
-		}
-
-		public static void SetFloat(string key, float value)
-		{
-			Values[key] = value;
-		}
-
-		public static string GetString(string key, string defaultValue)
-		{
-			object v;
-			return Values.TryGetValue(key, out v) && v is string ? (string)v : defaultValue;
-		}
-
 		public static string GetString(string key)
 		{
-			return GetString(key, "");
+			object v;
+			return Values.TryGetValue(key, out v) && v is string ? (string)v : "";
 		}
 
 		public static void SetString(string key, string value)
