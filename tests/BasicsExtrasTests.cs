@@ -1,4 +1,3 @@
-using System.IO;
 using Xunit;
 
 // Jobs 9-11: the principles and basics pages, Extras with the credits, and the free-learn mode.
@@ -18,12 +17,6 @@ public class BasicsExtrasTests
 	static string[] Shows(string output)
 	{
 		return output.Split("screen: ");
-	}
-
-	static void SavedUser(PlayerRun run, string prefs)
-	{
-		Directory.CreateDirectory(run.Data);
-		File.WriteAllText(Path.Combine(run.Data, "prefs.txt"), "CurrentUser\tint\t0\nNumUsers\tint\t1\nUserNames\tstring\tAMY\n" + prefs);
 	}
 
 	[Fact]
@@ -83,7 +76,7 @@ public class BasicsExtrasTests
 	{
 		using (PlayerRun run = new PlayerRun())
 		{
-			SavedUser(run, "");
+			run.SavePrefs(PlayerRun.Amy + "");
 			string output = run.Play("wait 3", "tap ExtrasIcon", "wait 4", "show",
 				"tap PrinciplesItem", "wait 45", "show", "tap ProgressButton-Exit", "wait 4",
 				"tap BasicsItem", "wait 6", "tap QuitButton", "wait 4", "show",
@@ -118,10 +111,10 @@ public class BasicsExtrasTests
 	{
 		using (PlayerRun run = new PlayerRun())
 		{
-			SavedUser(run, "OwnLesson\tint\t4\n");
+			run.SavePrefs(PlayerRun.Amy + "OwnLesson\tint\t4\n");
 			Assert.Contains("? no active object ModeButton", run.Play("wait 3", "tap ModeButton"));
 
-			SavedUser(run, "OwnLesson\tint\t100\nCurrentLesson\tint\t2\nCurrentLessonQuestion\tint\t3\n");
+			run.SavePrefs(PlayerRun.Amy + "OwnLesson\tint\t100\nCurrentLesson\tint\t2\nCurrentLessonQuestion\tint\t3\n");
 			string output = run.Play("wait 3", "show", "tap ModeButton", "wait 2", "show",
 				"tap ProgressButton-Lessons", "wait 6", "show", "tap LessonRightArrow", "wait 3", "tap LessonRightArrow", "wait 5",
 				"tap QuestionInstance0", "wait 55", "show", "type 25", "wait 25", "show");
@@ -162,7 +155,7 @@ public class BasicsExtrasTests
 		using (PlayerRun run = new PlayerRun())
 		{
 			// AMY has played lesson 10's questions and review; its quiz is due.
-			SavedUser(run, "RatedApp\tint\t1\nOwnLesson\tint\t9\nCurrentLesson\tint\t9\nCurrentLessonQuestion\tint\t4\n");
+			run.SavePrefs(PlayerRun.Amy + "RatedApp\tint\t1\nOwnLesson\tint\t9\nCurrentLesson\tint\t9\nCurrentLessonQuestion\tint\t4\n");
 			string output;
 			using (LivePlayer player = new LivePlayer(run))
 			{

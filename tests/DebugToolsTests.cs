@@ -11,7 +11,7 @@ public class DebugToolsTests
 
 	static PlayerRun User(string name)
 	{
-		return PopupTests.User("UserNames\tstring\t" + name + "\nCurrentLesson\tint\t1\n");
+		return PlayerRun.SavedUser("UserNames\tstring\t" + name + "\nCurrentLesson\tint\t1\n");
 	}
 
 	// The overlay comes only in the DEBUG flavour and for the debug user.

@@ -1,4 +1,3 @@
-using System.IO;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -8,11 +7,7 @@ public class LessonTests
 	// A saved user AMY (past the basics pages, the rate-app question answered) at that progress.
 	static PlayerRun SavedUser(int lesson, int question)
 	{
-		PlayerRun run = new PlayerRun();
-		Directory.CreateDirectory(run.Data);
-		File.WriteAllText(Path.Combine(run.Data, "prefs.txt"), "NumUsers\tint\t1\nCurrentUser\tint\t0\nUserNames\tstring\tAMY\nRatedApp\tint\t1\n"
-			+ "CurrentLesson\tint\t" + lesson + "\nCurrentLessonQuestion\tint\t" + question + "\n");
-		return run;
+		return PlayerRun.SavedUser("RatedApp\tint\t1\nCurrentLesson\tint\t" + lesson + "\nCurrentLessonQuestion\tint\t" + question + "\n");
 	}
 
 	// The product of the factors last shown.

@@ -39,6 +39,24 @@ public sealed class PlayerRun : IDisposable
 		}
 	}
 
+	// A saved user AMY, as the prefs file holds her.
+	public const string Amy = "CurrentUser\tint\t0\nNumUsers\tint\t1\nUserNames\tstring\tAMY\n";
+
+	// A run that starts with AMY saved, and these prefs lines after her.
+	public static PlayerRun SavedUser(string prefs)
+	{
+		PlayerRun run = new PlayerRun();
+		run.SavePrefs(Amy + prefs);
+		return run;
+	}
+
+	// Adds lines to the prefs file before a start, as the game writes them (a later line wins).
+	public void SavePrefs(string lines)
+	{
+		Directory.CreateDirectory(Data);
+		File.AppendAllText(Path.Combine(Data, "prefs.txt"), lines);
+	}
+
 	public string Prefs
 	{
 		get { return File.ReadAllText(Path.Combine(Data, "prefs.txt")); }

@@ -1,4 +1,3 @@
-using System.IO;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -6,14 +5,6 @@ using Xunit;
 // tell-teacher ad on the main menu.
 public class PopupTests
 {
-	internal static PlayerRun User(string prefs)
-	{
-		PlayerRun run = new PlayerRun();
-		Directory.CreateDirectory(run.Data);
-		File.WriteAllText(Path.Combine(run.Data, "prefs.txt"), "CurrentUser\tint\t0\nNumUsers\tint\t1\nUserNames\tstring\tAMY\n" + prefs);
-		return run;
-	}
-
 	internal static string[] Shows(string output)
 	{
 		return output.Split("screen: ");
@@ -38,7 +29,7 @@ public class PopupTests
 	[Fact]
 	public void AfterLesson1TheDealsGiveLesson2ForARatingWhichIsKeptOrGoToTheStoreWhichAnswersUnpaid()
 	{
-		using (PlayerRun free = User(QuizNext), buyout = User(QuizNext))
+		using (PlayerRun free = PlayerRun.SavedUser(QuizNext), buyout = PlayerRun.SavedUser(QuizNext))
 		{
 			string output = PassQuizThen(free, "show", "tap RateAppDealsFree2Button", "wait 3", "show");
 			string[] shows = Shows(output);
@@ -64,7 +55,7 @@ public class PopupTests
 	[Fact]
 	public void ThePlainRatePopupComesBackAfterACancelButNotAfterARating()
 	{
-		using (PlayerRun run = User("OwnLesson\tint\t1\n" + QuizNext))
+		using (PlayerRun run = PlayerRun.SavedUser("OwnLesson\tint\t1\n" + QuizNext))
 		{
 			string cancelled = PassQuizThen(run, "show", "tap RateAppCancelButton", "wait 3", "show");
 			string[] shows = Shows(cancelled);
@@ -73,13 +64,13 @@ public class PopupTests
 			Assert.DoesNotContain("OpenURL", cancelled);
 			Assert.DoesNotContain("RatedApp\tint\t1", run.Prefs);
 
-			File.AppendAllText(Path.Combine(run.Data, "prefs.txt"), QuizNext);
+			run.SavePrefs(QuizNext);
 			string rated = PassQuizThen(run, "show", "tap RateAppConfirmButton", "wait 3");
 			Assert.Contains("RateAppPopup/BaseText: We need", rated);
 			Assert.Contains("Application.OpenURL: http://www.yahoo.com/", rated);
 			Assert.Contains("RatedApp\tint\t1\n", run.Prefs);
 
-			File.AppendAllText(Path.Combine(run.Data, "prefs.txt"), QuizNext);
+			run.SavePrefs(QuizNext);
 			string after = PassQuizThen(run, "wait 5", "show");
 			Assert.Contains("Lesson 1 | Complete!", after);
 			Assert.DoesNotContain("RateAppPopup", after);
@@ -90,7 +81,7 @@ public class PopupTests
 	[Fact]
 	public void TheGiftPopupOpensTheGiftPageOrCloses()
 	{
-		using (PlayerRun run = User("OwnLesson\tint\t1\n"))
+		using (PlayerRun run = PlayerRun.SavedUser("OwnLesson\tint\t1\n"))
 		{
 			string output = run.Play("wait 3", "tap GiftIcon", "wait 2", "show", "tap YesGiftButton", "wait 3", "show",
 				"tap GiftIcon", "wait 2", "tap NoGiftButton", "wait 3", "show");
@@ -109,7 +100,7 @@ public class PopupTests
 	[Fact]
 	public void TheTellTeacherAdComesAtTheRevisitCountsAndItsButtonClosesIt()
 	{
-		using (PlayerRun run = User("TitleRevisits\tint\t5\n"))
+		using (PlayerRun run = PlayerRun.SavedUser("TitleRevisits\tint\t5\n"))
 		{
 			const string revisit = "tap ProgressButton-Lessons\nwait 5\ntap ProgressButton-Main Menu";
 			string output = run.Play("wait 3", "tap GiftIcon", revisit, "wait 3", "tap AdPopupButton", "wait 6", "tap AdPopupButton",
@@ -120,7 +111,7 @@ public class PopupTests
 			Assert.Equal(3, Regex.Matches(output, "no active object AdPopupButton").Count);
 			Assert.Contains("TitleRevisits\tint\t7\n", run.Prefs);
 
-			File.AppendAllText(Path.Combine(run.Data, "prefs.txt"), "TitleRevisits\tint\t17\n");
+			run.SavePrefs("TitleRevisits\tint\t17\n");
 			string later = run.Play("wait 3", revisit, "wait 9", "tap AdPopupButton", "wait 2", revisit, "wait 3", revisit, "wait 3");
 			Assert.Contains("TELL_TEACHER/18", later);
 			Assert.DoesNotContain("TELL_TEACHER/19", later);

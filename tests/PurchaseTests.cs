@@ -8,7 +8,7 @@ public class PurchaseTests
 	// AMY, who owns lesson 1 only, on lesson 2: lesson select opens on its locked page.
 	static PlayerRun OnLockedLesson2()
 	{
-		return PopupTests.User("CurrentLesson\tint\t1\n");
+		return PlayerRun.SavedUser("CurrentLesson\tint\t1\n");
 	}
 
 	[Fact]

@@ -45,8 +45,7 @@ public class QuizTests
 	static PlayerRun WithPrefs(params string[] lines)
 	{
 		PlayerRun run = new PlayerRun();
-		Directory.CreateDirectory(run.Data);
-		File.WriteAllText(Path.Combine(run.Data, "prefs.txt"), "NumUsers\tint\t2\nCurrentUser\tint\t0\nUserNames\tstring\tAMY+BEN\n" + string.Join("", Array.ConvertAll(lines, l => l + "\n")));
+		run.SavePrefs("NumUsers\tint\t2\nCurrentUser\tint\t0\nUserNames\tstring\tAMY+BEN\n" + string.Join("", Array.ConvertAll(lines, l => l + "\n")));
 		return run;
 	}
 

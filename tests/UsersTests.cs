@@ -11,11 +11,10 @@ public class UsersTests
 
 	static void Seed(PlayerRun run, string names, int current, params string[] keys)
 	{
-		Directory.CreateDirectory(run.Data);
 		string text = "NumUsers\tint\t" + names.Split('+').Length + "\nCurrentUser\tint\t" + current + "\nUserNames\tstring\t" + names + "\n";
 		foreach (string key in keys)
 			text += key + "\tint\t" + (key.StartsWith("BestQuizTime") ? "453" : "2") + "\n";
-		File.WriteAllText(Path.Combine(run.Data, "prefs.txt"), text);
+		run.SavePrefs(text);
 	}
 
 	static void User(PlayerRun run, int index, int lesson, int bronze, int time)
