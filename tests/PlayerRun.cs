@@ -22,14 +22,7 @@ public sealed class PlayerRun : IDisposable
 
 	public string Play(string[] options, params string[] commands)
 	{
-		string player = Path.Combine(AppContext.BaseDirectory, "Player.dll");
-		ProcessStartInfo start = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false };
-		start.ArgumentList.Add(player);
-		start.ArgumentList.Add("--data");
-		start.ArgumentList.Add(Data);
-		foreach (string option in options)
-			start.ArgumentList.Add(option);
-		using (Process process = Process.Start(start))
+		using (Process process = Start(options))
 		{
 			process.StandardInput.Write(string.Join("\n", commands) + "\n");
 			process.StandardInput.Close();
@@ -37,6 +30,18 @@ public sealed class PlayerRun : IDisposable
 			process.WaitForExit();
 			return output;
 		}
+	}
+
+	// The player program on this run's data folder, its input and output in the test's hands.
+	public Process Start(params string[] options)
+	{
+		ProcessStartInfo start = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false };
+		start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Player.dll"));
+		start.ArgumentList.Add("--data");
+		start.ArgumentList.Add(Data);
+		foreach (string option in options)
+			start.ArgumentList.Add(option);
+		return Process.Start(start);
 	}
 
 	// A saved user AMY, as the prefs file holds her.
@@ -78,11 +83,7 @@ public sealed class LivePlayer : IDisposable
 
 	public LivePlayer(PlayerRun run)
 	{
-		ProcessStartInfo start = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false };
-		start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Player.dll"));
-		start.ArgumentList.Add("--data");
-		start.ArgumentList.Add(run.Data);
-		m_process = Process.Start(start);
+		m_process = run.Start();
 	}
 
 	public string Do(params string[] commands)
@@ -116,7 +117,7 @@ public sealed class LivePlayer : IDisposable
 /// </summary>
 sealed class PlayerSession : IDisposable
 {
-	readonly Process m_process;
+	readonly LivePlayer m_player;
 	public readonly StringBuilder Log = new StringBuilder();
 
 	public PlayerSession(PlayerRun run, bool inProcess)
@@ -128,11 +129,7 @@ sealed class PlayerSession : IDisposable
 			Engine.LogWritten += Written;
 			return;
 		}
-		ProcessStartInfo start = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false };
-		start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Player.dll"));
-		start.ArgumentList.Add("--data");
-		start.ArgumentList.Add(run.Data);
-		m_process = Process.Start(start);
+		m_player = new LivePlayer(run);
 	}
 
 	// As in a new process, Globals.InitialCalculations runs again (it runs once per process).
@@ -149,30 +146,24 @@ sealed class PlayerSession : IDisposable
 	public string Do(params string[] commands)
 	{
 		int from = Log.Length;
-		if (m_process == null)
+		if (m_player != null)
 		{
-			foreach (string command in commands)
-			{
-				Log.Append("> " + command + "\n");
-				try
-				{
-					Commands.Run(command);
-				}
-				catch (ArgumentException e)
-				{
-					Log.Append("? " + e.Message + "\n");
-				}
-			}
-			Log.Append("> show\n").Append(Commands.Show());
+			Log.Append(m_player.Do(commands)).Append(m_player.Do("show"));
 			return Log.ToString(from, Log.Length - from);
 		}
 		foreach (string command in commands)
-			m_process.StandardInput.WriteLine(command);
-		// "wait 0" is never sent otherwise, so its echo marks the end.
-		m_process.StandardInput.WriteLine("show\nwait 0");
-		string line;
-		while ((line = m_process.StandardOutput.ReadLine()) != null && line != "> wait 0")
-			Log.Append(line).Append('\n');
+		{
+			Log.Append("> " + command + "\n");
+			try
+			{
+				Commands.Run(command);
+			}
+			catch (ArgumentException e)
+			{
+				Log.Append("? " + e.Message + "\n");
+			}
+		}
+		Log.Append("> show\n").Append(Commands.Show());
 		return Log.ToString(from, Log.Length - from);
 	}
 
@@ -190,15 +181,13 @@ sealed class PlayerSession : IDisposable
 
 	public void Dispose()
 	{
-		if (m_process == null)
+		if (m_player == null)
 		{
 			Engine.LogWritten -= Written;
 			Engine.Quit();
 			FirstScene();
 			return;
 		}
-		m_process.StandardInput.Close();
-		m_process.WaitForExit();
-		m_process.Dispose();
+		m_player.Dispose();
 	}
 }
