@@ -114,6 +114,24 @@ public class QuizTests
 	}
 
 	[Fact]
+	public void AfterTheLastLessonTheQuizIsLevel10AndASlowerTimeKeepsItsBest()
+	{
+		using (PlayerRun run = WithPrefs("CurrentLesson\tint\t100", "BestQuizTime4\tint\t175", "BestQuizLevel\tint\t10"))
+		{
+			using (LivePlayer player = new LivePlayer(run))
+			{
+				Assert.Contains("BestTimeWords: Level 10 Best Time", player.Do("wait 3", "tap ProgressButton-Quiz", "wait 6", "show"));
+				player.Do("wait 8");
+				AnswerAll(player, "wait 4.5");
+				Assert.Contains("BestTimeWords: Your Time", player.Do("wait 2", "show"));
+				player.Do("wait 10");
+				Assert.Contains("BestQuizTime4\tint\t175\n", run.Prefs);
+				Assert.Contains("BestQuizLevel\tint\t10\n", run.Prefs);
+			}
+		}
+	}
+
+	[Fact]
 	public void OutOfTimeSavesNothingAndABestOfAnotherLevelIsReplaced()
 	{
 		using (PlayerRun run = WithPrefs("BestQuizTime4\tint\t50", "BestQuizLevel\tint\t2"))

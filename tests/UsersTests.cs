@@ -135,6 +135,20 @@ public class UsersTests
 	}
 
 	[Fact]
+	public void TheOwnedLessonsStayWhenTheLastUserIsDeleted()
+	{
+		using (PlayerRun run = PlayerRun.SavedUser("OwnLesson\tint\t100\n"))
+		{
+			string output = run.Play("wait 3", Stats, "wait 6", "tap DeleteUser", "wait 2", "tap DeleteConfirmButton", "wait 4", "tap ProgressButton-Start", "wait 4",
+				"type MIA#", "wait 8", "tap QuitButton", "wait 7", "tap QuitButton", "wait 7", "tap QuitButton", "wait 7", "tap QuitButton", "wait 8",
+				"tap LessonRightArrow", "wait 4", "show");
+			Assert.Contains("TitleText: Lesson 2\n", output);
+			Assert.DoesNotContain("ProgressButton-Purchase", output);
+			Assert.Contains("UserNames\tstring\tMIA\n", run.Prefs);
+		}
+	}
+
+	[Fact]
 	public void ClearQuizTimeCancelKeepsTheBestTimeAndConfirmClearsItForGood()
 	{
 		using (PlayerRun run = new PlayerRun())

@@ -2126,7 +2126,10 @@ public class GameControl : MonoBehaviour {
 		// no current user (-1).
 		if(newuser == -1)
 		{
+			// The owned lessons belong to the device, not to the user, and stay.
+			int ownlesson = Globals.SAVEDSTATE.OwnLesson;
 			Globals.SAVEDSTATE.ResetSavedState();
+			Globals.SAVEDSTATE.OwnLesson = ownlesson;
 			Globals.SAVEDSTATE.CurrentUser = -1;
 			Globals.SAVEDPROGRESS.ResetSavedProgress();
 			Globals.SaveProgressAbsolute();
@@ -2400,6 +2403,8 @@ public class GameControl : MonoBehaviour {
 		{
 			thislevel++;
 		}
+		// The quiz's level stops at 10, as ReviewSession.QuizLeadIn shows it.
+		thislevel = Mathf.Min(10, thislevel);
 		// Exceptional case
 		if(thislevel == 0)
 		{
