@@ -143,6 +143,9 @@ namespace Player
 		static readonly string[] QuestionRowParts = { "LessonSummaryQuestion", "QuestionIcon:ListQuestionIcon", "GroupOffset/LeftHolder/LeftNumber", "GroupOffset/RightHolder/RightNumber" };
 		static readonly string[] ReviewRowParts = { "LessonSummaryQuestion", "QuestionIcon:ListQuestionIcon" };
 
+		// The ads on the main menu: the popup with its OK button.
+		static readonly string[] AdPopupParts = { "AdItem", "@ButtonHolder/AdPopupButton" };
+
 		// The prefabs, by the name of the field that holds them: their scripts and parts.
 		static readonly Dictionary<string, string[]> Prefabs = new Dictionary<string, string[]>
 		{
@@ -170,7 +173,9 @@ namespace Player
 			{ "YouAreHerePrefab", new[] { "YouAreHere" } },
 			{ "StatItemPrefab", new[] { "StatItem", "AnimNode/Title", "AnimNode/Stat", "AnimNode/Supplemental" } },
 			{ "PurchaseInterfacePrefab", new[] { "DestroyMe", "@ScaleFactor/Backing", "ScaleFactor/Text", "ScaleFactor/Button/ButtonText" } },
-			{ "TellTeacherPopupPrefab", new[] { "AdItem", "@ButtonHolder/AdPopupButton" } },
+			{ "TellTeacherPopupPrefab", AdPopupParts },
+			{ "GiveGiftPopupPrefab", AdPopupParts },
+			{ "FullVersionPopupPrefab", AdPopupParts },
 		};
 
 		static void Configure(Settings settings)
@@ -338,12 +343,17 @@ namespace Player
 			if (settings.StoreWait >= 0)
 				s_named["PurchaseHandler"].GetComponent<PurchaseHandler>().AnswerTime = settings.StoreWait;
 
-			// The gift icon stands in its holder, which ButtonsToPosition puts in the bottom-right
-			// corner. It is hidden until the main menu shows it, and again once it has flown off.
+			// The extras and gift icons stand each in a holder of its own, which ButtonsToPosition
+			// puts in the bottom-left or bottom-right corner. The gift icon is hidden until the main
+			// menu shows it, and again once it has flown off.
+			foreach (string name in new[] { "ExtrasIcon", "GiftIcon" })
+			{
+				AboutIcon icon = s_named[name].GetComponent<AboutIcon>();
+				icon.AboutIconHolder = Blank(name + "Holder", null);
+				icon.transform.parent = icon.AboutIconHolder.transform;
+			}
 			AboutIcon gift = s_named["GiftIcon"].GetComponent<AboutIcon>();
 			gift.IsGiftIcon = true;
-			gift.AboutIconHolder.transform.parent = null;
-			gift.transform.parent = gift.AboutIconHolder.transform;
 			gift.renderer.enabled = false;
 			gift.animation.AddClipEvent("AboutIconFlyOff", 1, "TurnOffRenderers");
 
@@ -380,8 +390,11 @@ namespace Player
 			// The frame-rate counter is off until the debug overlay's FPS toggle turns it on.
 			s_named["FPSObject"].SetActive(false);
 
-			// The tell-teacher ad's OK button, below its text and in front of the menu.
-			s_named["Prefab:TellTeacherPopupPrefab"].GetComponent<AdItem>().OKButton.transform.parent.localPosition = new Vector3(0, -20, -50);
+			// The ads' OK buttons, below their text and in front of the menu; a tap on the
+			// full-version ad itself opens the store.
+			foreach (string name in new[] { "TellTeacherPopupPrefab", "GiveGiftPopupPrefab", "FullVersionPopupPrefab" })
+				s_named["Prefab:" + name].GetComponent<AdItem>().OKButton.transform.parent.localPosition = new Vector3(0, -20, -50);
+			Touchable(s_named["Prefab:FullVersionPopupPrefab"], false);
 
 			// The channels' volume fades.
 			foreach (string name in new[] { "Channel1Instance", "Channel2Instance", "Channel3Instance", "Channel4" })

@@ -94,6 +94,9 @@ public class PopupTests
 		}
 	}
 
+	// A return to the main menu from lesson select.
+	const string Revisit = "tap ProgressButton-Lessons\nwait 5\ntap ProgressButton-Main Menu";
+
 	// Back on the main menu the revisit count goes up; the ad comes at 6, 12 and 18, then every 10.
 	// With no settings bundle, the defaults stay (ads on). With no lesson beyond the first owned,
 	// there is no gift icon.
@@ -102,9 +105,8 @@ public class PopupTests
 	{
 		using (PlayerRun run = PlayerRun.SavedUser("TitleRevisits\tint\t5\n"))
 		{
-			const string revisit = "tap ProgressButton-Lessons\nwait 5\ntap ProgressButton-Main Menu";
-			string output = run.Play("wait 3", "tap GiftIcon", revisit, "wait 3", "tap AdPopupButton", "wait 6", "tap AdPopupButton",
-				"wait 3", "tap AdPopupButton", revisit, "wait 9", "tap AdPopupButton");
+			string output = run.Play("wait 3", "tap GiftIcon", Revisit, "wait 3", "tap AdPopupButton", "wait 6", "tap AdPopupButton",
+				"wait 3", "tap AdPopupButton", Revisit, "wait 9", "tap AdPopupButton");
 			Assert.DoesNotContain("Gift", output.Substring(output.IndexOf("tap GiftIcon") + 12));
 			Assert.Contains("COULD NOT FIND IT: \nRateAppURL: http://www.yahoo.com/  SimpleReviewThreshold: 2", output);
 			Assert.Contains("TELL_TEACHER/6 (AMY)", output);
@@ -112,11 +114,32 @@ public class PopupTests
 			Assert.Contains("TitleRevisits\tint\t7\n", run.Prefs);
 
 			run.SavePrefs("TitleRevisits\tint\t17\n");
-			string later = run.Play("wait 3", revisit, "wait 9", "tap AdPopupButton", "wait 2", revisit, "wait 3", revisit, "wait 3");
+			string later = run.Play("wait 3", Revisit, "wait 9", "tap AdPopupButton", "wait 2", Revisit, "wait 3", Revisit, "wait 3");
 			Assert.Contains("TELL_TEACHER/18", later);
 			Assert.DoesNotContain("TELL_TEACHER/19", later);
 			Assert.Contains("TELL_TEACHER/20", later);
 			Assert.DoesNotContain("Exception", output + later);
+		}
+	}
+
+	// The full-version ad comes every 4th return while only lesson 1 is owned, and a tap on it opens
+	// the store; the gift ad every 5th once lesson 2 is owned, and its OK button closes it.
+	[Fact]
+	public void TheFullVersionAndGiftAdsComeAtTheirRevisitCounts()
+	{
+		using (PlayerRun run = PlayerRun.SavedUser("TitleRevisits\tint\t3\n"))
+		{
+			string output = run.Play("wait 3", Revisit, "wait 3", "tap FullVersionPopup", "wait 3", "tap FullVersionPopup");
+			Assert.Contains("SHOW_AD/FULL_VERSION/4 (AMY)", output);
+			Assert.Contains("Application.OpenURL: itms://itunes.apple.com/WebObjects/MZStore.woa/wa/viewSoftware", output);
+			Assert.Contains("no active object FullVersionPopup", output);
+
+			run.SavePrefs("TitleRevisits\tint\t4\nOwnLesson\tint\t1\n");
+			string gift = run.Play("wait 3", Revisit, "wait 9", "tap AdPopupButton", "wait 2", "tap AdPopupButton");
+			Assert.Contains("SHOW_AD/GIVE_GIFT/5 (AMY", gift);
+			Assert.DoesNotContain("FULL_VERSION", gift);
+			Assert.Single(Regex.Matches(gift, "no active object AdPopupButton"));
+			Assert.DoesNotContain("Exception", output + gift);
 		}
 	}
 }

@@ -414,6 +414,8 @@ public class GameControl : MonoBehaviour {
 			print("TitleRevisits: " + Globals.SAVEDSTATE.TitleRevisits);
 	
 			StartCoroutine(AdPopups.Instance.SpawnTellTeacher(Globals.SAVEDSTATE.TitleRevisits));
+			StartCoroutine(AdPopups.Instance.SpawnGiveGift(Globals.SAVEDSTATE.TitleRevisits));
+			StartCoroutine(AdPopups.Instance.SpawnFullVersion(Globals.SAVEDSTATE.TitleRevisits));
 		}
 	}
 
