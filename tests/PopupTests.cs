@@ -46,7 +46,11 @@ public class PopupTests
 			output += PassQuizThen(buyout, "tap RateAppDealsBuyoutButton", "wait 8", "show", "tap OKButton", "wait 5", "show");
 			Assert.Contains("buyout True, deal True\nPurchaseHandler: purchase not paid", output);
 			Assert.Contains("PURCHASEFAILED_Popup", output);
-			Assert.Contains("ProgressButton-Purchase/myButtonText: Purchase", output.Substring(output.LastIndexOf("screen: LessonSelect")));
+			// Lesson select shows its own buttons only, not the quiz's left under the popup.
+			string lessonSelect = output.Substring(output.LastIndexOf("screen: LessonSelect"));
+			Assert.Contains("ProgressButton-Purchase/myButtonText: Purchase", lessonSelect);
+			Assert.Single(Regex.Matches(lessonSelect, "ProgressButton-Main Menu"));
+			Assert.DoesNotContain("Next Lesson", lessonSelect);
 			Assert.DoesNotContain("OwnLesson", buyout.Prefs);
 			Assert.DoesNotContain("Exception", output + restart);
 		}

@@ -2492,8 +2492,10 @@ public class GameControl : MonoBehaviour {
 							case ErrorPopup.ErrorPopupTypes.PAYMENTDISABLED:
 							case ErrorPopup.ErrorPopupTypes.NOINTERNET:
 								// Purchase and network errors return to lesson select, because the
-								// screen they came from was a purchase or data screen.
+								// screen they came from was a purchase or data screen. A rate deal's
+								// purchase starts on EndQuiz or EndReview, whose buttons are still up.
 								JingleData.JingleDataInstance.ClickErrorOkButton(temphit.collider.gameObject, errorpopup);
+								RemoveButtons(-1);
 								InitializeScreen(GameScreens.LessonSelect);
 								break;
 							case ErrorPopup.ErrorPopupTypes.NOMOREUSERS:
