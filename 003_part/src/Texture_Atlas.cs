@@ -40,7 +40,7 @@ public class Texture_Atlas : MonoBehaviour
 		tempFloat1 = NumColumns;
 		TimeTrigger = Time.time;
 		if(UseRandomAnimState)
-			CurrentFrame += UnityEngine.Random.Range(0, NumFrames-2);
+			CurrentFrame += UnityEngine.Random.Range(0, NumFrames);
 	}
 	
 	public virtual void Update()
