@@ -157,11 +157,17 @@ public class BasicsExtrasTests
 			// AMY has played lesson 10's questions and review; its quiz is due.
 			run.SavePrefs(PlayerRun.Amy + "RatedApp\tint\t1\nOwnLesson\tint\t9\nCurrentLesson\tint\t9\nCurrentLessonQuestion\tint\t4\n");
 			string output;
-			using (LivePlayer player = new LivePlayer(run))
+			using (PlayerSession game = new PlayerSession(run, true))
 			{
-				player.Do("wait 3", "tap ProgressButton-Lessons", "wait 5", "tap ProgressButton-Quiz Time!", "wait 12");
-				QuizTests.AnswerAll(player, "wait 3");
-				output = player.Do("wait 10", "show", "wait 30", "show", "wait 40", "show");
+				game.Do("wait 3", "tap ProgressButton-Lessons", "wait 5", "tap ProgressButton-Quiz Time!", "wait 12");
+				for (int i = 0; i < 10; i++)
+				{
+					string screen = game.Do();
+					game.Do("type " + QuizTests.Number(screen, "LeftNumber") * QuizTests.Number(screen, "RightNumber"), "tap StopWatch", "wait 3");
+				}
+				output = game.Do("wait 10") + game.Do("wait 30") + game.Do("wait 40");
+				// The credits camera is turned off once the finale's credits end.
+				Assert.False(Credits.CreditsInstance.CreditsCamera.camera.enabled);
 			}
 			string[] shows = Shows(output);
 			Assert.Contains("LessonCompleteText: Program | Complete!", shows[1]);

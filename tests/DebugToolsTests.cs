@@ -1,4 +1,5 @@
 using System.Text.RegularExpressions;
+using UnityEngine;
 using Xunit;
 
 // Job 14: the debug overlay of the DEBUG build flavour, the FPS counter, the texture atlas and the
@@ -66,6 +67,20 @@ public class DebugToolsTests
 			foreach (Match offset in offsets)
 				Assert.Matches("^(0|0.25|0.5|0.75) (0|0.25|0.5|0.75)$", offset.Groups[1].Value);
 			Assert.DoesNotContain("Exception", output);
+		}
+	}
+
+	// CorrectAnswer, set as in the inspector while the clips play, ends the loop after the answer clip.
+	[Fact]
+	public void ACorrectAnswerEndsTheLessonAudioTestAfterItsAnswerClip()
+	{
+		using (PlayerRun run = User("AMY"))
+		using (PlayerSession game = new PlayerSession(run, true, "--test-objects"))
+		{
+			game.Do("wait 0.5");
+			GameObject.Find("LessonAudioTest").GetComponent<LessonAudioTest>().CorrectAnswer = true;
+			Assert.Contains("LessonAudioTest (sound): x3x3Answer", game.Do("wait 1"));
+			Assert.DoesNotContain("LessonAudioTest (sound)", game.Do("wait 2"));
 		}
 	}
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -81,9 +82,9 @@ public sealed class LivePlayer : IDisposable
 	readonly Process m_process;
 	public readonly StringBuilder Output = new StringBuilder();
 
-	public LivePlayer(PlayerRun run)
+	public LivePlayer(PlayerRun run, params string[] options)
 	{
-		m_process = run.Start();
+		m_process = run.Start(options);
 	}
 
 	public string Do(params string[] commands)
@@ -120,16 +121,16 @@ sealed class PlayerSession : IDisposable
 	readonly LivePlayer m_player;
 	public readonly StringBuilder Log = new StringBuilder();
 
-	public PlayerSession(PlayerRun run, bool inProcess)
+	public PlayerSession(PlayerRun run, bool inProcess, params string[] options)
 	{
 		if (inProcess)
 		{
 			FirstScene();
-			Scene.Load(new Settings { DataPath = run.Data });
+			Scene.Load(Settings.Parse(new[] { "--data", run.Data }.Concat(options).ToArray()));
 			Engine.LogWritten += Written;
 			return;
 		}
-		m_player = new LivePlayer(run);
+		m_player = new LivePlayer(run, options);
 	}
 
 	// As in a new process, Globals.InitialCalculations runs again (it runs once per process).

@@ -25,7 +25,7 @@ public class QuizTests
 		}
 	}
 
-	static int Number(string text, string name)
+	internal static int Number(string text, string name)
 	{
 		return int.Parse(Regex.Match(text, name + @": (\d+)").Groups[1].Value);
 	}

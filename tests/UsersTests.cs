@@ -1,4 +1,5 @@
 using System.IO;
+using UnityEngine;
 using Xunit;
 
 // Jobs 2-4: name entry, add, switch, edit and delete users, the stats screen and clearing the best
@@ -145,6 +146,21 @@ public class UsersTests
 			Assert.Contains("TitleText: Lesson 2\n", output);
 			Assert.DoesNotContain("ProgressButton-Purchase", output);
 			Assert.Contains("UserNames\tstring\tMIA\n", run.Prefs);
+		}
+	}
+
+	// With no best time the stars' casing is not lowered, and closing the stats must not raise it.
+	[Fact]
+	public void TheStatsWithNoBestTimeLeaveTheStarCasingWhereItWas()
+	{
+		using (PlayerRun run = PlayerRun.SavedUser(""))
+		using (PlayerSession game = new PlayerSession(run, true))
+		{
+			Transform casing = ReviewSession.ReviewSessionInstance.StarCasing.transform;
+			Vector3 start = casing.localPosition;
+			Assert.Contains("StatItem2/AnimNode/Stat: -NONE-\n", game.Do("wait 3", Stats, "wait 6"));
+			game.Do(MainMenu, "wait 3");
+			Assert.Equal(start, casing.localPosition);
 		}
 	}
 

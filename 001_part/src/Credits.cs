@@ -240,7 +240,8 @@ public class Credits : MonoBehaviour
 		if(CreditsKillSwitch == false){
 			if(GameControl.GameControlInstance.CreditsFromFinale)
 			{
-				StartCoroutine(EndCredits());
+				// Started on GameControl: the kill switch stops this object's coroutines on the next frame.
+				GameControl.GameControlInstance.StartCoroutine(EndCredits());
 				GameControl.GameControlInstance.GotoWelcomeScreen();
 				GameControl.GameControlInstance.CreditsFromFinale = false;
 			}
@@ -263,7 +264,7 @@ public class Credits : MonoBehaviour
 
 	/// <summary>
 	/// Setting the kill switch makes every CreditsListItem fade and destroy itself. It also stops
-	/// this object's coroutines through Update.
+	/// this object's coroutines through Update, so this runs on GameControl.
 	/// </summary>
 	public IEnumerator EndCredits()
 	{

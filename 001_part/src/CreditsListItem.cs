@@ -98,8 +98,8 @@ public class CreditsListItem : MonoBehaviour
 				StopOnLegal = true;
 				
 				if(gameObject != null){
-					// iTween.Stop() is called with no arguments here.
-					iTween.Stop();
+					// Only this item's tween stops; the other items keep moving up.
+					iTween.Stop(gameObject);
 					print("STOP LEGAL INFO " + Time.time);
 				}
 				

@@ -3394,6 +3394,7 @@ public class GameControl : MonoBehaviour {
 					PurchaseHandler.PurchaseHandlerInstance.GooglePlayBilling == false)
 				{
 					Debug.LogError("Skip rate app deal because no purchasing service");
+					InPopup = false;
 				}
 				else
 				{

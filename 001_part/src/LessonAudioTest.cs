@@ -28,7 +28,7 @@ public class LessonAudioTest : MonoBehaviour {
 	}
 	
 	void Update () {
-		if(!audio.isPlaying) {
+		if(!audio.isPlaying && !ReadyForEnding) {
 			// Counter 0 and every pass from 2 on without a correct answer give the no-answer clip;
 			// counter 1 gives the answer clip once.
 			if(myCounter == 0 || (myCounter >= 2 && !CorrectAnswer)) {

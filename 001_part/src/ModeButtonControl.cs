@@ -46,9 +46,9 @@ public class ModeButtonControl : MonoBehaviour {
 	
 	public IEnumerator MoveOff ()
 	{
-		// iTween.Stop with no target halts every running tween, so a slide-in still in flight
-		// cannot fight the slide-off.
-		iTween.Stop();
+		// This button's own tweens are halted, so a slide-in still in flight cannot fight the
+		// slide-off.
+		iTween.Stop(gameObject);
 		
 		// Slides from wherever it is now, not from OrigPos, so a half-finished entrance leaves
 		// without a jump.

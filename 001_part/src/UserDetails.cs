@@ -139,6 +139,8 @@ public class UserDetails : MonoBehaviour
 				if (Globals.SAVEDPROGRESS.BestQuizTime == 5000)
 				{
 					StatTextMesh.text = "-NONE-";
+					// Lowered here too, as ClearUserDetails raises it on every clear.
+					ReviewSession.ReviewSessionInstance.StarCasing.transform.localPosition -= new Vector3(0,StarCasingBump,0);
 					yield return new WaitForSeconds(2.0f);
 					AllowBackClick = true;
 				}
