@@ -4202,7 +4202,7 @@ public class GameControl : MonoBehaviour {
 		{
 			// The numbers' formulation is a bit simpler.
 			int xpoint = (int)((pos.x-FullKeyboard.FullKeyboardInstance.BorderPixels)/buttonsize);
-			int ypoint = (int)((pos.y)/buttonsize);
+			int ypoint = (int)((pos.y-FullKeyboard.FullKeyboardInstance.BorderPixels)/buttonsize);
 			
 			rectforkeyboard.x = FullKeyboard.FullKeyboardInstance.BorderPixels+xpoint*buttonsize;
 			rectforkeyboard.y = FullKeyboard.FullKeyboardInstance.BorderPixels+ypoint*buttonsize;

@@ -2924,9 +2924,7 @@ public class JingleData : MonoBehaviour
                 m_FTData = myQuestionInfo.FTimers_answer;
                 break;
             case QuestionParts.AnswerCorrect:
-                // The correct-answer part plays the answer jingle, paired with its own finale
-                // timing.
-                myJingle = myQuestionInfo.jingle_answer;
+                myJingle = myQuestionInfo.jingle_answercorrect;
                 m_FTData = myQuestionInfo.FTimers_answercorrect;
                 break;
             case QuestionParts.NoAnswer:

@@ -470,11 +470,11 @@ public class ReviewSession : MonoBehaviour {
 			// Times are stored in tenths of a second: 253 shows as "25.3", and a whole value such
 			// as 250 is padded from "25" to "25.0".
 			float myTime = (float)Globals.SAVEDPROGRESS.BestQuizTime/10;
-			a_BestTimeAmount.text = myTime.ToString();
+			a_BestTimeAmount.text = myTime.ToString(System.Globalization.CultureInfo.InvariantCulture);
 		}
 		else {
 			float thetime = (float)CurrentQuizTime/10;
-			a_BestTimeAmount.text = thetime.ToString();
+			a_BestTimeAmount.text = thetime.ToString(System.Globalization.CultureInfo.InvariantCulture);
 		}
 		if(!a_BestTimeAmount.text.Contains(".")) {
 			a_BestTimeAmount.text = a_BestTimeAmount.text + ".0";

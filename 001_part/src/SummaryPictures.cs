@@ -58,9 +58,8 @@ public class SummaryPictures : MonoBehaviour
 			// Pictures are lit for lesson pages up to the owned lesson, and dim beyond it.
 			bool PicsAreLit = (LessonSelect.LessonSelectInstance.CurrLessonPage-1 <= Globals.SAVEDSTATE.OwnLesson);
 			
-			// Integer division: 360/7 gives 51 degrees, so a ring of seven pictures ends a few
-			// degrees short of even.
-			SummaryPositions[i].transform.parent.localEulerAngles = new Vector3(0.0f, 0.0f, 360/JingleData.GetTotalQuestions(lesson)*i);
+			// The ring is split evenly: seven pictures sit 360/7 degrees apart.
+			SummaryPositions[i].transform.parent.localEulerAngles = new Vector3(0.0f, 0.0f, 360f/JingleData.GetTotalQuestions(lesson)*i);
 			GameObject SummaryPic;
 			
 			if(PicsAreLit) {
