@@ -160,11 +160,7 @@ public class BasicsExtrasTests
 			using (PlayerSession game = new PlayerSession(run, true))
 			{
 				game.Do("wait 3", "tap ProgressButton-Lessons", "wait 5", "tap ProgressButton-Quiz Time!", "wait 12");
-				for (int i = 0; i < 10; i++)
-				{
-					string screen = game.Do();
-					game.Do("type " + QuizTests.Number(screen, "LeftNumber") * QuizTests.Number(screen, "RightNumber"), "tap StopWatch", "wait 3");
-				}
+				QuizTests.AnswerAll(game.Do, "wait 3");
 				output = game.Do("wait 10") + game.Do("wait 30") + game.Do("wait 40");
 				// The credits camera is turned off once the finale's credits end.
 				Assert.False(Credits.CreditsInstance.CreditsCamera.camera.enabled);

@@ -19,7 +19,7 @@ public class PopupTests
 		using (LivePlayer player = new LivePlayer(run))
 		{
 			player.Do("wait 3", "tap ProgressButton-Lessons", "wait 5", "tap ProgressButton-Quiz Time!", "wait 12");
-			QuizTests.AnswerAll(player, "wait 3");
+			QuizTests.AnswerAll(player.Do, "wait 3");
 			player.Do("wait 20");
 			player.Do(commands);
 			return player.Output.ToString();

@@ -7,25 +7,28 @@ using Xunit;
 // its medals.
 public class QuizTests
 {
+	// The Do of a LivePlayer or a PlayerSession: runs the commands and returns what they printed.
+	internal delegate string Play(params string[] commands);
+
 	// Types the product of the question on the screen (plus miss) and taps the stopwatch.
-	internal static string Answer(LivePlayer player, int miss)
+	internal static string Answer(Play play, int miss)
 	{
-		string screen = player.Do("show");
+		string screen = play("show");
 		int product = Number(screen, "LargeNumbers/LeftNumber") * Number(screen, "LargeNumbers/RightNumber");
-		return screen + player.Do("type " + (product + miss), "tap StopWatch");
+		return screen + play("type " + (product + miss), "tap StopWatch");
 	}
 
 	// Answers the quiz's ten questions, the next one after wait.
-	internal static void AnswerAll(LivePlayer player, string wait)
+	internal static void AnswerAll(Play play, string wait)
 	{
 		for (int i = 0; i < 10; i++)
 		{
-			Answer(player, 0);
-			player.Do(wait);
+			Answer(play, 0);
+			play(wait);
 		}
 	}
 
-	internal static int Number(string text, string name)
+	static int Number(string text, string name)
 	{
 		return int.Parse(Regex.Match(text, name + @": (\d+)").Groups[1].Value);
 	}
@@ -60,10 +63,10 @@ public class QuizTests
 				Assert.Contains("SetDifficulty: 1", leadIn);
 				Assert.DoesNotContain("Best Time", leadIn);
 				// A wrong product swaps the question and the count stays.
-				string first = Answer(player, 1) + player.Do("wait 2", "show");
+				string first = Answer(player.Do, 1) + player.Do("wait 2", "show");
 				Assert.Matches("Question 1 of 10(.|\n)*Question 1 of 10", first);
 				Assert.NotEqual(Question(first.Substring(0, first.IndexOf("> type"))), Question(first));
-				AnswerAll(player, "wait 3");
+				AnswerAll(player.Do, "wait 3");
 				string end = player.Do("wait 2", "show", "wait 10", "show");
 				Assert.Contains("BestTimeWords: NEW HIGH SCORE!!", end);
 				Assert.Contains("WON_MEDAL/GOLD/1", end);
@@ -93,7 +96,7 @@ public class QuizTests
 			{
 				Assert.Contains("BestTimeWords: Level 1 Best Time", player.Do("wait 3", "tap ProgressButton-Quiz", "wait 6", "show"));
 				player.Do("wait 8");
-				AnswerAll(player, "wait 4.5");
+				AnswerAll(player.Do, "wait 4.5");
 				string end = player.Do("wait 2", "show", "wait 10", "show");
 				Assert.Contains("BestTimeWords: Your Time", end);
 				Assert.Contains("WON_MEDAL/SILVER/1", end);
@@ -104,7 +107,7 @@ public class QuizTests
 				string replay = player.Do("tap ProgressButton-Replay Quiz", "wait 12", "show");
 				Assert.Contains("RETRY_QUIZ", replay);
 				Assert.Contains("Question 1 of 10", replay);
-				Answer(player, 0);
+				Answer(player.Do, 0);
 				Assert.Contains("screen: Start_Users", player.Do("wait 3", "tap QuitButton", "wait 3", "show"));
 				Assert.Contains("BestQuizTime4\tint\t100\n", run.Prefs);
 			}
@@ -122,7 +125,7 @@ public class QuizTests
 			{
 				Assert.Contains("BestTimeWords: Level 10 Best Time", player.Do("wait 3", "tap ProgressButton-Quiz", "wait 6", "show"));
 				player.Do("wait 8");
-				AnswerAll(player, "wait 4.5");
+				AnswerAll(player.Do, "wait 4.5");
 				Assert.Contains("BestTimeWords: Your Time", player.Do("wait 2", "show"));
 				player.Do("wait 10");
 				Assert.Contains("BestQuizTime4\tint\t175\n", run.Prefs);
@@ -147,7 +150,7 @@ public class QuizTests
 				Assert.Contains("BestQuizTime4\tint\t50\n", run.Prefs);
 
 				player.Do("tap ProgressButton-Quiz", "wait 14");
-				AnswerAll(player, "wait 3");
+				AnswerAll(player.Do, "wait 3");
 				player.Do("wait 12");
 				Assert.InRange(Pref(run, "BestQuizTime4"), 51, 150);
 				Assert.Contains("BestQuizLevel\tint\t1", run.Prefs);
@@ -184,7 +187,7 @@ public class QuizTests
 
 				// Lesson select now holds the pending quiz; passing it completes lesson 1.
 				player.Do("tap ProgressButton-Lessons", "wait 5", "tap ProgressButton-Quiz Time!", "wait 12");
-				AnswerAll(player, "wait 3");
+				AnswerAll(player.Do, "wait 3");
 				string end = player.Do("wait 20", "show");
 				Assert.Contains("Lesson 1 | Complete!", end);
 				Assert.Contains("screen: EndQuiz", end);
